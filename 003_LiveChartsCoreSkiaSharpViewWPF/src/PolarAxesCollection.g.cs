@@ -1,0 +1,21 @@
+using System.Collections.ObjectModel;
+using System.Windows;
+using LiveChartsCore.Drawing;
+using LiveChartsCore.Kernel;
+using LiveChartsCore.Kernel.Sketches;
+using LiveChartsCore.Measure;
+using LiveChartsCore.SkiaSharpView.Painting;
+using LiveChartsCore.SkiaSharpView;
+using LiveChartsCore.VisualElements;
+using SkiaSharp.Views.Desktop;
+using SkiaSharp.Views.Desktop.Common;
+using SkiaSharp.Views.WPF;
+
+namespace LiveChartsCore.SkiaSharpView.WPF;
+
+/// <summary>
+/// A collection of axes.
+/// </summary>
+public class PolarAxesCollection : ObservableCollection<IPolarAxis>
+{
+}
