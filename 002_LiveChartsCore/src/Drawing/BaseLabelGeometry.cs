@@ -36,7 +36,7 @@ public abstract class BaseLabelGeometry : DrawnGeometry
     public float LineHeight { get; set; } = 1.45f;
 
     /// <summary>Gets or sets the width past which the text wraps.</summary>
-    public double MaxWidth { get; set; } = double.MaxValue;
+    public float MaxWidth { get; set; } = float.MaxValue;
 
     /// <summary>The definitions of the label's properties, inherited ones included.</summary>
     public static new Dictionary<string, PropertyDefinition> PropertyDefinitions { get; } = Merge(new()

@@ -18,6 +18,7 @@ public abstract class DrawnGeometry : Animatable, IDrawnElement
     private readonly PointMotionProperty _translateMotionProperty = new(new LvcPoint(0, 0));
     private readonly PointMotionProperty _scaleMotionProperty = new(new LvcPoint(1, 1));
     private readonly PointMotionProperty _transformOriginMotionProperty = new(new LvcPoint(0.5f, 0.5f));
+    private readonly PointMotionProperty _skewMotionProperty = new(new LvcPoint(0, 0));
 
     /// <inheritdoc/>
     [MotionProperty]
@@ -47,16 +48,27 @@ public abstract class DrawnGeometry : Animatable, IDrawnElement
     [MotionProperty]
     public LvcPoint TransformOrigin { get => _transformOriginMotionProperty.GetMovement(this); set => _transformOriginMotionProperty.SetMovement(value, this); }
 
-    /// <summary>Gets whether the geometry is rotated, scaled or translated.</summary>
+    /// <summary>Gets or sets a skew applied when drawn, in degrees on each axis.</summary>
+    [MotionProperty]
+    public LvcPoint SkewTransform { get => _skewMotionProperty.GetMovement(this); set => _skewMotionProperty.SetMovement(value, this); }
+
+    /// <summary>Gets whether the geometry is rotated, scaled, skewed or translated.</summary>
     public bool HasTransform
     {
         get
         {
             var s = ScaleTransform;
             var t = TranslateTransform;
-            return RotateTransform != 0 || s.X != 1 || s.Y != 1 || t.X != 0 || t.Y != 0;
+            var k = SkewTransform;
+            return RotateTransform != 0 || s.X != 1 || s.Y != 1 || t.X != 0 || t.Y != 0 || k.X != 0 || k.Y != 0;
         }
     }
+
+    /// <summary>Gets or sets the shadow drawn under the geometry; null draws none.</summary>
+    public LvcDropShadow? DropShadow { get; set; }
+
+    /// <summary>Gets or sets the area the geometry is clipped to; empty clips nothing.</summary>
+    public LvcRectangle ClippingBounds { get; set; } = LvcRectangle.Empty;
 
     /// <inheritdoc/>
     public Paint? Stroke { get; set; }
@@ -65,7 +77,7 @@ public abstract class DrawnGeometry : Animatable, IDrawnElement
     public Paint? Fill { get; set; }
 
     /// <inheritdoc/>
-    Paint? IDrawnElement.Paint { get; set; }
+    public Paint? Paint { get; set; }
 
     /// <summary>The definitions of the properties every geometry has.</summary>
     public static Dictionary<string, PropertyDefinition> PropertyDefinitions { get; } = new()
@@ -76,6 +88,7 @@ public abstract class DrawnGeometry : Animatable, IDrawnElement
         { nameof(RotateTransform), new(nameof(RotateTransform), typeof(float), g => ((DrawnGeometry)g).RotateTransform, (g, v) => ((DrawnGeometry)g).RotateTransform = v is float f ? f : 0f, g => ((DrawnGeometry)g)._rotateMotionProperty) },
         { nameof(TranslateTransform), new(nameof(TranslateTransform), typeof(LvcPoint), g => ((DrawnGeometry)g).TranslateTransform, (g, v) => ((DrawnGeometry)g).TranslateTransform = v is LvcPoint p ? p : new LvcPoint(0, 0), g => ((DrawnGeometry)g)._translateMotionProperty) },
         { nameof(ScaleTransform), new(nameof(ScaleTransform), typeof(LvcPoint), g => ((DrawnGeometry)g).ScaleTransform, (g, v) => ((DrawnGeometry)g).ScaleTransform = v is LvcPoint p ? p : new LvcPoint(1, 1), g => ((DrawnGeometry)g)._scaleMotionProperty) },
+        { nameof(SkewTransform), new(nameof(SkewTransform), typeof(LvcPoint), g => ((DrawnGeometry)g).SkewTransform, (g, v) => ((DrawnGeometry)g).SkewTransform = v is LvcPoint p ? p : new LvcPoint(0, 0), g => ((DrawnGeometry)g)._skewMotionProperty) },
         { nameof(TransformOrigin), new(nameof(TransformOrigin), typeof(LvcPoint), g => ((DrawnGeometry)g).TransformOrigin, (g, v) => ((DrawnGeometry)g).TransformOrigin = v is LvcPoint p ? p : new LvcPoint(0.5f, 0.5f), g => ((DrawnGeometry)g)._transformOriginMotionProperty) },
     };
 
@@ -93,7 +106,7 @@ public abstract class DrawnGeometry : Animatable, IDrawnElement
     {
         Stroke?.DisposeTask();
         Fill?.DisposeTask();
-        ((IDrawnElement)this).Paint?.DisposeTask();
+        Paint?.DisposeTask();
     }
 }
 
