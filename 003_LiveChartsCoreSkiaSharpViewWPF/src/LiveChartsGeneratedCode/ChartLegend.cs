@@ -1,8 +1,6 @@
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Media;
-using System.Windows.Shapes;
 using LiveChartsCore;
 using LiveChartsCore.Drawing;
 using LiveChartsCore.Kernel.Sketches;
@@ -11,25 +9,22 @@ using LiveChartsCore.Measure;
 namespace LiveChartsGeneratedCode;
 
 /// <summary>
-/// The legend of a WPF chart: a panel docked beside the drawing surface (on the chart's
-/// <see cref="LegendPosition"/> side) listing the series shown at the legend, each after a swatch of its colour.
+/// The legend of a WPF chart: a panel docked beside the drawing surface, on the chart's
+/// <see cref="LegendPosition"/> side, listing the series shown at the legend, each with its
+/// miniature and its name.
 /// </summary>
 internal sealed class ChartLegend : IChartLegend
 {
     private string[] _drawn = [];
 
-    /// <summary>Gets the panel the legend fills.</summary>
-    public StackPanel Panel { get; } = new() { Margin = new Thickness(6) };
+    /// <summary>Gets the legend's panel.</summary>
+    public StackPanel Panel { get; } = new() { Margin = new Thickness(8), Visibility = Visibility.Collapsed };
 
     /// <inheritdoc/>
     public void Draw(Chart chart)
     {
         var position = chart.View.LegendPosition;
-        var series = position == LegendPosition.Hidden
-            ? []
-            : chart.Series.Where(s => s.IsVisibleAtLegend).ToArray();
-
-        Panel.Orientation = position is LegendPosition.Top or LegendPosition.Bottom ? Orientation.Horizontal : Orientation.Vertical;
+        Panel.Orientation = position is LegendPosition.Left or LegendPosition.Right ? Orientation.Vertical : Orientation.Horizontal;
         Panel.HorizontalAlignment = HorizontalAlignment.Center;
         Panel.VerticalAlignment = VerticalAlignment.Center;
         DockPanel.SetDock(Panel, position switch
@@ -40,51 +35,35 @@ internal sealed class ChartLegend : IChartLegend
             _ => Dock.Top
         });
 
-        // rebuilt only when the listed series change: a rebuild resizes the drawing surface, which measures the chart again.
-        var names = series.Select(s => $"{s.SeriesId}:{SeriesName(s)}:{SeriesColor(s)}").ToArray();
-        if (names.SequenceEqual(_drawn)) return;
+        // Rebuilt only when the listed series change: a rebuild may resize the drawing surface,
+        // which measures the chart again.
+        var series = chart.Series.Where(s => s.IsVisibleAtLegend).ToArray();
+        var names = series.Select(SeriesNames.Of).ToArray();
+        if (Panel.Visibility == Visibility.Visible && names.SequenceEqual(_drawn)) return;
         _drawn = names;
 
         Panel.Children.Clear();
-        foreach (var s in series)
+        for (var i = 0; i < series.Length; i++)
         {
-            var row = new StackPanel { Orientation = Orientation.Horizontal, Margin = new Thickness(4, 2, 4, 2) };
-            _ = row.Children.Add(Swatch(s));
-            _ = row.Children.Add(new TextBlock { Text = SeriesName(s), VerticalAlignment = VerticalAlignment.Center });
-            _ = Panel.Children.Add(row);
+            var item = new StackPanel { Orientation = Orientation.Horizontal, Margin = new Thickness(6, 2, 6, 2) };
+            _ = item.Children.Add(new MiniatureElement(series[i].GetMiniatureGeometry(null), series[i].MiniatureShapeSize, series[i].MiniatureStrokeThickness)
+            {
+                Margin = new Thickness(0, 0, 6, 0),
+                VerticalAlignment = VerticalAlignment.Center
+            });
+            _ = item.Children.Add(new TextBlock { Text = names[i], VerticalAlignment = VerticalAlignment.Center });
+            _ = Panel.Children.Add(item);
         }
-        Panel.Visibility = series.Length > 0 ? Visibility.Visible : Visibility.Collapsed;
+        Panel.Visibility = Panel.Children.Count > 0 ? Visibility.Visible : Visibility.Collapsed;
     }
-
-    /// <summary>
-    /// Gets the size the legend takes out of the drawing surface: none, it is docked beside the
-    /// surface, which shrinks to make room for it.
-    /// </summary>
-    public LvcSize Measure(Chart chart) => new(0, 0);
 
     /// <inheritdoc/>
-    public void Hide(Chart chart)
+    public LvcSize Measure(Chart chart)
     {
-        Panel.Children.Clear();
-        Panel.Visibility = Visibility.Collapsed;
-        _drawn = [];
+        Panel.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
+        return new LvcSize(Panel.DesiredSize.Width, Panel.DesiredSize.Height);
     }
 
-    /// <summary>Makes a small square of the series' colour.</summary>
-    public static Rectangle Swatch(ISeries series) => new()
-    {
-        Width = 10,
-        Height = 10,
-        Margin = new Thickness(0, 0, 6, 0),
-        VerticalAlignment = VerticalAlignment.Center,
-        Fill = new SolidColorBrush(SeriesColor(series))
-    };
-
-    private static Color SeriesColor(ISeries series)
-    {
-        var c = LiveCharts.GetSeriesColor(series.SeriesId);
-        return Color.FromArgb(c.A, c.R, c.G, c.B);
-    }
-
-    private static string SeriesName(ISeries series) => series.ToString() ?? string.Empty;
+    /// <inheritdoc/>
+    public void Hide(Chart chart) => Panel.Visibility = Visibility.Collapsed;
 }

@@ -1,25 +1,27 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media;
+using System.Windows.Shapes;
 using LiveChartsCore;
 using LiveChartsCore.Kernel;
 using LiveChartsCore.Kernel.Sketches;
 using LiveChartsCore.Measure;
+using LiveChartsCore.SkiaSharpView.Painting;
+using SkiaSharp.Views.Desktop.Common;
 
 namespace LiveChartsGeneratedCode;
 
 /// <summary>
-/// The tooltip of a WPF chart: a popup beside the pointer listing the hovered points' tooltip
-/// texts, each after a swatch of its series' colour.
+/// The tooltip of a WPF chart: a popup beside the pointer listing each hovered point with a swatch
+/// of its series' colour, the series' name and the point's tooltip texts.
 /// </summary>
 internal sealed class ChartTooltip : IChartTooltip
 {
     private const double Offset = 12;
     private readonly Popup _popup;
-    private readonly StackPanel _rows = new() { Margin = new Thickness(8, 4, 8, 4) };
+    private readonly StackPanel _rows = new();
 
     /// <summary>Initializes a tooltip shown over the given element.</summary>
     public ChartTooltip(FrameworkElement target)
@@ -32,10 +34,11 @@ internal sealed class ChartTooltip : IChartTooltip
             IsHitTestVisible = false,
             Child = new Border
             {
-                Background = new SolidColorBrush(Color.FromArgb(235, 255, 255, 255)),
+                Background = new SolidColorBrush(Color.FromArgb(240, 255, 255, 255)),
                 BorderBrush = new SolidColorBrush(Color.FromRgb(200, 200, 200)),
                 BorderThickness = new Thickness(1),
                 CornerRadius = new CornerRadius(4),
+                Padding = new Thickness(8, 4, 8, 4),
                 Child = _rows
             }
         };
@@ -44,34 +47,56 @@ internal sealed class ChartTooltip : IChartTooltip
     /// <inheritdoc/>
     public void Show(IEnumerable<ChartPoint> foundPoints, Chart chart)
     {
-        var points = foundPoints.ToArray();
         _rows.Children.Clear();
-
-        var header = points.Select(p => p.Context.Series.GetSecondaryToolTipText(p)).FirstOrDefault(t => !string.IsNullOrEmpty(t));
-        if (header is not null) _ = _rows.Children.Add(new TextBlock { Text = header, FontWeight = FontWeights.SemiBold });
-
-        foreach (var point in points)
+        foreach (var point in foundPoints)
         {
-            var row = new StackPanel { Orientation = Orientation.Horizontal, Margin = new Thickness(0, 2, 0, 2) };
-            _ = row.Children.Add(ChartLegend.Swatch(point.Context.Series));
-            _ = row.Children.Add(new TextBlock { Text = point.Context.Series.GetPrimaryToolTipText(point) ?? string.Empty });
+            var series = point.Context.Series;
+            var secondary = series.GetSecondaryToolTipText(point);
+            var row = new StackPanel { Orientation = Orientation.Horizontal, Margin = new Thickness(0, 1, 0, 1) };
+            _ = row.Children.Add(new Rectangle
+            {
+                Width = 10,
+                Height = 10,
+                Margin = new Thickness(0, 0, 6, 0),
+                VerticalAlignment = VerticalAlignment.Center,
+                Fill = new SolidColorBrush(ColorOf(series))
+            });
+            _ = row.Children.Add(new TextBlock { Text = SeriesNames.Of(series), FontWeight = FontWeights.Bold, Margin = new Thickness(0, 0, 6, 0) });
+            if (!string.IsNullOrEmpty(secondary))
+                _ = row.Children.Add(new TextBlock { Text = secondary, Foreground = Brushes.Gray, Margin = new Thickness(0, 0, 6, 0) });
+            _ = row.Children.Add(new TextBlock { Text = series.GetPrimaryToolTipText(point) ?? string.Empty });
             _ = _rows.Children.Add(row);
         }
+        if (_rows.Children.Count == 0)
+        {
+            Hide(chart);
+            return;
+        }
 
-        var pointer = chart.PointerPosition;
         _popup.Child.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
         var size = _popup.Child.DesiredSize;
+        var p = chart.PointerPosition;
         (_popup.HorizontalOffset, _popup.VerticalOffset) = chart.View.TooltipPosition switch
         {
-            TooltipPosition.Bottom => (pointer.X - size.Width / 2, pointer.Y + Offset),
-            TooltipPosition.Left => (pointer.X - size.Width - Offset, pointer.Y - size.Height / 2),
-            TooltipPosition.Right => (pointer.X + Offset, pointer.Y - size.Height / 2),
-            TooltipPosition.Center => (chart.ControlSize.Width / 2 - size.Width / 2, chart.ControlSize.Height / 2 - size.Height / 2),
-            _ => (pointer.X - size.Width / 2, pointer.Y - size.Height - Offset)
+            TooltipPosition.Top => (p.X - size.Width / 2, p.Y - size.Height - Offset),
+            TooltipPosition.Bottom => (p.X - size.Width / 2, p.Y + Offset),
+            TooltipPosition.Left => (p.X - size.Width - Offset, p.Y - size.Height / 2),
+            TooltipPosition.Right => (p.X + Offset, p.Y - size.Height / 2),
+            TooltipPosition.Center => (p.X - size.Width / 2, p.Y - size.Height / 2),
+            _ => (p.X + Offset, p.Y - size.Height - Offset)
         };
-        _popup.IsOpen = points.Length > 0;
+        _popup.IsOpen = true;
     }
 
     /// <inheritdoc/>
     public void Hide(Chart chart) => _popup.IsOpen = false;
+
+    // The colour of the series' solid fill (or stroke); the theme colour of its id otherwise.
+    private static Color ColorOf(ISeries series)
+    {
+        var stroked = series as IStrokedAndFilled;
+        if ((stroked?.Fill ?? stroked?.Stroke) is SolidColorPaint solid) return solid.Color.ToColor();
+        var c = LiveCharts.GetSeriesColor(series.SeriesId);
+        return Color.FromArgb(c.A, c.R, c.G, c.B);
+    }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
@@ -16,7 +15,10 @@ using LiveChartsCore.Measure;
 using LiveChartsCore.Motion;
 using LiveChartsCore.Physics;
 using LiveChartsCore.SkiaSharpView;
+using LiveChartsCore.SkiaSharpView.Drawing;
+using LiveChartsCore.SkiaSharpView.WPF;
 using LiveChartsCore.VisualElements;
+using SkiaSharp;
 using SkiaSharp.Views.Desktop;
 using SkiaSharp.Views.WPF;
 
@@ -85,7 +87,6 @@ public abstract class SourceGenChart : UserControl, IChartView
         _ = root.Children.Add(_legend.Panel);
         _ = root.Children.Add(_canvasElement);
         Content = root;
-        _legend.Hide(CoreChart);
 
         _canvasElement.PaintSurface += OnPaintSurface;
         _canvasElement.SizeChanged += (_, _) => ScheduleUpdate();
@@ -93,12 +94,11 @@ public abstract class SourceGenChart : UserControl, IChartView
         _canvasElement.MouseDown += OnMouseDown;
         _canvasElement.MouseLeave += (_, _) => CoreChart.InvokePointerLeft();
         CoreCanvas.Invalidated += _ => InvokeOnUIThread(StartRendering);
-        CoreChart.Measured += chart => InvokeOnUIThread(() => _legend.Draw(chart));
         Loaded += (_, _) => { ScheduleUpdate(); StartRendering(); };
         Unloaded += (_, _) => StopRendering();
 
-        SetCurrentValue(SeriesProperty, new ObservableCollection<ISeries>());
-        SetCurrentValue(VisualElementsProperty, new ObservableCollection<IChartElement>());
+        SetCurrentValue(SeriesProperty, new SeriesCollection());
+        SetCurrentValue(VisualElementsProperty, new VisualsCollection());
     }
 
     /// <inheritdoc/>
@@ -212,7 +212,7 @@ public abstract class SourceGenChart : UserControl, IChartView
         _ = Dispatcher.BeginInvoke(() =>
         {
             _updateQueued = 0;
-            if (IsLoaded) CoreChart.Update();
+            UpdateNow();
         });
     }
 
@@ -234,6 +234,14 @@ public abstract class SourceGenChart : UserControl, IChartView
     public void OnVisualElementPointerDown(IEnumerable<IInteractable> visualElements, LvcPoint pointer) =>
         VisualElementsPointerDown?.Invoke(this, new VisualElementsEventArgs(CoreChart, visualElements, pointer));
 
+    private void UpdateNow()
+    {
+        if (!IsLoaded || _canvasElement.ActualWidth <= 0 || _canvasElement.ActualHeight <= 0) return;
+        CoreChart.Update();
+        if (LegendPosition == LegendPosition.Hidden) _legend.Hide(CoreChart);
+        else _legend.Draw(CoreChart);
+    }
+
     private void OnChartPropertyChanged(DependencyPropertyChangedEventArgs args)
     {
         if (args.NewValue is IEnumerable collection and not string)
@@ -251,8 +259,7 @@ public abstract class SourceGenChart : UserControl, IChartView
 
     private void OnPaintSurface(object? sender, SKPaintSurfaceEventArgs e)
     {
-        e.Surface.Canvas.Clear();
-        CoreCanvas.DrawFrame(new SkiaSharpDrawingContext(CoreCanvas, e.Info, e.Surface, e.Surface.Canvas));
+        CoreCanvas.DrawFrame(new SkiaSharpDrawingContext(e.Info, e.Surface.Canvas, SKColors.Transparent));
     }
 
     private void StartRendering()
