@@ -1,0 +1,379 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using LiveChartsCore.Drawing;
+using LiveChartsCore.Kernel;
+using LiveChartsCore.Kernel.Sketches;
+using LiveChartsCore.Measure;
+using LiveChartsCore.Painting;
+
+namespace LiveChartsCore;
+
+/// <summary>
+/// A line series: a path through the points, straight or smoothed, with its area filled down to
+/// the pivot, a shape of <see cref="GeometrySize"/> at each point, optional error bars and data labels.
+/// </summary>
+/// <typeparam name="TModel">The type of the values.</typeparam>
+/// <typeparam name="TVisual">The shape drawn at each point.</typeparam>
+/// <typeparam name="TLabel">The data label.</typeparam>
+/// <typeparam name="TPathGeometry">The path of the line and of its area.</typeparam>
+/// <typeparam name="TLineGeometry">The line of an error bar.</typeparam>
+public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLineGeometry>
+    : StrokeAndFillCartesianSeries<TModel, TVisual, TLabel>, ILineSeries, IErrorSeries
+    where TVisual : BoundedDrawnGeometry, new()
+    where TLabel : BaseLabelGeometry, new()
+    where TPathGeometry : BaseVectorGeometry, new()
+    where TLineGeometry : BaseLineGeometry, new()
+{
+    private readonly Dictionary<IChartView, LineShapes> _shapes = [];
+    private double _geometrySize = 14;
+    private double _lineSmoothness = 0.65;
+    private bool _enableNullSplitting = true;
+    private Paint? _geometryFill = Paint.Default;
+    private Paint? _geometryStroke = Paint.Default;
+    private bool _showError;
+    private Paint? _errorPaint = Paint.Default;
+
+    /// <summary>Initializes a line series.</summary>
+    protected CoreLineSeries()
+        : base(SeriesProperties.Line | SeriesProperties.PrimaryAxisVerticalOrientation | SeriesProperties.Solid | SeriesProperties.PrefersXStrategyTooltips) { }
+
+    /// <summary>Gets or sets the size of the point shapes, in pixels.</summary>
+    public double GeometrySize { get => _geometrySize; set => SetProperty(ref _geometrySize, value); }
+
+    /// <summary>Gets or sets how smooth the line is: 0 draws straight segments, 1 the smoothest curve.</summary>
+    public double LineSmoothness { get => _lineSmoothness; set => SetProperty(ref _lineSmoothness, value); }
+
+    /// <summary>Gets or sets whether a gap (a null value) breaks the line; otherwise the line joins the points around it.</summary>
+    public bool EnableNullSplitting { get => _enableNullSplitting; set => SetProperty(ref _enableNullSplitting, value); }
+
+    /// <summary>Gets or sets the fill of the point shapes; null draws none.</summary>
+    public Paint? GeometryFill { get => _geometryFill; set => SetPaintProperty(ref _geometryFill, value); }
+
+    /// <summary>Gets or sets the stroke of the point shapes; null draws none.</summary>
+    public Paint? GeometryStroke { get => _geometryStroke; set => SetPaintProperty(ref _geometryStroke, value, PaintStyle.Stroke); }
+
+    /// <summary>Gets or sets whether the error bars of the points show.</summary>
+    public bool ShowError { get => _showError; set => SetProperty(ref _showError, value); }
+
+    /// <summary>Gets or sets the paint of the error bars; null draws none.</summary>
+    public Paint? ErrorPaint { get => _errorPaint; set => SetPaintProperty(ref _errorPaint, value, PaintStyle.Stroke); }
+
+    /// <inheritdoc/>
+    protected override bool IncludesErrorInBounds => ShowError;
+
+    /// <summary>
+    /// Lays the series out on the chart: the line and area paths, the point shapes, hover areas,
+    /// error bars and data labels; points that left the data animate away.
+    /// </summary>
+    public override void Invalidate(Chart chart)
+    {
+        var (xScaler, yScaler) = GetScalers(chart);
+        var clip = GetClipRectangle(chart);
+        var color = SeriesColor;
+
+        var fill = ResolveFill(50);
+        var stroke = ResolveStroke(4);
+        var geometryFill = ResolvePaint(ref _geometryFill, new LvcColor(255, 255, 255), PaintStyle.Fill);
+        var geometryStroke = ResolvePaint(ref _geometryStroke, color, PaintStyle.Stroke, 4);
+        var errorPaint = ShowError ? ResolvePaint(ref _errorPaint, LiveCharts.DefaultTextColor, PaintStyle.Stroke) : null;
+        var labelsPaint = ShowDataLabels ? ResolveDataLabelsPaint() : null;
+
+        RegisterPaint(chart, fill, ZIndex, clip);
+        RegisterPaint(chart, stroke, ZIndex + 0.1, clip);
+        RegisterPaint(chart, errorPaint, ZIndex + 0.15, clip);
+        RegisterPaint(chart, geometryFill, ZIndex + 0.2, clip);
+        RegisterPaint(chart, geometryStroke, ZIndex + 0.3, clip);
+        RegisterPaint(chart, labelsPaint, ZIndex + 0.4, clip);
+
+        if (!_shapes.TryGetValue(chart.View, out var shapes)) _shapes[chart.View] = shapes = new LineShapes();
+
+        var pivot = yScaler.ToPixels(Pivot);
+        var size = (float)GeometrySize;
+        var points = Fetch(chart).ToArray();
+        var groups = SplitByGaps(points);
+        var band = GetBandWidth(points, xScaler);
+        var drawn = new HashSet<ChartPoint>();
+        var segmentsNow = new Dictionary<int, Segment>();
+
+        for (var g = 0; g < groups.Count; g++)
+        {
+            var group = groups[g];
+            if (g == shapes.Paths.Count) shapes.Paths.Add((CreatePath(chart, pivot, true), CreatePath(chart, pivot, false)));
+            var (fillPath, strokePath) = shapes.Paths[g];
+            fillPath.Pivot = pivot;
+            strokePath.Pivot = pivot;
+            fillPath.Opacity = strokePath.Opacity = 1;
+            fillPath.RemoveOnCompleted = strokePath.RemoveOnCompleted = false;
+            AddToPaint(chart, fill, fillPath);
+            AddToPaint(chart, stroke, strokePath);
+
+            var pixels = group.Select(p => new LvcPoint(xScaler.ToPixels(p.SecondaryValue), yScaler.ToPixels(p.PrimaryValue))).ToArray();
+            fillPath.Commands.Clear();
+            strokePath.Commands.Clear();
+            for (var i = 0; i < group.Length; i++)
+            {
+                var segment = GetSegment(chart, shapes, group[i].Index, pixels[i].X, pivot);
+                SetSegment(segment, pixels, i, LineSmoothness);
+                segmentsNow[group[i].Index] = segment;
+                _ = fillPath.Commands.AddLast(segment);
+                _ = strokePath.Commands.AddLast(segment);
+
+                var point = group[i];
+                var x = pixels[i].X;
+                var y = pixels[i].Y;
+                var created = false;
+                if (point.Context.Visual is not TVisual visual)
+                {
+                    visual = new TVisual { X = x, Y = pivot, Width = 0, Height = 0 };
+                    SetAnimation(chart, visual);
+                    visual.CompleteTransition();
+                    point.Context.Visual = visual;
+                    created = true;
+                }
+                visual.X = x - size / 2f;
+                visual.Y = y - size / 2f;
+                visual.Width = size;
+                visual.Height = size;
+                visual.Opacity = 1;
+                visual.RemoveOnCompleted = false;
+                AddToPaint(chart, geometryFill, visual);
+                AddToPaint(chart, geometryStroke, visual);
+
+                var hoverHeight = Math.Max(size, 16f);
+                point.Context.HoverArea = (point.Context.HoverArea as RectangleHoverArea ?? new RectangleHoverArea())
+                    .SetDimensions(x - band / 2f, y - hoverHeight / 2f, band, hoverHeight);
+
+                UpdateErrorBars(chart, point, errorPaint, xScaler, yScaler, x, y);
+                UpdateLabel(chart, point, labelsPaint, x, y, size, y <= pivot, pivot);
+
+                OnPointMeasured(point, created);
+                _ = drawn.Add(point);
+            }
+        }
+
+        // paths of groups that no longer exist fade away
+        for (var g = shapes.Paths.Count - 1; g >= groups.Count; g--)
+        {
+            var (fillPath, strokePath) = shapes.Paths[g];
+            fillPath.Opacity = strokePath.Opacity = 0;
+            fillPath.RemoveOnCompleted = strokePath.RemoveOnCompleted = true;
+            shapes.Paths.RemoveAt(g);
+        }
+        shapes.Segments = segmentsNow;
+
+        RemoveStalePoints(chart, drawn);
+    }
+
+    /// <summary>
+    /// Sets a segment's end at point i and its control points from the neighbouring points, so
+    /// that a smoothness of 0 gives a straight line and 1 the roundest curve; the first segment
+    /// of a path is all at its point.
+    /// </summary>
+    internal static void SetSegment(Segment segment, LvcPoint[] points, int i, double smoothness)
+    {
+        var p2 = points[i];
+        if (i == 0)
+        {
+            segment.Xi = segment.Xm = segment.Xj = p2.X;
+            segment.Yi = segment.Ym = segment.Yj = p2.Y;
+            return;
+        }
+        var p1 = points[i - 1];
+        var p0 = i > 1 ? points[i - 2] : p1;
+        var p3 = i < points.Length - 1 ? points[i + 1] : p2;
+        var s = (float)Math.Clamp(smoothness, 0, 1);
+
+        var c1 = Mid(p0, p1);
+        var c2 = Mid(p1, p2);
+        var c3 = Mid(p2, p3);
+        var len1 = Distance(p0, p1);
+        var len2 = Distance(p1, p2);
+        var len3 = Distance(p2, p3);
+        var k1 = len1 + len2 == 0 ? 0 : len1 / (len1 + len2);
+        var k2 = len2 + len3 == 0 ? 0 : len2 / (len2 + len3);
+        var m1 = new LvcPoint(c1.X + (c2.X - c1.X) * k1, c1.Y + (c2.Y - c1.Y) * k1);
+        var m2 = new LvcPoint(c2.X + (c3.X - c2.X) * k2, c2.Y + (c3.Y - c2.Y) * k2);
+
+        segment.Xi = m1.X + (c2.X - m1.X) * s + p1.X - m1.X;
+        segment.Yi = m1.Y + (c2.Y - m1.Y) * s + p1.Y - m1.Y;
+        segment.Xm = m2.X + (c2.X - m2.X) * s + p2.X - m2.X;
+        segment.Ym = m2.Y + (c2.Y - m2.Y) * s + p2.Y - m2.Y;
+        segment.Xj = p2.X;
+        segment.Yj = p2.Y;
+    }
+
+    /// <summary>
+    /// Splits the points into runs of points drawn as one path: a gap starts a new run when
+    /// <see cref="EnableNullSplitting"/> is on, and is skipped otherwise.
+    /// </summary>
+    protected List<ChartPoint[]> SplitByGaps(IEnumerable<ChartPoint> points)
+    {
+        var groups = new List<ChartPoint[]>();
+        var current = new List<ChartPoint>();
+        foreach (var point in points)
+        {
+            if (!point.IsEmpty) { current.Add(point); continue; }
+            if (!EnableNullSplitting || current.Count == 0) continue;
+            groups.Add([.. current]);
+            current.Clear();
+        }
+        if (current.Count > 0) groups.Add([.. current]);
+        return groups;
+    }
+
+    /// <inheritdoc/>
+    protected override void SoftDeletePoint(ChartPoint point, Chart chart)
+    {
+        if (point.Context.Visual is TVisual visual)
+        {
+            visual.X += visual.Width / 2f;
+            visual.Y += visual.Height / 2f;
+            visual.Width = 0;
+            visual.Height = 0;
+        }
+        base.SoftDeletePoint(point, chart);
+    }
+
+    /// <inheritdoc/>
+    protected override IEnumerable<IDrawnElement> GetSeriesShapes(Chart chart) =>
+        _shapes.TryGetValue(chart.View, out var shapes)
+            ? shapes.Paths.SelectMany(p => new IDrawnElement[] { p.Fill, p.Stroke })
+            : [];
+
+    /// <inheritdoc/>
+    protected override void ForgetSeriesShapes(Chart chart) => _shapes.Remove(chart.View);
+
+    /// <inheritdoc/>
+    protected override Paint? GetMiniatureFill() => GeometryFill is { } p && !ReferenceEquals(p, Paint.Default) ? p : Fill;
+
+    /// <inheritdoc/>
+    protected override Paint? GetMiniatureStroke() => GeometryStroke is { } p && !ReferenceEquals(p, Paint.Default) ? p : Stroke;
+
+    /// <summary>Gets the miniature of the legend; default paints take the series color.</summary>
+    public override IDrawnElement GetMiniatureGeometry(ChartPoint? point)
+    {
+        _ = ResolveStroke(4);
+        _ = ResolveFill(50);
+        _ = ResolvePaint(ref _geometryStroke, SeriesColor, PaintStyle.Stroke, 4);
+        _ = ResolvePaint(ref _geometryFill, new LvcColor(255, 255, 255), PaintStyle.Fill);
+        return base.GetMiniatureGeometry(point);
+    }
+
+    /// <inheritdoc/>
+    protected internal override Paint?[] GetPaintTasks() =>
+        [.. base.GetPaintTasks(), _geometryFill, _geometryStroke, _errorPaint];
+
+    private TPathGeometry CreatePath(Chart chart, float pivot, bool isArea)
+    {
+        var path = new TPathGeometry
+        {
+            ClosingMethod = isArea ? VectorClosingMethod.CloseToPivot : VectorClosingMethod.NotClosed,
+            IsPivotHorizontal = true,
+            Pivot = pivot,
+        };
+        SetAnimation(chart, path);
+        path.CompleteTransition();
+        return path;
+    }
+
+    private Segment GetSegment(Chart chart, LineShapes shapes, int id, float x, float pivot)
+    {
+        if (shapes.Segments.TryGetValue(id, out var segment)) return segment;
+        segment = new Segment { Id = id, Xi = x, Xm = x, Xj = x, Yi = pivot, Ym = pivot, Yj = pivot };
+        SetAnimation(chart, segment);
+        segment.CompleteTransition();
+        return segment;
+    }
+
+    private static float GetBandWidth(ChartPoint[] points, Scaler xScaler)
+    {
+        var xs = points.Where(p => !p.IsEmpty).Select(p => xScaler.ToPixels(p.SecondaryValue)).OrderBy(x => x).ToArray();
+        var min = float.MaxValue;
+        for (var i = 1; i < xs.Length; i++)
+        {
+            var d = xs[i] - xs[i - 1];
+            if (d > 0 && d < min) min = d;
+        }
+        return min == float.MaxValue ? Math.Max(Math.Abs(xScaler.MaxPixel - xScaler.MinPixel), 1) : min;
+    }
+
+    private void UpdateErrorBars(Chart chart, ChartPoint point, Paint? errorPaint, Scaler xScaler, Scaler yScaler, float x, float y)
+    {
+        var error = point.Coordinate.PointError;
+        if (errorPaint is null || error.IsEmpty)
+        {
+            if (point.Context.AdditionalVisuals is TLineGeometry[] old)
+                foreach (var line in old) _errorPaint?.RemoveGeometryFromPaintTask(chart.Canvas, line);
+            point.Context.AdditionalVisuals = null;
+            return;
+        }
+        if (point.Context.AdditionalVisuals is not TLineGeometry[] bars)
+        {
+            bars = [new TLineGeometry { X = x, Y = y, X1 = x, Y1 = y }, new TLineGeometry { X = x, Y = y, X1 = x, Y1 = y }];
+            foreach (var line in bars)
+            {
+                SetAnimation(chart, line);
+                line.CompleteTransition();
+            }
+            point.Context.AdditionalVisuals = bars;
+        }
+        var c = point.Coordinate;
+        var (yBar, xBar) = (bars[0], bars[1]);
+        yBar.X = x;
+        yBar.X1 = x;
+        yBar.Y = yScaler.ToPixels(c.PrimaryValue - error.Yi);
+        yBar.Y1 = yScaler.ToPixels(c.PrimaryValue + error.Yj);
+        xBar.Y = y;
+        xBar.Y1 = y;
+        xBar.X = xScaler.ToPixels(c.SecondaryValue - error.Xi);
+        xBar.X1 = xScaler.ToPixels(c.SecondaryValue + error.Xj);
+        foreach (var line in bars)
+        {
+            line.Opacity = 1;
+            line.RemoveOnCompleted = false;
+            AddToPaint(chart, errorPaint, line);
+        }
+    }
+
+    private void UpdateLabel(Chart chart, ChartPoint point, Paint? labelsPaint, float x, float y, float size, bool isAbovePivot, float pivot)
+    {
+        if (labelsPaint is null)
+        {
+            if (point.Context.Label is TLabel old) DataLabelsPaint?.RemoveGeometryFromPaintTask(chart.Canvas, old);
+            point.Context.Label = null;
+            return;
+        }
+        if (point.Context.Label is not TLabel label)
+        {
+            label = new TLabel { X = x, Y = pivot };
+            SetAnimation(chart, label);
+            label.CompleteTransition();
+            point.Context.Label = label;
+        }
+        label.Text = GetDataLabelText(point) ?? string.Empty;
+        label.TextSize = (float)DataLabelsSize;
+        label.Padding = DataLabelsPadding;
+        label.RotateTransform = (float)DataLabelsRotation;
+        label.MaxWidth = (float)DataLabelsMaxWidth;
+        label.HorizontalAlign = Align.Middle;
+        label.VerticalAlign = Align.Middle;
+        label.Opacity = 1;
+        label.RemoveOnCompleted = false;
+        var position = GetDataLabelPosition(x - size / 2f, y - size / 2f, size, size, label.Measure(), isAbovePivot);
+        label.X = position.X;
+        label.Y = position.Y;
+        AddToPaint(chart, labelsPaint, label);
+    }
+
+    private static LvcPoint Mid(LvcPoint a, LvcPoint b) => new((a.X + b.X) / 2f, (a.Y + b.Y) / 2f);
+
+    private static float Distance(LvcPoint a, LvcPoint b) => MathF.Sqrt((b.X - a.X) * (b.X - a.X) + (b.Y - a.Y) * (b.Y - a.Y));
+
+    private sealed class LineShapes
+    {
+        public List<(TPathGeometry Fill, TPathGeometry Stroke)> Paths { get; } = [];
+
+        public Dictionary<int, Segment> Segments { get; set; } = [];
+    }
+}
