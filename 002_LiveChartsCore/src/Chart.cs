@@ -159,6 +159,7 @@ public abstract class Chart
             entered = found.Where(p => !_hoveredPoints.Contains(p)).ToArray();
             foreach (var p in left) { p.Context.Series.OnPointerLeft(p); _ = _hoveredPoints.Remove(p); }
             foreach (var p in entered) { p.Context.Series.OnPointerEnter(p); _ = _hoveredPoints.Add(p); }
+            OnPointerMoved(pointer);
         }
         if (entered.Length > 0 || left.Length > 0) View.OnHoveredPointsChanged(entered, left);
         if (View.TooltipPosition != TooltipPosition.Hidden)
@@ -169,6 +170,12 @@ public abstract class Chart
         Canvas.Invalidate();
     }
 
+    /// <summary>Called, under the canvas lock, after a pointer move was handled (crosshairs follow it).</summary>
+    protected virtual void OnPointerMoved(LvcPoint pointer) { }
+
+    /// <summary>Called, under the canvas lock, when the pointer left the control.</summary>
+    protected virtual void OnPointerLeft() { }
+
     /// <summary>Handles the pointer leaving the control: every hovered point is left.</summary>
     public void InvokePointerLeft()
     {
@@ -178,6 +185,7 @@ public abstract class Chart
             left = [.. _hoveredPoints];
             foreach (var p in left) p.Context.Series.OnPointerLeft(p);
             _hoveredPoints.Clear();
+            OnPointerLeft();
         }
         if (left.Length > 0) View.OnHoveredPointsChanged(null, left);
         View.Tooltip?.Hide(this);

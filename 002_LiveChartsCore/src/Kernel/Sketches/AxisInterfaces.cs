@@ -54,6 +54,45 @@ public interface ICartesianAxis : IPlane
     /// <summary>Gets or sets the space its name takes.</summary>
     LvcRectangle NameDesiredSize { get; set; }
 
+    /// <summary>Gets whether the axis is an X or a Y axis (known once measured).</summary>
+    AxisOrientation Orientation { get; }
+
+    /// <summary>Gets or sets the side of the plot the axis stands at (Start: bottom or left).</summary>
+    AxisPosition Position { get; set; }
+
+    /// <summary>Gets or sets whether values grow against the usual direction (right to left, top to bottom).</summary>
+    bool IsInverted { get; set; }
+
+    /// <summary>Gets or sets the width, in chart values, of one data point (a bar's band).</summary>
+    double UnitWidth { get; set; }
+
+    /// <summary>Gets or sets the function that turns a value into a label.</summary>
+    Func<double, string> Labeler { get; set; }
+
+    /// <summary>Gets or sets the labels by index; when set they replace <see cref="Labeler"/>.</summary>
+    System.Collections.Generic.IList<string>? Labels { get; set; }
+
+    /// <summary>Gets or sets the axes that show the same range as this one.</summary>
+    System.Collections.Generic.IEnumerable<ICartesianAxis>? SharedWith { get; set; }
+
+    /// <summary>Measures the band the labels take across the axis (labels and padding).</summary>
+    LvcSize GetPossibleSize(Chart chart);
+
+    /// <summary>Measures the band the name takes (as drawn: a Y axis' name is turned).</summary>
+    LvcSize GetNameLabelSize(Chart chart);
+
+    /// <summary>Gets the limits shown now and the data range under them.</summary>
+    AxisLimit GetLimits();
+
+    /// <summary>Sets the limits shown (zoom, pan); shared axes follow when asked.</summary>
+    void SetLimits(double min, double max, double step, bool propagateShared, bool notify);
+
+    /// <summary>Draws the crosshair at the pointer.</summary>
+    void InvalidateCrosshair(Chart chart, LvcPoint pointerPosition);
+
+    /// <summary>Hides the crosshair.</summary>
+    void ClearCrosshair(Chart chart);
+
     /// <summary>Called when the chart starts measuring: the axis learns its orientation and resets its bounds.</summary>
     void OnMeasureStarted(Chart chart, AxisOrientation orientation);
 
