@@ -68,6 +68,7 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
     /// </summary>
     public override void Invalidate(Chart chart)
     {
+        var points = Fetch(chart).ToArray();
         var (xScaler, yScaler) = GetScalers(chart);
         var clip = GetClipRectangle(chart);
         var color = SeriesColor;
@@ -90,7 +91,6 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
 
         var pivot = yScaler.ToPixels(Pivot);
         var size = (float)GeometrySize;
-        var points = Fetch(chart).ToArray();
         var groups = SplitByGaps(points);
         var band = GetBandWidth(points, xScaler);
         var drawn = new HashSet<ChartPoint>();
