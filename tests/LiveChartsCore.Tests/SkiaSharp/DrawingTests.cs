@@ -1,5 +1,7 @@
+using System;
 using LiveChartsCore.Drawing;
 using LiveChartsCore.Motion;
+using LiveChartsCore.Physics;
 using LiveChartsCore.SkiaSharpView.Drawing;
 using LiveChartsCore.SkiaSharpView.Drawing.Geometries;
 using LiveChartsCore.SkiaSharpView.Painting;
@@ -45,6 +47,42 @@ public class DrawingTests
         Assert.Equal(255, faded.Blue);
         Assert.Equal(new SKColor(0, 255, 0), bitmap.GetPixel(50 - 10, 80 - 10)); // padding box around the centred text
         Assert.Equal(SKColors.White, bitmap.GetPixel(5, 95));
+        Assert.True(canvas.IsValid);
+    }
+
+    [Fact]
+    public void AreaClosesToPivotAndStaysInvalidWhileASegmentMoves()
+    {
+        long time = 0;
+        var canvas = new CoreMotionCanvas { Clock = () => time };
+        var area = new CubicBezierAreaGeometry { ClosingMethod = VectorClosingMethod.CloseToPivot, Pivot = 45 };
+        var moving = new Segment { Xi = 20, Yi = 5, Xm = 30, Ym = 5, Xj = 40, Yj = 5 };
+        _ = area.Commands.AddLast(new Segment { Xj = 0, Yj = 5 });
+        _ = area.Commands.AddLast(moving);
+        moving.SetTransition(new Animation(EasingFunctions.Linear, TimeSpan.FromMilliseconds(100)));
+        moving.Yj = 25;   // the end moves down; the control points stay
+        var fill = new SolidColorPaint(SKColors.Blue);
+        fill.AddGeometryToPaintTask(canvas, area);
+        var shapes = new SolidColorPaint(SKColors.Red);
+        shapes.AddGeometryToPaintTask(canvas, new RoundedRectangleGeometry { X = 50, Y = 0, Width = 50, Height = 50, BorderRadius = new LvcPoint(20, 20) });
+        shapes.AddGeometryToPaintTask(canvas, new SVGPathGeometry("M0 0 L10 0 L0 10 Z") { X = 0, Y = 60, Width = 40, Height = 40 });
+        canvas.AddDrawableTask(fill);
+        canvas.AddDrawableTask(shapes);
+
+        using (var bitmap = Render(canvas))
+        {
+            Assert.Equal(SKColors.Blue, bitmap.GetPixel(20, 40));   // between the curve and the pivot
+            Assert.Equal(SKColors.White, bitmap.GetPixel(20, 2));   // above the curve
+            Assert.Equal(SKColors.Blue, bitmap.GetPixel(39, 10));   // the moving end starts at y = 5
+            Assert.Equal(SKColors.Red, bitmap.GetPixel(75, 25));
+            Assert.Equal(SKColors.White, bitmap.GetPixel(52, 2));   // rounded corner
+            Assert.Equal(SKColors.Red, bitmap.GetPixel(5, 65));     // the triangle scaled into its box
+            Assert.Equal(SKColors.White, bitmap.GetPixel(35, 95));
+        }
+        Assert.False(canvas.IsValid);
+
+        time = 200;
+        using (var bitmap = Render(canvas)) Assert.Equal(SKColors.White, bitmap.GetPixel(39, 10)); // the end has come down to y = 25
         Assert.True(canvas.IsValid);
     }
 }
