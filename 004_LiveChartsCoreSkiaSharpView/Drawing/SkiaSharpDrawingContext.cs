@@ -41,6 +41,13 @@ public class SkiaSharpDrawingContext : DrawingContext
     }
 
     /// <inheritdoc/>
+    public override void ClearPaintSelection(LiveChartsCore.Painting.Paint paint)
+    {
+        base.ClearPaintSelection(paint);
+        ActiveSkiaPaint = null;
+    }
+
+    /// <inheritdoc/>
     public override void Draw(IDrawnElement element)
     {
         var opacity = element.Opacity;

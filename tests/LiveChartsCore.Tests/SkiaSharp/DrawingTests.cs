@@ -85,4 +85,36 @@ public class DrawingTests
         using (var bitmap = Render(canvas)) Assert.Equal(SKColors.White, bitmap.GetPixel(39, 10)); // the end has come down to y = 25
         Assert.True(canvas.IsValid);
     }
+
+    [Fact]
+    public void LabelMeasuresLinesWrapsAtMaxWidthAndIncludesPadding()
+    {
+        var label = new LabelGeometry { Text = "aaa bbb\nc", TextSize = 10, LineHeight = 1.5f, Padding = new Padding(2, 3) };
+        var size = label.Measure();
+        Assert.Equal(2 * 15 + 6, size.Height, 3);
+
+        label.MaxWidth = new LabelGeometry { Text = "aaa bbb", TextSize = 10 }.Measure().Width - 1;
+        var wrapped = label.Measure();
+        Assert.Equal(3 * 15 + 6, wrapped.Height, 3);
+        Assert.True(wrapped.Width < size.Width);
+    }
+
+    [Fact]
+    public void TransformsTurnAroundTheOriginAndClippingBoundsCut()
+    {
+        var canvas = new CoreMotionCanvas();
+        var paint = new SolidColorPaint(SKColors.Red);
+        paint.AddGeometryToPaintTask(canvas, new RoundedRectangleGeometry { X = 10, Y = 45, Width = 80, Height = 10, RotateTransform = 90 });
+        paint.AddGeometryToPaintTask(canvas, new RoundedRectangleGeometry
+        {
+            X = 0, Y = 0, Width = 100, Height = 10, ClippingBounds = new LvcRectangle(new LvcPoint(0, 0), new LvcSize(20, 100))
+        });
+        canvas.AddDrawableTask(paint);
+
+        using var bitmap = Render(canvas);
+        Assert.Equal(SKColors.Red, bitmap.GetPixel(50, 85));    // turned upright around its centre (50, 50)
+        Assert.Equal(SKColors.White, bitmap.GetPixel(15, 50));
+        Assert.Equal(SKColors.Red, bitmap.GetPixel(15, 5));
+        Assert.Equal(SKColors.White, bitmap.GetPixel(30, 5));   // clipped away
+    }
 }
