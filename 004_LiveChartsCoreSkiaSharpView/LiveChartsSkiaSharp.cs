@@ -23,6 +23,9 @@ public static class LiveChartsSkiaSharp
     /// <summary>Converts a SkiaSharp color to a core color.</summary>
     public static LvcColor AsLvcColor(this SKColor color) => new(color.Red, color.Green, color.Blue, color.Alpha);
 
+    /// <summary>Converts a core rectangle to a SkiaSharp rectangle.</summary>
+    internal static SKRect AsSKRect(this LvcRectangle r) => new(r.X, r.Y, r.X + r.Width, r.Y + r.Height);
+
     private static Paint CreatePaint(LvcColor color, PaintStyle style, float strokeThickness) =>
         new SolidColorPaint(color.AsSKColor(), strokeThickness)
         {

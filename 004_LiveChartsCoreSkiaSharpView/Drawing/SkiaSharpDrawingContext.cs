@@ -60,7 +60,7 @@ public class SkiaSharpDrawingContext : DrawingContext
             if (element is DrawnGeometry geometry)
             {
                 var clip = geometry.ClippingBounds;
-                if (!clip.IsEmpty) Canvas.ClipRect(new SKRect(clip.X, clip.Y, clip.X + clip.Width, clip.Y + clip.Height));
+                if (!clip.IsEmpty) Canvas.ClipRect(clip.AsSKRect());
                 if (geometry.HasTransform) ApplyTransform(geometry);
 
                 if (geometry.DropShadow is { } ds && ActiveSkiaPaint is not null)

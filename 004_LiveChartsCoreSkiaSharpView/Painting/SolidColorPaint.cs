@@ -1,5 +1,4 @@
 using LiveChartsCore.Drawing;
-using LiveChartsCore.Painting;
 using LiveChartsCore.SkiaSharpView.Drawing;
 using SkiaSharp;
 
@@ -73,10 +72,9 @@ public class SolidColorPaint : LiveChartsCore.Painting.Paint
 
         if (!ClipRectangle.IsEmpty)
         {
-            var c = ClipRectangle;
             _clippedCanvas = skia.Canvas;
             _saveCount = skia.Canvas.Save();
-            skia.Canvas.ClipRect(new SKRect(c.X, c.Y, c.X + c.Width, c.Y + c.Height));
+            skia.Canvas.ClipRect(ClipRectangle.AsSKRect());
         }
     }
 
