@@ -80,41 +80,7 @@ public abstract class CartesianSeries<TModel, TVisual, TLabel> : Series<TModel, 
     public virtual SeriesBounds GetBounds(Chart chart, ICartesianAxis secondaryAxis, ICartesianAxis primaryAxis)
     {
         _axes[chart] = (secondaryAxis, primaryAxis);
-        var bounds = new DimensionalBounds();
-        var xs = new List<double>();
-        var withError = IncludesErrorInBounds;
-
-        foreach (var point in Fetch(chart))
-        {
-            if (point.IsEmpty) continue;
-            var c = point.Coordinate;
-            var x = c.SecondaryValue;
-            var y = point.StackedValue?.End ?? c.PrimaryValue;
-            bounds.SecondaryBounds.AppendValue(x);
-            bounds.PrimaryBounds.AppendValue(y);
-            bounds.TertiaryBounds.AppendValue(c.TertiaryValue);
-            if (withError && !c.PointError.IsEmpty)
-            {
-                bounds.PrimaryBounds.AppendValue(y - c.PointError.Yi);
-                bounds.PrimaryBounds.AppendValue(y + c.PointError.Yj);
-                bounds.SecondaryBounds.AppendValue(x - c.PointError.Xi);
-                bounds.SecondaryBounds.AppendValue(x + c.PointError.Xj);
-            }
-            if (IsWithin(x, secondaryAxis)) bounds.VisiblePrimaryBounds.AppendValue(y);
-            if (IsWithin(y, primaryAxis)) bounds.VisibleSecondaryBounds.AppendValue(x);
-            xs.Add(x);
-        }
-
-        xs.Sort();
-        for (var i = 1; i < xs.Count; i++)
-        {
-            var delta = xs[i] - xs[i - 1];
-            if (delta > 0 && delta < bounds.SecondaryBounds.MinDelta) bounds.SecondaryBounds.MinDelta = delta;
-        }
-        if (bounds.SecondaryBounds.MinDelta == double.MaxValue) bounds.SecondaryBounds.MinDelta = 1;
-
-        bounds.SecondaryBounds.PaddingMin = bounds.SecondaryBounds.PaddingMax = DataPadding.X;
-        bounds.PrimaryBounds.PaddingMin = bounds.PrimaryBounds.PaddingMax = DataPadding.Y;
+        var bounds = ComputeBounds(Fetch(chart), secondaryAxis, primaryAxis);
         return new SeriesBounds(bounds, !bounds.IsEmpty);
     }
 
@@ -188,19 +154,54 @@ public abstract class CartesianSeries<TModel, TVisual, TLabel> : Series<TModel, 
         return position;
     }
 
+    private DimensionalBounds ComputeBounds(IEnumerable<ChartPoint> points, ICartesianAxis? secondaryAxis, ICartesianAxis? primaryAxis)
+    {
+        var bounds = new DimensionalBounds();
+        var xs = new List<double>();
+        var withError = IncludesErrorInBounds;
+
+        foreach (var point in points)
+        {
+            if (point.IsEmpty) continue;
+            var c = point.Coordinate;
+            var x = c.SecondaryValue;
+            var y = point.StackedValue?.End ?? c.PrimaryValue;
+            bounds.SecondaryBounds.AppendValue(x);
+            bounds.PrimaryBounds.AppendValue(y);
+            bounds.TertiaryBounds.AppendValue(c.TertiaryValue);
+            if (withError && !c.PointError.IsEmpty)
+            {
+                bounds.PrimaryBounds.AppendValue(y - c.PointError.Yi);
+                bounds.PrimaryBounds.AppendValue(y + c.PointError.Yj);
+                bounds.SecondaryBounds.AppendValue(x - c.PointError.Xi);
+                bounds.SecondaryBounds.AppendValue(x + c.PointError.Xj);
+            }
+            if (IsWithin(x, secondaryAxis)) bounds.VisiblePrimaryBounds.AppendValue(y);
+            if (IsWithin(y, primaryAxis)) bounds.VisibleSecondaryBounds.AppendValue(x);
+            xs.Add(x);
+        }
+
+        xs.Sort();
+        for (var i = 1; i < xs.Count; i++)
+        {
+            var delta = xs[i] - xs[i - 1];
+            if (delta > 0 && delta < bounds.SecondaryBounds.MinDelta) bounds.SecondaryBounds.MinDelta = delta;
+        }
+        if (bounds.SecondaryBounds.MinDelta == double.MaxValue) bounds.SecondaryBounds.MinDelta = 1;
+
+        bounds.SecondaryBounds.PaddingMin = bounds.SecondaryBounds.PaddingMax = DataPadding.X;
+        bounds.PrimaryBounds.PaddingMin = bounds.PrimaryBounds.PaddingMax = DataPadding.Y;
+        return bounds;
+    }
+
     private (Bounds X, Bounds Y) GetVisibleRanges(Chart chart)
     {
         if (_axes.TryGetValue(chart, out var axes))
             return (AxisRange(axes.X), AxisRange(axes.Y));
 
         // measured without axes: the series' own data range
-        var bounds = new DimensionalBounds();
-        foreach (var p in DataFactory.GetPoints(chart.View).Where(p => !p.IsEmpty))
-        {
-            bounds.SecondaryBounds.AppendValue(p.SecondaryValue);
-            bounds.PrimaryBounds.AppendValue(p.PrimaryValue);
-        }
-        return (Padded(bounds.SecondaryBounds, DataPadding.X), Padded(bounds.PrimaryBounds, DataPadding.Y));
+        var own = ComputeBounds(DataFactory.GetPoints(chart.View), null, null);
+        return (Padded(own.SecondaryBounds), Padded(own.PrimaryBounds));
     }
 
     private static Bounds AxisRange(ICartesianAxis axis)
@@ -211,11 +212,11 @@ public abstract class CartesianSeries<TModel, TVisual, TLabel> : Series<TModel, 
         return new Bounds(min, max);
     }
 
-    private static Bounds Padded(Bounds b, double padding) =>
-        b.IsEmpty ? new Bounds(0, 1) : new Bounds(b.Min - padding, b.Max + padding);
+    private static Bounds Padded(Bounds b) =>
+        b.IsEmpty ? new Bounds(0, 1) : new Bounds(b.Min - b.PaddingMin, b.Max + b.PaddingMax);
 
-    private static bool IsWithin(double value, ICartesianAxis axis) =>
-        (axis.MinLimit is not double min || value >= min) && (axis.MaxLimit is not double max || value <= max);
+    private static bool IsWithin(double value, ICartesianAxis? axis) =>
+        axis is null || (axis.MinLimit is not double min || value >= min) && (axis.MaxLimit is not double max || value <= max);
 
     private Func<ChartPoint, string>? Untyped(Func<ChartPoint<TModel, TVisual, TLabel>, string>? typed) =>
         typed is null ? null
