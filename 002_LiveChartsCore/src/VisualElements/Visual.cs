@@ -1,0 +1,101 @@
+using System;
+using LiveChartsCore.Drawing;
+using LiveChartsCore.Kernel;
+using LiveChartsCore.Kernel.Events;
+using LiveChartsCore.Painting;
+
+namespace LiveChartsCore.VisualElements;
+
+/// <summary>
+/// An element drawn on a chart of any kind, over or under the series: one drawn element
+/// (<see cref="DrawnElement"/>) placed at its own location, which the pointer can press.
+/// </summary>
+public abstract class Visual : ChartElement, IInteractable, IInternalInteractable
+{
+    private Paint? _activePaint;
+    private LvcRectangle _hitBox = LvcRectangle.Empty;
+    private bool _isPlaced;
+    private Func<float, float>? _easing;
+    private TimeSpan _animationSpeed;
+    private int _zIndex;
+
+    /// <summary>Gets the element the visual draws.</summary>
+    public abstract IDrawnElement? DrawnElement { get; }
+
+    /// <summary>Gets or sets the easing of the element's animations; null follows the chart.</summary>
+    public Func<float, float>? Easing { get => _easing; set => SetProperty(ref _easing, value); }
+
+    /// <summary>Gets or sets how long the element's changes animate; zero follows the chart.</summary>
+    public TimeSpan AnimationSpeed { get => _animationSpeed; set => SetProperty(ref _animationSpeed, value); }
+
+    /// <summary>Gets or sets the drawing order of the element among the chart's paints.</summary>
+    public int ZIndex { get => _zIndex; set => SetProperty(ref _zIndex, value); }
+
+    /// <inheritdoc/>
+    public event VisualElementHandler? PointerDown;
+
+    /// <summary>Gets the area, in pixels, the element took at the last measure; empty before.</summary>
+    public LvcRectangle GetHitBox() => _hitBox;
+
+    /// <summary>Raises <see cref="PointerDown"/>.</summary>
+    public void InvokePointerDown(VisualElementEventArgs args) => PointerDown?.Invoke(this, args);
+
+    /// <summary>Measures the element.</summary>
+    public virtual LvcSize Measure(Chart chart) => DrawnElement?.Measure() ?? new LvcSize(0, 0);
+
+    /// <summary>
+    /// Places the element on the chart: it is handed to its paint on the chart's canvas, its
+    /// changes animate from now on, and its hit box is measured.
+    /// </summary>
+    public override void Invalidate(Chart chart)
+    {
+        var element = DrawnElement;
+        if (element is null) return;
+
+        var paint = GetDrawingPaint();
+        if (!ReferenceEquals(paint, _activePaint))
+        {
+            if (_activePaint is not null) _activePaint.RemoveGeometryFromPaintTask(chart.Canvas, element);
+            _activePaint = paint;
+        }
+
+        if (element is Animatable animatable)
+        {
+            var animation = chart.GetAnimation(AnimationSpeed == TimeSpan.Zero ? null : AnimationSpeed, Easing);
+            animatable.SetTransition(animation);
+            if (!_isPlaced) animatable.CompleteTransition();
+        }
+        _isPlaced = true;
+
+        if (paint is not null)
+        {
+            paint.ZIndex = ZIndex;
+            chart.Canvas.AddDrawableTask(paint);
+            paint.AddGeometryToPaintTask(chart.Canvas, element);
+        }
+
+        _hitBox = GetBounds(element, Measure(chart));
+    }
+
+    /// <inheritdoc/>
+    public override void RemoveFromUI(Chart chart)
+    {
+        var element = DrawnElement;
+        if (_activePaint is not null && element is not null)
+            _activePaint.RemoveGeometryFromPaintTask(chart.Canvas, element);
+        base.RemoveFromUI(chart);
+        _activePaint = null;
+        _isPlaced = false;
+        _hitBox = LvcRectangle.Empty;
+    }
+
+    /// <summary>Gets the paint that draws the element; null draws nothing.</summary>
+    protected abstract Paint? GetDrawingPaint();
+
+    /// <summary>Gets the area the element takes, given its measured size; by default from its X and Y.</summary>
+    protected virtual LvcRectangle GetBounds(IDrawnElement element, LvcSize size) =>
+        new(new LvcPoint(element.X, element.Y), size);
+
+    /// <inheritdoc/>
+    protected internal override Paint?[] GetPaintTasks() => [_activePaint];
+}
