@@ -1,0 +1,11 @@
+namespace LiveChartsCore.SkiaSharpView.Avalonia;
+
+/// <summary>The names the tooltip and the legend show for series.</summary>
+internal static class SeriesNames
+{
+    /// <summary>Gets the series' name, or "Series n" when it has none.</summary>
+    public static string Of(ISeries series) =>
+        series.GetType().GetProperty("Name")?.GetValue(series) as string is { Length: > 0 } name
+            ? name
+            : $"Series {series.SeriesId + 1}";
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Collections;
+using System.Globalization;
+using System.Linq;
+using Avalonia.Controls;
+
+namespace LiveChartsCore.SkiaSharpView.Avalonia;
+
+/// <summary>
+/// The base of the series wrappers: an Avalonia element declared in markup that stands for the
+/// library series it wraps; the chart reads it as that series.
+/// </summary>
+public abstract class XamlSeries : Control
+{
+    /// <summary>Gets the library series this element stands for.</summary>
+    protected abstract ISeries WrappedSeries { get; }
+
+    /// <summary>
+    /// Hands a bound value to the wrapped series' values: an enumerable is passed as it is (its
+    /// items are mapped by their runtime type), a string of comma-separated numbers (inline markup
+    /// data) becomes the numbers, and null clears the values.
+    /// </summary>
+    protected void ValuesMap(object? value)
+    {
+        WrappedSeries.Values = value switch
+        {
+            null => null,
+            string text => text
+                .Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)
+                .Select(item => double.Parse(item, CultureInfo.InvariantCulture))
+                .ToArray(),
+            IEnumerable values => values,
+            _ => new[] { value }
+        };
+    }
+}
