@@ -15,20 +15,20 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia.Drawing;
 public class MiniatureView : Control
 {
     private readonly IDrawnElement _miniature;
-    private readonly CoreMotionCanvas _canvas = new();
 
     /// <summary>Initializes the view of a miniature of the given size and stroke thickness.</summary>
     public MiniatureView(IDrawnElement miniature, double shapeSize, double strokeThickness)
     {
         _miniature = miniature;
+        // the miniature stands at (0, 0); its stroke needs room on every side
+        _miniature.X = _miniature.Y = (float)strokeThickness;
         Width = Height = shapeSize + 2 * strokeThickness;
     }
 
     /// <inheritdoc/>
     public override void Render(global::Avalonia.Media.DrawingContext context) =>
-        context.Custom(new SkiaDrawOperation(new Rect(Bounds.Size), canvas =>
+        context.Custom(new SkiaDrawOperation(new Rect(Bounds.Size), skia =>
         {
-            var skia = new SkiaSharpDrawingContext(_canvas, canvas);
             foreach (var paint in new[] { _miniature.Fill, _miniature.Stroke }.OfType<Paint>())
             {
                 skia.SelectPaint(paint);

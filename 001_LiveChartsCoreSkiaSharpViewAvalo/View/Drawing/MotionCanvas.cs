@@ -2,7 +2,6 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Threading;
 using LiveChartsCore.Motion;
-using LiveChartsCore.SkiaSharpView.Drawing;
 
 namespace LiveChartsCore.SkiaSharpView.Avalonia.Drawing;
 
@@ -28,7 +27,7 @@ public class MotionCanvas : Control
     /// <inheritdoc/>
     public override void Render(global::Avalonia.Media.DrawingContext context) =>
         context.Custom(new SkiaDrawOperation(new Rect(Bounds.Size),
-            canvas => CanvasCore.DrawFrame(new SkiaSharpDrawingContext(CanvasCore, canvas))));
+            CanvasCore.DrawFrame));
 
     // The canvas may ask from the render thread: the frame is asked for on the UI thread, once.
     private void OnCanvasInvalidated(CoreMotionCanvas canvas)

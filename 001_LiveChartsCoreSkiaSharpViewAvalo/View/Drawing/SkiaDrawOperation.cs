@@ -4,15 +4,17 @@ using Avalonia.Media;
 using Avalonia.Platform;
 using Avalonia.Rendering.SceneGraph;
 using Avalonia.Skia;
+using LiveChartsCore.SkiaSharpView.Drawing;
 using SkiaSharp;
 
 namespace LiveChartsCore.SkiaSharpView.Avalonia.Drawing;
 
 /// <summary>
 /// A draw operation Avalonia runs when it renders a control: it leases the SkiaSharp canvas of
-/// Avalonia's Skia renderer and hands it, clipped to the control's bounds, to a drawing action.
+/// Avalonia's Skia renderer and hands a drawing context on it, clipped to the control's bounds,
+/// to a drawing action.
 /// </summary>
-public sealed class SkiaDrawOperation(Rect bounds, Action<SKCanvas> draw) : ICustomDrawOperation
+public sealed class SkiaDrawOperation(Rect bounds, Action<SkiaSharpDrawingContext> draw) : ICustomDrawOperation
 {
     /// <inheritdoc/>
     public Rect Bounds { get; } = bounds;
@@ -29,7 +31,8 @@ public sealed class SkiaDrawOperation(Rect bounds, Action<SKCanvas> draw) : ICus
         var canvas = lease.SkCanvas;
         _ = canvas.Save();
         canvas.ClipRect(new SKRect(0, 0, (float)Bounds.Width, (float)Bounds.Height));
-        draw(canvas);
+        var info = new SKImageInfo((int)Math.Ceiling(Bounds.Width), (int)Math.Ceiling(Bounds.Height));
+        draw(new SkiaSharpDrawingContext(info, canvas));
         canvas.Restore();
     }
 
