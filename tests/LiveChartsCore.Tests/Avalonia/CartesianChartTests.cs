@@ -95,9 +95,8 @@ public class CartesianChartTests
         series.ChartPointPointerHoverLost += (_, p) => lost.Add(p!.Index);
         var command = new RecordingCommand();
         series.ChartPointPointerHoverCommand = command;
-        var state = new ChartPointState { Name = "Hover" };
-        state.Setters.Add(new Set { PropertyName = nameof(CircleGeometry.Opacity), Value = 0.25f });
-        state.ApplyTo(series);
+        var state = new ChartPointState { Name = "Hover", Series = series };
+        state.Setters[nameof(CircleGeometry.Opacity)] = 0.25f;
         var window = ChartHost.Show(chart);
         var point = ChartHost.Points(series, chart)[1];
 
@@ -105,9 +104,9 @@ public class CartesianChartTests
         _ = ChartHost.Frame(window);
 
         Assert.Equal([1], hovered);
-        var parameter = Assert.IsType<CommandParameter<IChartView, ChartPoint<object, CircleGeometry, LabelGeometry>>>(Assert.Single(command.Parameters));
-        Assert.Same(chart, parameter.Sender);
-        Assert.Equal(1, parameter.Args.Index);
+        var parameter = Assert.IsType<CommandParameters<IChartView, ChartPoint<object, CircleGeometry, LabelGeometry>>>(Assert.Single(command.Parameters));
+        Assert.Same(chart, parameter.Arg1);
+        Assert.Equal(1, parameter.Arg2.Index);
         Assert.Equal(0.25f, Visual(point).Opacity, 3);
         var tooltip = ((ChartTooltip)chart.Tooltip!).Panel;
         Assert.True(tooltip.IsVisible);
@@ -141,8 +140,8 @@ public class CartesianChartTests
         Assert.Equal([2], down);
         Assert.Equal([2], dataDown);
         Assert.Single(downCommand.Parameters);
-        var parameter = Assert.IsType<CommandParameter<IChartView, IEnumerable<ChartPoint<object, CircleGeometry, LabelGeometry>>>>(Assert.Single(dataDownCommand.Parameters));
-        Assert.Equal(2, Assert.Single(parameter.Args).Index);
+        var parameter = Assert.IsType<CommandParameters<IChartView, IEnumerable<ChartPoint<object, CircleGeometry, LabelGeometry>>>>(Assert.Single(dataDownCommand.Parameters));
+        Assert.Equal(2, Assert.Single(parameter.Arg2).Index);
         Assert.Equal(1, viewDown);
     }
 
