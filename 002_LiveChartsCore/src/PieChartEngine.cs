@@ -82,18 +82,6 @@ public class PieChartEngine : Chart
 
         var size = ControlSize;
         double left = 0, top = 0, right = 0, bottom = 0;
-        var legend = View.Legend;
-        if (legend is not null && View.LegendPosition != LegendPosition.Hidden)
-        {
-            var s = legend.Measure(this);
-            switch (View.LegendPosition)
-            {
-                case LegendPosition.Left: left = s.Width; break;
-                case LegendPosition.Right: right = s.Width; break;
-                case LegendPosition.Top: top = s.Height; break;
-                case LegendPosition.Bottom: bottom = s.Height; break;
-            }
-        }
         if (View.DrawMargin is Margin m)
         {
             if (!Margin.IsAuto(m.Left)) left = m.Left;
@@ -110,12 +98,6 @@ public class PieChartEngine : Chart
         Center = new LvcPoint(
             DrawMarginLocation.X + DrawMarginSize.Width / 2f, DrawMarginLocation.Y + DrawMarginSize.Height / 2f);
         Radius = (float)Math.Max(0, Math.Min(DrawMarginSize.Width, DrawMarginSize.Height) / 2d - maxPushout);
-
-        if (legend is not null)
-        {
-            if (View.LegendPosition != LegendPosition.Hidden) legend.Draw(this);
-            else legend.Hide(this);
-        }
 
         foreach (var series in Series) series.Invalidate(this);
         foreach (var visual in VisualElements) visual.Invalidate(this);

@@ -2,6 +2,8 @@ using System;
 using LiveChartsCore.Drawing;
 using LiveChartsCore.Kernel;
 using LiveChartsCore.Kernel.Events;
+using LiveChartsCore.Measure;
+using LiveChartsCore.Motion;
 using LiveChartsCore.Painting;
 
 namespace LiveChartsCore.VisualElements;
@@ -18,6 +20,11 @@ public abstract class Visual : ChartElement, IInteractable, IInternalInteractabl
     private Func<float, float>? _easing;
     private TimeSpan _animationSpeed;
     private int _zIndex;
+    private MeasureUnit _locationUnit;
+    private int _scalesXAt;
+    private int _scalesYAt;
+    private LvcPoint? _valueLocation;
+    private LvcPoint _placedLocation;
 
     /// <summary>Gets the element the visual draws.</summary>
     public abstract IDrawnElement? DrawnElement { get; }
@@ -30,6 +37,19 @@ public abstract class Visual : ChartElement, IInteractable, IInternalInteractabl
 
     /// <summary>Gets or sets the drawing order of the element among the chart's paints.</summary>
     public int ZIndex { get => _zIndex; set => SetProperty(ref _zIndex, value); }
+
+    /// <summary>
+    /// Gets or sets the unit of the element's X and Y: pixels from the control's top-left corner,
+    /// or chart values scaled by the axes at <see cref="ScalesXAt"/> and <see cref="ScalesYAt"/> of a
+    /// cartesian chart (other charts take them as pixels).
+    /// </summary>
+    public MeasureUnit LocationUnit { get => _locationUnit; set => SetProperty(ref _locationUnit, value); }
+
+    /// <summary>Gets or sets the index of the X axis chart values scale at.</summary>
+    public int ScalesXAt { get => _scalesXAt; set => SetProperty(ref _scalesXAt, value); }
+
+    /// <summary>Gets or sets the index of the Y axis chart values scale at.</summary>
+    public int ScalesYAt { get => _scalesYAt; set => SetProperty(ref _scalesYAt, value); }
 
     /// <inheritdoc/>
     public event VisualElementHandler? PointerDown;
@@ -59,6 +79,8 @@ public abstract class Visual : ChartElement, IInteractable, IInternalInteractabl
             _activePaint = paint;
         }
 
+        PlaceInChartValues(chart, element);
+
         if (element is Animatable animatable)
         {
             var animation = chart.GetAnimation(AnimationSpeed == TimeSpan.Zero ? null : AnimationSpeed, Easing);
@@ -86,8 +108,35 @@ public abstract class Visual : ChartElement, IInteractable, IInternalInteractabl
         base.RemoveFromUI(chart);
         _activePaint = null;
         _isPlaced = false;
+        _valueLocation = null;
         _hitBox = LvcRectangle.Empty;
     }
+
+    // In chart values, the X and Y the user gave are kept apart and the element is moved to their
+    // pixels; a target that differs from the pixels placed last time is a new location in values.
+    private void PlaceInChartValues(Chart chart, IDrawnElement element)
+    {
+        if (LocationUnit != MeasureUnit.ChartValues || chart is not CartesianChartEngine cartesian ||
+            cartesian.XAxes.Length == 0 || cartesian.YAxes.Length == 0)
+        {
+            _valueLocation = null;
+            return;
+        }
+        var target = new LvcPoint(TargetOf(element, nameof(IDrawnElement.X)), TargetOf(element, nameof(IDrawnElement.Y)));
+        if (_valueLocation is null || target.X != _placedLocation.X || target.Y != _placedLocation.Y) _valueLocation = target;
+
+        var x = cartesian.XAxes[ScalesXAt >= 0 && ScalesXAt < cartesian.XAxes.Length ? ScalesXAt : 0];
+        var y = cartesian.YAxes[ScalesYAt >= 0 && ScalesYAt < cartesian.YAxes.Length ? ScalesYAt : 0];
+        var value = _valueLocation.Value;
+        _placedLocation = new LvcPoint(cartesian.GetScaler(x).ToPixels(value.X), cartesian.GetScaler(y).ToPixels(value.Y));
+        element.X = _placedLocation.X;
+        element.Y = _placedLocation.Y;
+    }
+
+    private static float TargetOf(IDrawnElement element, string property) =>
+        element is Animatable a && a.GetPropertyDefinition(property)?.GetMotionProperty(a) is MotionProperty<float> m
+            ? m.ToValue
+            : property == nameof(IDrawnElement.X) ? element.X : element.Y;
 
     /// <summary>Gets the paint that draws the element; null draws nothing.</summary>
     protected abstract Paint? GetDrawingPaint();
