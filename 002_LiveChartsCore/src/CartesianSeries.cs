@@ -16,7 +16,6 @@ public abstract class CartesianSeries<TModel, TVisual, TLabel> : Series<TModel, 
     where TVisual : DrawnGeometry, new()
     where TLabel : BaseLabelGeometry, new()
 {
-    private readonly Dictionary<Chart, (ICartesianAxis X, ICartesianAxis Y)> _axes = [];
     private int _scalesXAt;
     private int _scalesYAt;
     private DataLabelsPosition _dataLabelsPosition = DataLabelsPosition.End;
@@ -79,7 +78,6 @@ public abstract class CartesianSeries<TModel, TVisual, TLabel> : Series<TModel, 
     /// </summary>
     public virtual SeriesBounds GetBounds(Chart chart, ICartesianAxis secondaryAxis, ICartesianAxis primaryAxis)
     {
-        _axes[chart] = (secondaryAxis, primaryAxis);
         var bounds = ComputeBounds(Fetch(chart), secondaryAxis, primaryAxis);
         return new SeriesBounds(bounds, !bounds.IsEmpty);
     }
@@ -92,25 +90,23 @@ public abstract class CartesianSeries<TModel, TVisual, TLabel> : Series<TModel, 
     public override string? GetPrimaryToolTipText(ChartPoint point) =>
         YToolTipLabelFormatter is null ? base.GetPrimaryToolTipText(point) : YToolTipLabelFormatter(ConvertToTypedChartPoint(point));
 
-    /// <inheritdoc/>
-    public override void RemoveFromUI(Chart chart)
-    {
-        base.RemoveFromUI(chart);
-        _ = _axes.Remove(chart);
-    }
-
     /// <summary>
     /// Gets the scalers of the series' axes on the chart: X values to horizontal pixels
-    /// (secondary) and Y values to vertical pixels, growing upwards (primary).
+    /// (secondary) and Y values to vertical pixels (primary), from the cartesian engine's axes; a
+    /// chart with no cartesian axes scales the series' own data range over the draw margin.
     /// </summary>
     protected (Scaler Secondary, Scaler Primary) GetScalers(Chart chart)
     {
+        if (chart is CartesianChartEngine cartesian && cartesian.XAxes.Length > 0 && cartesian.YAxes.Length > 0)
+            return (cartesian.GetScaler(cartesian.GetXAxis(this)), cartesian.GetScaler(cartesian.GetYAxis(this)));
+
         var location = chart.DrawMarginLocation;
         var size = chart.DrawMarginSize;
-        var (xRange, yRange) = GetVisibleRanges(chart);
+        var own = ComputeBounds(DataFactory.GetPoints(chart.View), null, null);
+        var (x, y) = (Padded(own.SecondaryBounds), Padded(own.PrimaryBounds));
         return (
-            new Scaler(location.X, location.X + size.Width, xRange.Min, xRange.Max),
-            new Scaler(location.Y + size.Height, location.Y, yRange.Min, yRange.Max));
+            new Scaler(location.X, location.X + size.Width, x.Min, x.Max),
+            new Scaler(location.Y + size.Height, location.Y, y.Min, y.Max));
     }
 
     /// <summary>Gets the area the series is clipped to, from <see cref="ClippingMode"/>.</summary>
@@ -192,24 +188,6 @@ public abstract class CartesianSeries<TModel, TVisual, TLabel> : Series<TModel, 
         bounds.SecondaryBounds.PaddingMin = bounds.SecondaryBounds.PaddingMax = DataPadding.X;
         bounds.PrimaryBounds.PaddingMin = bounds.PrimaryBounds.PaddingMax = DataPadding.Y;
         return bounds;
-    }
-
-    private (Bounds X, Bounds Y) GetVisibleRanges(Chart chart)
-    {
-        if (_axes.TryGetValue(chart, out var axes))
-            return (AxisRange(axes.X), AxisRange(axes.Y));
-
-        // measured without axes: the series' own data range
-        var own = ComputeBounds(DataFactory.GetPoints(chart.View), null, null);
-        return (Padded(own.SecondaryBounds), Padded(own.PrimaryBounds));
-    }
-
-    private static Bounds AxisRange(ICartesianAxis axis)
-    {
-        var data = axis.DataBounds;
-        var min = axis.MinLimit ?? (data.IsEmpty ? 0 : data.Min - data.PaddingMin);
-        var max = axis.MaxLimit ?? (data.IsEmpty ? 1 : data.Max + data.PaddingMax);
-        return new Bounds(min, max);
     }
 
     private static Bounds Padded(Bounds b) =>

@@ -269,7 +269,7 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
         var path = new TPathGeometry
         {
             ClosingMethod = isArea ? VectorClosingMethod.CloseToPivot : VectorClosingMethod.NotClosed,
-            IsPivotHorizontal = true,
+            IsPivotHorizontal = false,
             Pivot = pivot,
         };
         SetAnimation(chart, path);
