@@ -346,7 +346,7 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
         }
         if (point.Context.Label is not TLabel label)
         {
-            label = new TLabel { X = x, Y = pivot };
+            label = new TLabel { X = x, Y = pivot, TextSize = (float)DataLabelsSize };
             SetAnimation(chart, label);
             label.CompleteTransition();
             point.Context.Label = label;

@@ -161,4 +161,35 @@ public class LineSeriesLayoutTests
         Assert.Empty(series.GeometryFill!.GetGeometries(chart2.Canvas));
         Assert.DoesNotContain(series.Stroke!, chart2.Canvas.Paints);
     }
+
+    [Fact]
+    public void DataLabelsShowTheFormattersTextAtTheirPositionAndLeaveWhenHidden()
+    {
+        var series = new TestLineSeries<double?>(1, 3)
+        {
+            DataPadding = new LvcPoint(0, 0),
+            GeometrySize = 10,
+            ShowDataLabels = true,
+            DataLabelsPaint = new TestPaint(),
+            DataLabelsFormatter = p => $"{p.Model} pts",
+            DataLabelsPosition = Measure.DataLabelsPosition.Top,
+        };
+        var chart = KernelTestChart.Create(series);
+        chart.Update();
+        var point = series.Fetch(chart).Last();
+        var label = (TestText)point.Context.Label!;
+
+        Assert.Equal("3 pts", label.Text);
+        Assert.Equal("3 pts", ((ISeries)series).DataLabelsFormatter!(point));
+        Assert.Equal((100f, -5f), (label.X, label.Y));   // above the 10px shape centred at (100, 0)
+
+        series.DataLabelsPosition = Measure.DataLabelsPosition.Bottom;
+        chart.Update();
+        Assert.Equal(5f, label.Y);
+
+        series.ShowDataLabels = false;
+        chart.Update();
+        Assert.Null(point.Context.Label);
+        Assert.Empty(series.DataLabelsPaint!.GetGeometries(chart.Canvas));
+    }
 }
