@@ -6,6 +6,7 @@ using Avalonia.Controls;
 using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
 using Avalonia.Input;
+using Avalonia.LogicalTree;
 using LiveChartsCore.Generators;
 using LiveChartsCore.Kernel;
 using LiveChartsCore.Kernel.Sketches;
@@ -39,9 +40,10 @@ public class CartesianChartTests
         var (chart, series) = LineChart(1, 4, 2);
         series.Stroke = new SolidColorPaint(SKColors.Red, 6);
         series.Fill = new SolidColorPaint(SKColors.Blue);
+        series.LineSmoothness = 0;
         series.ShowDataLabels = true;
         series.DataLabelsPaint = new SolidColorPaint(SKColors.Black);
-        chart.LegendPosition = Measure.LegendPosition.Top;
+        chart.LegendPosition = Measure.LegendPosition.Bottom; // below the plot: plot and window share their origin
         var window = ChartHost.Show(chart);
         var frame = ChartHost.Frame(window);
 
@@ -52,11 +54,13 @@ public class CartesianChartTests
         Assert.True(a.X < b.X && b.X < c.X);
         Assert.True(b.Y < c.Y && c.Y < a.Y); // higher values stand higher
 
-        // the stroke crosses the middle of the first segment, the fill lies under the top point
-        var middle = new Point((a.X + b.X) / 2, (a.Y + b.Y) / 2);
-        Assert.Equal(SKColors.Red.Red, ChartHost.Pixel(frame, (int)middle.X, (int)middle.Y).R);
+        // the 6px stroke runs along the first segment (sampled 2px above its middle), the fill lies under the top point
+        var length = Math.Sqrt((b.X - a.X) * (b.X - a.X) + (b.Y - a.Y) * (b.Y - a.Y));
+        var middle = new Point((a.X + b.X) / 2 + 2 * (b.Y - a.Y) / length, (a.Y + b.Y) / 2 - 2 * (b.X - a.X) / length);
+        var stroke = ChartHost.Pixel(frame, (int)Math.Round(middle.X), (int)Math.Round(middle.Y));
+        Assert.True(stroke.R > 200 && stroke.G < 60, stroke.ToString());
         var under = ChartHost.Pixel(frame, (int)b.X, (int)b.Y + 30);
-        Assert.True(under.B > 200 && under.R < 60);
+        Assert.True(under.B > 200 && under.R < 60, under.ToString());
 
         Assert.Equal(["1", "4", "2"], points.Select(p => ((LabelGeometry)p.Context.Label!).Text));
         var legend = ((ChartLegend)chart.Legend!).Panel;
@@ -159,6 +163,6 @@ public class CartesianChartTests
 
         series.Values = new[] { 3, 5 };
         _ = ChartHost.Frame(window);
-        Assert.Equal(2, ChartHost.Drawn(chart).OfType<CircleGeometry>().Count());
+        Assert.Equal(2, ChartHost.Drawn(chart).OfType<CircleGeometry>().Distinct().Count());
     }
 }

@@ -7,6 +7,7 @@ using Avalonia.Controls;
 using Avalonia.Headless;
 using Avalonia.Media;
 using Avalonia.Media.Imaging;
+using Avalonia.Platform;
 using Avalonia.Threading;
 using LiveChartsCore.Drawing;
 using LiveChartsCore.Kernel;
@@ -51,8 +52,11 @@ internal static class ChartHost
     public static Color Pixel(WriteableBitmap frame, int x, int y)
     {
         using var buffer = frame.Lock();
-        var bgra = Marshal.ReadInt32(buffer.Address, y * buffer.RowBytes + x * 4);
-        return Color.FromArgb((byte)(bgra >> 24), (byte)(bgra >> 16), (byte)(bgra >> 8), (byte)bgra);
+        var v = Marshal.ReadInt32(buffer.Address, y * buffer.RowBytes + x * 4);
+        var (first, third) = ((byte)v, (byte)(v >> 16));
+        return buffer.Format == PixelFormat.Rgba8888
+            ? Color.FromArgb((byte)(v >> 24), first, (byte)(v >> 8), third)
+            : Color.FromArgb((byte)(v >> 24), third, (byte)(v >> 8), first);
     }
 }
 
