@@ -154,6 +154,8 @@ public abstract class CorePolarAxis<TText, TLine, TPath> : ChartElement, IPolarA
     /// <summary>Gets the step between separators at the last measure.</summary>
     public double Step { get; private set; } = 1;
 
+    IReadOnlyList<double> IPolarAxisLayout.SeparatorValues => _values;
+
     /// <summary>Raised when the chart initializes the axis at the start of a measure.</summary>
     public event Action<IPolarAxis>? Initialized;
 
@@ -470,6 +472,9 @@ internal interface IPolarAxisLayout
 {
     /// <summary>Gets whether the axis runs the other way.</summary>
     bool IsInverted { get; }
+
+    /// <summary>Gets the values of the separators at the last measure.</summary>
+    IReadOnlyList<double> SeparatorValues { get; }
 
     /// <summary>Computes the limits, the step and the separators for a circle of the given radius.</summary>
     void MeasureLimits(PolarChartEngine chart, float outerRadius);
