@@ -5,6 +5,9 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia;
 /// <summary>A line series declared in markup: points drawn as circles, labels as text.</summary>
 public class XamlLineSeries : XamlLineSeries<object, CircleGeometry, LabelGeometry> { }
 
+/// <summary>A polar line series declared in markup: points drawn as circles, labels as text.</summary>
+public class XamlPolarLineSeries : XamlPolarLineSeries<object, CircleGeometry, LabelGeometry> { }
+
 /// <summary>A linear axis declared in markup.</summary>
 public class XamlAxis : BaseXamlAxis<Axis> { }
 
