@@ -26,6 +26,7 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
 {
     private const float LabelGap = 6f;
     private readonly Dictionary<IChartView, Dictionary<SankeyLink<TModel>, DrawnGeometry>> _linkShapes = [];
+    private readonly Dictionary<TModel, double> _flows = new(ReferenceEqualityComparer.Instance as IEqualityComparer<TModel>);
     private Paint? _fill = Paint.Default;
     private Paint? _stroke;
     private Paint? _linkFill = Paint.Default;
@@ -103,9 +104,9 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
         set => ToolTipLabelFormatter = value;
     }
 
-    /// <summary>Maps every node to its index; the layout gives it its flow.</summary>
+    /// <summary>Maps every node to its index and its flow at the last layout.</summary>
     public override IEnumerable<ChartPoint> Fetch(Chart chart) =>
-        DataFactory.Fetch(this, chart, Mapping ?? ((_, i) => new Coordinate(i, 0)));
+        DataFactory.Fetch(this, chart, Mapping ?? ((m, i) => new Coordinate(i, _flows.TryGetValue(m, out var f) ? f : 0)));
 
     /// <inheritdoc/>
     public override void Invalidate(Chart chart)
@@ -115,6 +116,9 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
         var links = Links?.ToList() ?? [];
         var isColumn = Layout == SankeyLayoutKind.Column;
         var graph = SankeyLayout.BuildGraph(models!, links, isColumn);
+        _flows.Clear();
+        for (var i = 0; i < models.Length; i++)
+            if (models[i] is { } model) _flows[model] = graph.Flow(i);
 
         var clip = new LvcRectangle(chart.DrawMarginLocation, chart.DrawMarginSize);
         var fill = ThemedPaint.Resolve(chart, _fill, ref _themeFill, SeriesColor, PaintStyle.Fill);
@@ -274,7 +278,7 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
                 point.Context.Visual = segment;
                 point.Context.HoverArea = (point.Context.HoverArea as SemicircleHoverArea ?? new SemicircleHoverArea())
                     .SetDimensions(cx, cy, start, start + sweep, inner, outer);
-                point.Coordinate = new Coordinate(i, Math.Max(graph.InFlow[i], graph.OutFlow[i]));
+                point.Coordinate = new Coordinate(i, graph.Flow(i));
 
                 if (labels[i] is { } label)
                 {
