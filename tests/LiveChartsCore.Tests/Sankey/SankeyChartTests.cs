@@ -75,9 +75,14 @@ public class SankeyChartTests
         var linkPixel = Pixel(frame, (r.X + r.X1) / 2, (r.Y + r.Y1 + r.Thickness) / 2);
         Assert.True(linkPixel.G > linkPixel.R && linkPixel.G > linkPixel.B);
 
-        // the node under the pointer is found, with its label and flow as tooltip text
-        var hovered = chart.CoreChart.FindHoveredPointsBy(new LvcPoint(bars[0].X + 15, bars[0].Y + 5)).Single();
+        // the node under the pointer is found, with its label and flow as tooltip text, and a press raises the node's event
+        var pointer = new LvcPoint(bars[0].X + 15, bars[0].Y + 5);
+        var hovered = chart.CoreChart.FindHoveredPointsBy(pointer).Single();
         Assert.Equal("A: 10", ((ISeries)series).GetPrimaryToolTipText(hovered));
+        SankeyNode? pressed = null;
+        series.ChartPointPointerDown += (_, p) => pressed = p?.Model;
+        chart.CoreChart.InvokePointerDown(pointer);
+        Assert.Equal("A", pressed?.Name);
     }
 
     [AvaloniaFact]
@@ -104,5 +109,33 @@ public class SankeyChartTests
         Assert.True(pixel.R > 200 && pixel.G < 60 && pixel.B < 60);
         var centre = Pixel(frame, a.CenterX, a.CenterY);
         Assert.True(centre.G > centre.R && centre.G > centre.B); // the chords cross the centre
+    }
+
+    [AvaloniaFact]
+    public void Empty_zero_and_changing_inputs_redraw_without_failing()
+    {
+        var (chart, series, nodes) = Diagram(SankeyLayoutKind.Column);
+        var window = Show(chart);
+        IDrawnElement[] Drawn() => chart.CoreCanvas.Paints.SelectMany(p => p.GetGeometries(chart.CoreCanvas)).ToArray();
+
+        series.Layout = SankeyLayoutKind.Circular; // the bars and ribbons give way to arcs and chords
+        _ = ChartHost.Frame(window);
+        Assert.Equal(3, Drawn().OfType<SankeyArcSegmentGeometry>().Count());
+        Assert.DoesNotContain(Drawn(), e => e is SankeyLinkGeometry or ColoredRoundedRectangleGeometry);
+
+        series.Links = [new(nodes[0], nodes[1], 0), new(nodes[1], nodes[1], 3)]; // zero and self links draw nothing
+        _ = ChartHost.Frame(window);
+        Assert.DoesNotContain(Drawn(), e => e is SankeyArcSegmentGeometry or SankeyChordRibbonGeometry);
+
+        series.Values = Array.Empty<SankeyNode>();
+        series.Links = null;
+        _ = ChartHost.Frame(window);
+        Assert.Empty(Drawn());
+
+        var treemap = new XamlTreemapSeries { Values = new[] { new TreemapNode("zero", 0) } };
+        var treemapChart = new TreemapChart { Series = new SeriesCollection { treemap } };
+        _ = Show(treemapChart);
+        Assert.Empty(treemapChart.CoreCanvas.Paints.SelectMany(p => p.GetGeometries(treemapChart.CoreCanvas)));
+        Assert.Equal(0, treemap.GetTotalWeight());
     }
 }
