@@ -1,6 +1,5 @@
 // A stand-in for the SkiaSharp WPF view package, which the registry does not serve.
 using System;
-using System.ComponentModel;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
@@ -11,21 +10,14 @@ namespace SkiaSharp.Views.WPF;
 /// <summary>
 /// A WPF element that SkiaSharp draws on: each render it lets <see cref="PaintSurface"/> handlers
 /// draw on an <see cref="SKSurface"/> over the pixels of a <see cref="WriteableBitmap"/> the size of
-/// the element (in device pixels), then shows that bitmap.
+/// the element in device pixels (its size times the DPI scale), then shows that bitmap.
 /// </summary>
 public class SKElement : FrameworkElement
 {
     private WriteableBitmap? _bitmap;
 
     /// <summary>Raised when the element renders, to draw on its surface.</summary>
-    [Category("Appearance")]
     public event EventHandler<SKPaintSurfaceEventArgs>? PaintSurface;
-
-    /// <summary>Gets the size, in pixels, of the last surface drawn on.</summary>
-    public SKSize CanvasSize { get; private set; }
-
-    /// <summary>Gets or sets whether the surface keeps one pixel per device-independent unit, ignoring the DPI scale.</summary>
-    public bool IgnorePixelScaling { get; set; }
 
     /// <inheritdoc/>
     protected override void OnRender(DrawingContext drawingContext)
@@ -33,10 +25,10 @@ public class SKElement : FrameworkElement
         base.OnRender(drawingContext);
         if (Visibility != Visibility.Visible || ActualWidth <= 0 || ActualHeight <= 0) return;
 
-        var scale = IgnorePixelScaling ? new DpiScale(1, 1) : VisualTreeHelper.GetDpi(this);
+        var scale = VisualTreeHelper.GetDpi(this);
         var width = (int)Math.Ceiling(ActualWidth * scale.DpiScaleX);
         var height = (int)Math.Ceiling(ActualHeight * scale.DpiScaleY);
-        var info = new SKImageInfo(width, height, SKImageInfo.PlatformColorType, SKAlphaType.Premul);
+        var info = new SKImageInfo(width, height, SKColorType.Bgra8888, SKAlphaType.Premul);
 
         if (_bitmap is null || _bitmap.PixelWidth != width || _bitmap.PixelHeight != height)
             _bitmap = new WriteableBitmap(width, height, 96 * scale.DpiScaleX, 96 * scale.DpiScaleY, PixelFormats.Pbgra32, null);
@@ -46,8 +38,6 @@ public class SKElement : FrameworkElement
         {
             using (var surface = SKSurface.Create(info, _bitmap.BackBuffer, _bitmap.BackBufferStride))
             {
-                if (IgnorePixelScaling) surface.Canvas.Scale((float)scale.DpiScaleX, (float)scale.DpiScaleY);
-                CanvasSize = new SKSize(width, height);
                 OnPaintSurface(new SKPaintSurfaceEventArgs(surface, info));
                 surface.Canvas.Flush();
             }
@@ -63,11 +53,4 @@ public class SKElement : FrameworkElement
 
     /// <summary>Raises <see cref="PaintSurface"/>.</summary>
     protected virtual void OnPaintSurface(SKPaintSurfaceEventArgs e) => PaintSurface?.Invoke(this, e);
-
-    /// <inheritdoc/>
-    protected override void OnRenderSizeChanged(SizeChangedInfo sizeInfo)
-    {
-        base.OnRenderSizeChanged(sizeInfo);
-        InvalidateVisual();
-    }
 }

@@ -259,6 +259,8 @@ public abstract class SourceGenChart : UserControl, IChartView
 
     private void OnPaintSurface(object? sender, SKPaintSurfaceEventArgs e)
     {
+        // the surface is in device pixels, the chart measures in device-independent units.
+        e.Surface.Canvas.Scale((float)(e.Info.Width / _canvasElement.ActualWidth), (float)(e.Info.Height / _canvasElement.ActualHeight));
         CoreCanvas.DrawFrame(new SkiaSharpDrawingContext(e.Info, e.Surface.Canvas, SKColors.Transparent));
     }
 
