@@ -362,7 +362,8 @@ public abstract class Series<TModel, TVisual, TLabel> : ChartElement, ISeries, I
         shape.SetTransition(chart.GetAnimation(AnimationsSpeed, EasingFunction));
 
     /// <summary>
-    /// Records that the point was drawn on its chart in this measure, and raises
+    /// Records that the point was drawn on its chart in this measure (a hovered point keeps its
+    /// "Hover" state), and raises
     /// <see cref="PointCreated"/> (when <paramref name="created"/>) and <see cref="PointMeasured"/>.
     /// </summary>
     protected void OnPointMeasured(ChartPoint point, bool created)
@@ -371,6 +372,8 @@ public abstract class Series<TModel, TVisual, TLabel> : ChartElement, ISeries, I
             _drawnPoints[point.Context.Chart] = drawn = [];
         _ = drawn.Add(point);
         point.RemoveOnCompleted = false;
+        if (point.Context.Visual is Animatable visual && point.Context.Chart.CoreChart.HoveredPoints.Contains(point))
+            VisualStates.ApplyState(HoverState, visual);   // a measure under the pointer keeps the hover look
         if (created) PointCreated?.Invoke(ConvertToTypedChartPoint(point));
         PointMeasured?.Invoke(ConvertToTypedChartPoint(point));
     }

@@ -69,7 +69,9 @@ public class PointerTests
         Assert.Same(state.Setters, series.VisualStates["Hover"]);
 
         chart.InvokePointerMove(new LvcPoint(50, 52));   // still over it: nothing new
+        chart.Update();                                   // a measure under the pointer keeps the state
         Assert.Single(hovered);
+        Assert.Equal(0.25f, visual.Opacity);
 
         chart.InvokePointerLeft();
         Assert.Equal([2], lost);
