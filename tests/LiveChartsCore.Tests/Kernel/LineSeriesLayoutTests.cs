@@ -135,6 +135,12 @@ public class LineSeriesLayoutTests
         values.Add(7);
         chart.Update();
         Assert.Equal(1, created);
+
+        var before = series.Fetch(chart).Select(p => p.Context.Visual).ToArray();
+        series.RestartAnimations();   // every shape is dropped and drawn anew from its start
+        chart.Update();
+        Assert.Equal(4, created);
+        Assert.Empty(before.Intersect(series.GeometryFill!.GetGeometries(chart.Canvas)));
     }
 
     [Fact]
