@@ -198,4 +198,26 @@ public class LineSeriesLayoutTests
         Assert.Null(point.Context.Label);
         Assert.Empty(series.DataLabelsPaint!.GetGeometries(chart.Canvas));
     }
+
+    [Fact]
+    public void BoundsSpanTheValuesAndErrorsWithTheDataPaddingAndTheSmallestXStep()
+    {
+        var series = new TestLineSeries<double?>(0, 2, 3, 7)
+        {
+            Mapping = (v, i) => new Coordinate(v!.Value, i * 10, new Error(0, 0, 1, 5)),
+            DataPadding = new LvcPoint(0.5f, 2),
+        };
+        var chart = KernelTestChart.Create(series);
+        var x = new SkiaSharpView.Axis { MaxLimit = 2.5 };
+        var y = new SkiaSharpView.Axis();
+
+        var b = series.GetBounds(chart, x, y).Bounds;
+        Assert.Equal((0d, 7d, 1d, 0.5), (b.SecondaryBounds.Min, b.SecondaryBounds.Max, b.SecondaryBounds.MinDelta, b.SecondaryBounds.PaddingMax));
+        Assert.Equal((0d, 30d, 2d), (b.PrimaryBounds.Min, b.PrimaryBounds.Max, b.PrimaryBounds.PaddingMin));
+        Assert.Equal((0d, 10d), (b.VisiblePrimaryBounds.Min, b.VisiblePrimaryBounds.Max));   // only x <= 2.5
+
+        series.ShowError = true;
+        b = series.GetBounds(chart, x, y).Bounds;
+        Assert.Equal((-1d, 35d), (b.PrimaryBounds.Min, b.PrimaryBounds.Max));
+    }
 }
