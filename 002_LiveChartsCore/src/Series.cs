@@ -180,14 +180,15 @@ public abstract class Series<TModel, TVisual, TLabel> : ChartElement, ISeries, I
     public virtual IEnumerable<ChartPoint> Fetch(Chart chart) => DataFactory.Fetch(this, chart, Mapping);
 
     /// <summary>
-    /// Finds the points whose hover area the pointer is over, as the strategy compares; the
+    /// Finds, among the points drawn on the chart, those whose hover area the pointer is over, as the strategy compares; the
     /// "take closest" strategies keep only the series' closest point. A press on a series that
     /// <see cref="RequiresFindClosestOnPointerDown"/> finds its closest point.
     /// </summary>
     public virtual IEnumerable<ChartPoint> FindHitPoints(Chart chart, LvcPoint pointerPosition, FindingStrategy strategy, FindPointFor findPointFor)
     {
-        var candidates = DataFactory.GetPoints(chart.View)
+        var candidates = GetDrawnPoints(chart.View)
             .Where(p => !p.IsEmpty && p.Context.HoverArea is not null)
+            .OrderBy(p => p.Index)
             .ToArray();
         if (findPointFor == FindPointFor.PointerDownEvent && RequiresFindClosestOnPointerDown)
             return TakeClosest(candidates, pointerPosition, strategy);
