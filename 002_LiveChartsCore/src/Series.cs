@@ -240,7 +240,7 @@ public abstract class Series<TModel, TVisual, TLabel> : ChartElement, ISeries, I
     /// <summary>Gets the second tooltip text of a point (its secondary value).</summary>
     public virtual string? GetSecondaryToolTipText(ChartPoint point) => FormatValue(point.Coordinate.SecondaryValue);
 
-    /// <summary>Gets the stack group of the series; series that do not stack are alone in theirs.</summary>
+    /// <summary>Gets the stack group of the series (the series whose values add up together); 0 when it does not stack.</summary>
     public virtual int GetStackGroup() => 0;
 
     /// <summary>
