@@ -135,6 +135,12 @@ public class LineSeriesLayoutTests
         values.Add(7);
         chart.Update();
         Assert.Equal(1, created);
+
+        var before = series.Fetch(chart).Select(p => p.Context.Visual).ToArray();
+        series.RestartAnimations();   // every shape is dropped and drawn anew from its start
+        chart.Update();
+        Assert.Equal(4, created);
+        Assert.Empty(before.Intersect(series.GeometryFill!.GetGeometries(chart.Canvas)));
     }
 
     [Fact]
@@ -191,5 +197,27 @@ public class LineSeriesLayoutTests
         chart.Update();
         Assert.Null(point.Context.Label);
         Assert.Empty(series.DataLabelsPaint!.GetGeometries(chart.Canvas));
+    }
+
+    [Fact]
+    public void BoundsSpanTheValuesAndErrorsWithTheDataPaddingAndTheSmallestXStep()
+    {
+        var series = new TestLineSeries<double?>(0, 2, 3, 7)
+        {
+            Mapping = (v, i) => new Coordinate(v!.Value, i * 10, new Error(0, 0, 1, 5)),
+            DataPadding = new LvcPoint(0.5f, 2),
+        };
+        var chart = KernelTestChart.Create(series);
+        var x = new SkiaSharpView.Axis { MaxLimit = 2.5 };
+        var y = new SkiaSharpView.Axis();
+
+        var b = series.GetBounds(chart, x, y).Bounds;
+        Assert.Equal((0d, 7d, 1d, 0.5), (b.SecondaryBounds.Min, b.SecondaryBounds.Max, b.SecondaryBounds.MinDelta, b.SecondaryBounds.PaddingMax));
+        Assert.Equal((0d, 30d, 2d), (b.PrimaryBounds.Min, b.PrimaryBounds.Max, b.PrimaryBounds.PaddingMin));
+        Assert.Equal((0d, 10d), (b.VisiblePrimaryBounds.Min, b.VisiblePrimaryBounds.Max));   // only x <= 2.5
+
+        series.ShowError = true;
+        b = series.GetBounds(chart, x, y).Bounds;
+        Assert.Equal((-1d, 35d), (b.PrimaryBounds.Min, b.PrimaryBounds.Max));
     }
 }
