@@ -77,6 +77,7 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
     private double? _logBase;
     private double _stepUnit = 1;
     private bool _hasLimitsMotion;
+    private Func<long> _clock = () => Environment.TickCount64;
     private Scaler? _previousScaler;
     private TTextGeometry? _nameGeometry;
     private TLineGeometry? _zeroLine;
@@ -239,22 +240,22 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
     /// <inheritdoc/>
     public Bounds VisibleDataBounds { get; private set; } = new();
 
-    /// <inheritdoc/>
+    /// <summary>Gets the smallest value shown, moving to the limit over the axis' animation (timed by the chart's canvas clock).</summary>
     public double MotionMinLimit
     {
         get
         {
-            _motion.CurrentTime = Environment.TickCount64;
+            _motion.CurrentTime = _clock();
             return _motion.Min.GetMovement(_motion);
         }
     }
 
-    /// <inheritdoc/>
+    /// <summary>Gets the largest value shown, moving to the limit over the axis' animation (timed by the chart's canvas clock).</summary>
     public double MotionMaxLimit
     {
         get
         {
-            _motion.CurrentTime = Environment.TickCount64;
+            _motion.CurrentTime = _clock();
             return _motion.Max.GetMovement(_motion);
         }
     }
@@ -424,7 +425,8 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
         var animation = chart.GetAnimation(AnimationsSpeed, EasingFunction);
 
         _motion.Min.Animation = _motion.Max.Animation = animation;
-        _motion.CurrentTime = Environment.TickCount64;
+        _clock = () => chart.Canvas.Clock?.Invoke() ?? Environment.TickCount64;
+        _motion.CurrentTime = _clock();
         _motion.Min.SetMovement(min, _motion);
         _motion.Max.SetMovement(max, _motion);
         if (!_hasLimitsMotion)
