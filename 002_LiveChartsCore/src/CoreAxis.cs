@@ -325,7 +325,7 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
     public LvcSize GetNameLabelSize(Chart chart)
     {
         if (string.IsNullOrEmpty(Name) || NamePaint is null) return _nameSize = new LvcSize(0, 0);
-        var s = MeasureText(Name!, NameTextSize, 0);
+        var s = MeasureText(Name!, NameTextSize, 0, ActivePaint(NameSlot));
         var w = s.Width + NamePadding.Left + NamePadding.Right;
         var h = s.Height + NamePadding.Top + NamePadding.Bottom;
         return _nameSize = Orientation == AxisOrientation.Y && !InLineNamePlacement ? new LvcSize(h, w) : new LvcSize(w, h);
@@ -346,7 +346,7 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
         float w = 0, h = 0;
         foreach (var text in samples)
         {
-            var s = MeasureText(text, TextSize, LabelsRotation);
+            var s = MeasureText(text, TextSize, LabelsRotation, ActivePaint(LabelsSlot));
             w = Math.Max(w, s.Width);
             h = Math.Max(h, s.Height);
         }
@@ -788,9 +788,10 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
         return (min, max);
     }
 
-    private LvcSize MeasureText(string text, double textSize, double rotation)
+    // Measures a text as the backend draws it (with the paint's typeface when it has one), turned by the rotation.
+    private static LvcSize MeasureText(string text, double textSize, double rotation, Paint? paint)
     {
-        var s = new TTextGeometry { Text = text, TextSize = (float)textSize }.Measure();
+        var s = new TTextGeometry { Text = text, TextSize = (float)textSize, Paint = paint }.Measure();
         if (rotation % 180 == 0) return s;
         var r = rotation * Math.PI / 180;
         var cos = Math.Abs(Math.Cos(r));

@@ -118,3 +118,25 @@ public class AxisRangeAndScalingTests
         Assert.True(spans.GetStep(0, TimeSpan.FromMilliseconds(3).Ticks, 1000) >= TimeSpan.TicksPerMillisecond);
     }
 }
+
+public class AxisScalingThroughSeriesTests
+{
+    [Fact]
+    public void LineSeriesPointsStandOnALogarithmicAndInvertedScale()
+    {
+        var view = new TestCartesianView(400, 300);
+        view.Y[0] = new LogarithmicAxis(10);
+        view.XAxis.IsInverted = true;
+        var series = new LineSeries<double, CircleGeometry, LabelGeometry> { Values = new double[] { 1, 10, 100 }, DataPadding = new(0, 0) };
+        view.SeriesList.Add(series);
+        view.Core.Update();
+
+        var chart = view.Core;
+        var dots = series.Fetch(chart).Select(p => (CircleGeometry)p.Context.Visual!).ToArray();
+        var ys = dots.Select(d => d.Y + d.Height / 2).ToArray();
+        Assert.Equal(ys[0] - ys[1], ys[1] - ys[2], 2);          // equal ratios, equal distances
+        Assert.Equal(chart.DrawMarginLocation.Y + chart.DrawMarginSize.Height, ys[0], 2);
+        Assert.Equal(chart.DrawMarginLocation.Y, ys[2], 2);
+        Assert.True(dots[0].X > dots[2].X);                      // inverted X: the first point on the right
+    }
+}

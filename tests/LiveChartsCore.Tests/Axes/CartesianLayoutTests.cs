@@ -3,6 +3,7 @@ using System.Linq;
 using LiveChartsCore.Drawing;
 using LiveChartsCore.Generators;
 using LiveChartsCore.Kernel;
+using LiveChartsCore.Kernel.Sketches;
 using LiveChartsCore.Measure;
 using LiveChartsCore.Physics;
 using LiveChartsCore.SkiaSharpView;
@@ -76,7 +77,7 @@ public class CartesianLayoutTests
         view.Core.Update();
         Assert.Equal((0d, 10d), (view.YAxis.GetLimits().Min, view.YAxis.GetLimits().Max));
         Assert.Equal((500d, 900d), (right.GetLimits().Min, right.GetLimits().Max));
-        Assert.Same(right, view.Core.GetYAxis((Kernel.Sketches.ICartesianSeries)view.SeriesList[1]));
+        Assert.Same(right, view.Core.GetYAxis((ICartesianSeries)view.SeriesList[1]));
         Assert.Contains(right.LabelsPaint!, view.CoreCanvas.Paints);
         Assert.All(view.SeriesList.Cast<BoundsSeries>(), s => Assert.Equal(1, s.Invalidations));
 
