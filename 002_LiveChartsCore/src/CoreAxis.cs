@@ -400,7 +400,8 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
         if (_logBase is double b)
         {
             var e0 = Math.Ceiling(Math.Round(Math.Log(min, b), 9) / step) * step;
-            for (var e = e0; e <= Math.Round(Math.Log(max, b), 9); e += step) yield return Math.Pow(b, e);
+            var last = Math.Round(Math.Log(max, b), 9);
+            for (var i = 0; i < 10000 && e0 + i * step <= last; i++) yield return Math.Pow(b, e0 + i * step);
             yield break;
         }
         var digits = Math.Clamp(2 - (int)Math.Floor(Math.Log10(step)), 0, 15);
@@ -466,11 +467,14 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
             for (var k = 0; k < subCount; k++)
             {
                 var sub = SubValue(value, step, (k + 1d) / (subCount + 1));
+                var inRange = sub <= max;   // past the last separator nothing is drawn
                 if (visual.Subseparators.Length > 0)
-                    visual.Subseparators[k] = Place(chart, subseparatorsPaint, visual.Subseparators[k], from, scaler, animation,
+                    visual.Subseparators[k] = Place(chart, inRange ? subseparatorsPaint : null,
+                        inRange ? visual.Subseparators[k] : Remove(visual.Subseparators[k], subseparatorsPaint, chart), from, scaler, animation,
                         (g, s) => PlaceSeparator(g, s.ToPixels(sub + sepOffset), dm))!;
                 if (visual.Subticks.Length > 0)
-                    visual.Subticks[k] = Place(chart, subticksPaint, visual.Subticks[k], from, scaler, animation,
+                    visual.Subticks[k] = Place(chart, inRange ? subticksPaint : null,
+                        inRange ? visual.Subticks[k] : Remove(visual.Subticks[k], subticksPaint, chart), from, scaler, animation,
                         (g, s) => PlaceTick(g, s.ToPixels(sub + tickOffset), SubtickLength))!;
             }
         }
@@ -482,18 +486,18 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
             if (v.Label is not null) { PlaceLabel(v.Label, scaler.ToPixels(value), v.Label.Text); Leave(v.Label); }
             if (v.Separator is not null) { PlaceSeparator(v.Separator, scaler.ToPixels(value + sepOffset), dm); Leave(v.Separator); }
             if (v.Tick is not null) { PlaceTick(v.Tick, scaler.ToPixels(value), TickLength); Leave(v.Tick); }
-            foreach (var g in (v.Subseparators ?? []).Concat(v.Subticks ?? [])) Leave(g);
+            foreach (var g in (v.Subseparators ?? []).Concat(v.Subticks ?? []).Where(g => g is not null)) Leave(g);
             _ = _visuals.Remove(value);
         }
 
         _zeroLine = _logBase is null && min <= 0 && max >= 0
             ? Place(chart, zeroPaint, _zeroLine, from, scaler, animation, (g, s) => PlaceSeparator(g, s.ToPixels(0), dm))
-            : Leave(_zeroLine, zeroPaint, chart);
+            : Remove(_zeroLine, zeroPaint, chart);
         _ticksPath = DrawTicksPath
             ? Place(chart, ticksPaint, _ticksPath, scaler, scaler, animation, (g, _) => PlaceAxisLine(g, dm))
-            : Leave(_ticksPath, ticksPaint, chart);
+            : Remove(_ticksPath, ticksPaint, chart);
         _nameGeometry = string.IsNullOrEmpty(Name)
-            ? Leave(_nameGeometry, namePaint, chart)
+            ? Remove(_nameGeometry, namePaint, chart)
             : Place(chart, namePaint, _nameGeometry, scaler, scaler, animation, (g, _) => PlaceName(g, dm));
         _previousScaler = scaler;
     }
@@ -645,7 +649,7 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
         geometry.RemoveOnCompleted = true;
     }
 
-    private static T? Leave<T>(T? geometry, Paint? paint, Chart chart) where T : DrawnGeometry
+    private static T? Remove<T>(T? geometry, Paint? paint, Chart chart) where T : DrawnGeometry
     {
         if (geometry is not null && paint is not null) paint.RemoveGeometryFromPaintTask(chart.Canvas, geometry);
         return null;
@@ -780,6 +784,12 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
         if (MinLimit is double l) min = l;
         if (MaxLimit is double u) max = u;
         if (max < min) (min, max) = (max, min);
+        if (_logBase is double lb0 && min <= 0)
+        {
+            // a logarithm needs positive values: keep the visible decades above zero
+            if (max <= 0) max = lb0;
+            min = Math.Min(1, max / lb0);
+        }
         if (max == min)
         {
             if (_logBase is double lb) (min, max) = (min / lb, max * lb);

@@ -95,6 +95,11 @@ public class AxisRangeAndScalingTests
         Assert.Equal(bottom - chart.DrawMarginSize.Height / 3, y.ToPixels(10), 2);
         Assert.Equal(10, y.ToChartValues(y.ToPixels(10)), 4);
         Assert.Equal(["1000", "100", "10", "1"], view.Texts(axis.LabelsPaint)); // ordered top to bottom
+
+        // limits at or below zero cannot be scaled by a logarithm: the range stays above zero
+        axis.MinLimit = 0;
+        view.Core.Update();
+        Assert.Equal((1d, 1000d), (axis.GetLimits().Min, axis.GetLimits().Max));
     }
 
     [Fact]

@@ -126,6 +126,39 @@ public class CartesianLayoutTests
     }
 
     [Fact]
+    public void TicksSubseparatorsZeroLineAndName()
+    {
+        var view = new TestCartesianView(400, 300);
+        view.AddSeries(0, 10, -40, 100);   // labels -40, -20 ... 100
+        var (ticks, subs, zero, name) = (new SolidColorPaint(SKColors.Black), new SolidColorPaint(SKColors.Gray),
+            new SolidColorPaint(SKColors.Blue), new SolidColorPaint(SKColors.Green));
+        view.YAxis.TicksPaint = ticks;
+        view.YAxis.DrawTicksPath = true;
+        view.YAxis.SubseparatorsPaint = subs;
+        view.YAxis.SubseparatorsCount = 1;
+        view.YAxis.ZeroPaint = zero;
+        view.YAxis.Name = "Y";
+        view.YAxis.NamePaint = name;
+        view.Core.Update();
+        var chart = view.Core;
+        var y = chart.GetScaler(view.YAxis);
+
+        var tickLines = view.Geometries<LineGeometry>(ticks);
+        Assert.Equal(8 + 1, tickLines.Length);                                   // a tick per label and the axis line
+        Assert.Contains(tickLines, l => l.X == view.YAxis.Xo - 5 && l.X1 == view.YAxis.Xo && Math.Abs(l.Y - y.ToPixels(20)) < 0.01);
+        Assert.Contains(tickLines, l => l.X == l.X1 && l.Y == chart.DrawMarginLocation.Y);
+        Assert.Equal(7, view.Geometries<LineGeometry>(subs).Length);             // one between each pair of labels
+        Assert.Equal(y.ToPixels(0), Assert.Single(view.Geometries<LineGeometry>(zero)).Y, 3);
+        var drawnName = Assert.Single(view.Geometries<LabelGeometry>(name));
+        Assert.Equal(("Y", -90f), (drawnName.Text, drawnName.RotateTransform));
+        Assert.True(drawnName.X < view.YAxis.Xo - view.YAxis.PossibleMaxLabelSize.Width);   // beyond the labels
+
+        view.YAxis.Name = null;
+        view.Core.Update();
+        Assert.Empty(view.Geometries<LabelGeometry>(name));
+    }
+
+    [Fact]
     public void ShapesAnimateToTheNewRangeAndLeavingOnesAreRemoved()
     {
         var view = new TestCartesianView(400, 300) { AnimationsSpeed = TimeSpan.FromMilliseconds(100), EasingFunction = EasingFunctions.Linear };
