@@ -165,4 +165,20 @@ public class CartesianChartTests
         _ = ChartHost.Frame(window);
         Assert.Equal(2, ChartHost.Drawn(chart).OfType<CircleGeometry>().Distinct().Count());
     }
+
+    [AvaloniaFact]
+    public void Series_added_to_or_removed_from_the_collection_are_drawn_or_removed()
+    {
+        var (chart, first) = LineChart(1, 2);
+        var window = ChartHost.Show(chart);
+        var second = new XamlLineSeries { Values = new[] { 5, 6, 7 } };
+
+        ((SeriesCollection)chart.Series!).Add(second);
+        _ = ChartHost.Frame(window);
+        Assert.Equal(5, ChartHost.Drawn(chart).OfType<CircleGeometry>().Distinct().Count());
+
+        ((SeriesCollection)chart.Series!).Remove(first);
+        _ = ChartHost.Frame(window);
+        Assert.Equal(3, ChartHost.Drawn(chart).OfType<CircleGeometry>().Distinct().Count());
+    }
 }
