@@ -76,7 +76,7 @@ public class CartesianLayoutTests
         view.Core.Update();
         Assert.Equal((0d, 10d), (view.YAxis.GetLimits().Min, view.YAxis.GetLimits().Max));
         Assert.Equal((500d, 900d), (right.GetLimits().Min, right.GetLimits().Max));
-        Assert.Same(right, view.Core.GetYAxis((Kernel.Sketches.ICartesianSeries)view.SeriesList[1]));
+        Assert.Same(right, view.Core.GetYAxis((global::LiveChartsCore.Kernel.Sketches.ICartesianSeries)view.SeriesList[1]));
         Assert.Contains(right.LabelsPaint!, view.CoreCanvas.Paints);
         Assert.All(view.SeriesList.Cast<BoundsSeries>(), s => Assert.Equal(1, s.Invalidations));
 
