@@ -18,6 +18,10 @@ using Xunit;
 
 namespace LiveChartsCore.Tests.AvaloniaView;
 
+/// <summary>
+/// The Avalonia cartesian chart drawing the first commit's XamlLineSeries and XamlAxis wrappers,
+/// headless with Skia: what is drawn (geometries, pixels) and what the pointer raises.
+/// </summary>
 public class CartesianChartTests
 {
     private static (CartesianChart Chart, XamlLineSeries Series) LineChart(params double[] values)

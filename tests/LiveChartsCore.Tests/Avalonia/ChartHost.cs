@@ -11,15 +11,15 @@ using Avalonia.Platform;
 using Avalonia.Threading;
 using LiveChartsCore.Drawing;
 using LiveChartsCore.Kernel;
-using LiveChartsCore.SkiaSharpView.Avalonia;
+using LiveChartsCore.SkiaSharpView.Avalonia.SourceGenerator;
 
 namespace LiveChartsCore.Tests.AvaloniaView;
 
-/// <summary>Shows a chart in a headless window and reads back what it drew.</summary>
+/// <summary>Shows a chart (of any kind) in a headless window and reads back what it drew.</summary>
 internal static class ChartHost
 {
     /// <summary>Shows the chart (animations off) in a 400x300 window and renders its first frames.</summary>
-    public static Window Show(CartesianChart chart)
+    public static Window Show(SourceGenChart chart)
     {
         chart.AnimationsSpeed = TimeSpan.Zero;
         var window = new Window { Width = 400, Height = 300, Content = chart };
@@ -41,11 +41,11 @@ internal static class ChartHost
     }
 
     /// <summary>Gets every element drawn on the chart's canvas.</summary>
-    public static IEnumerable<IDrawnElement> Drawn(CartesianChart chart) =>
+    public static IEnumerable<IDrawnElement> Drawn(SourceGenChart chart) =>
         chart.CoreCanvas.Paints.SelectMany(p => p.GetGeometries(chart.CoreCanvas));
 
     /// <summary>Gets the series' points on the chart.</summary>
-    public static ChartPoint[] Points(ISeries series, CartesianChart chart) =>
+    public static ChartPoint[] Points(ISeries series, SourceGenChart chart) =>
         series.Fetch(chart.CoreChart).ToArray();
 
     /// <summary>Reads a pixel of a rendered frame.</summary>
