@@ -154,7 +154,7 @@ public class CartesianChartTests
     }
 
     [AvaloniaFact]
-    public void Null_or_empty_values_draw_an_empty_chart_and_values_set_later_are_drawn()
+    public void Null_or_empty_values_draw_an_empty_chart_and_inline_values_set_later_are_drawn()
     {
         var series = new XamlLineSeries();
         var chart = new CartesianChart { Series = new SeriesCollection { series } };
@@ -165,7 +165,7 @@ public class CartesianChartTests
         _ = ChartHost.Frame(window);
         Assert.Empty(ChartHost.Drawn(chart).OfType<CircleGeometry>());
 
-        series.Values = new[] { 3, 5 };
+        series.Values = "3, 5"; // inline markup data
         _ = ChartHost.Frame(window);
         Assert.Equal(2, ChartHost.Drawn(chart).OfType<CircleGeometry>().Distinct().Count());
     }
