@@ -18,6 +18,10 @@ using Xunit;
 
 namespace LiveChartsCore.Tests.AvaloniaView;
 
+/// <summary>
+/// The Avalonia cartesian chart drawing the first commit's XamlLineSeries and XamlAxis wrappers,
+/// headless with Skia: what is drawn (geometries, pixels) and what the pointer raises.
+/// </summary>
 public class CartesianChartTests
 {
     private static (CartesianChart Chart, XamlLineSeries Series) LineChart(params double[] values)
@@ -150,7 +154,7 @@ public class CartesianChartTests
     }
 
     [AvaloniaFact]
-    public void Null_or_empty_values_draw_an_empty_chart_and_values_set_later_are_drawn()
+    public void Null_or_empty_values_draw_an_empty_chart_and_inline_values_set_later_are_drawn()
     {
         var series = new XamlLineSeries();
         var chart = new CartesianChart { Series = new SeriesCollection { series } };
@@ -161,8 +165,24 @@ public class CartesianChartTests
         _ = ChartHost.Frame(window);
         Assert.Empty(ChartHost.Drawn(chart).OfType<CircleGeometry>());
 
-        series.Values = new[] { 3, 5 };
+        series.Values = "3, 5"; // inline markup data
         _ = ChartHost.Frame(window);
         Assert.Equal(2, ChartHost.Drawn(chart).OfType<CircleGeometry>().Distinct().Count());
+    }
+
+    [AvaloniaFact]
+    public void Series_added_to_or_removed_from_the_collection_are_drawn_or_removed()
+    {
+        var (chart, first) = LineChart(1, 2);
+        var window = ChartHost.Show(chart);
+        var second = new XamlLineSeries { Values = new[] { 5, 6, 7 } };
+
+        ((SeriesCollection)chart.Series!).Add(second);
+        _ = ChartHost.Frame(window);
+        Assert.Equal(5, ChartHost.Drawn(chart).OfType<CircleGeometry>().Distinct().Count());
+
+        ((SeriesCollection)chart.Series!).Remove(first);
+        _ = ChartHost.Frame(window);
+        Assert.Equal(3, ChartHost.Drawn(chart).OfType<CircleGeometry>().Distinct().Count());
     }
 }
