@@ -13,8 +13,10 @@ namespace LiveChartsCore;
 /// A sankey series: its values are the nodes, <see cref="Links"/> the flows between them. In the
 /// <see cref="SankeyLayoutKind.Column"/> layout the nodes are bars (<typeparamref name="TVisual"/>)
 /// in columns joined by ribbons; in the <see cref="SankeyLayoutKind.Circular"/> layout they are
-/// arc segments joined by chord ribbons. See <see cref="SankeyLayout"/> for how links naming
-/// unknown nodes, cycles and empty or zero flows are treated.
+/// arc segments joined by chord ribbons. Node labels draw at <see cref="NodeLabelPosition"/> with
+/// the data labels paint (whatever <see cref="Series{TModel, TVisual, TLabel}.ShowDataLabels"/> says).
+/// See <see cref="SankeyLayout"/> for how links naming unknown nodes, cycles and empty or zero flows
+/// are treated.
 /// </summary>
 /// <typeparam name="TModel">The type of the nodes.</typeparam>
 /// <typeparam name="TVisual">The bar drawn for a node in the column layout.</typeparam>
@@ -96,6 +98,7 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
         set => SetProperty(ref _toolTipLabelFormatter, value);
     }
 
+    /// <inheritdoc/>
     Func<ChartPoint, string>? ISankeySeries.TooltipLabelFormatter
     {
         get => _toolTipLabelFormatter is null ? null
@@ -115,7 +118,7 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
         var models = points.Select(p => p.Context.DataSource as TModel).ToArray();
         var links = Links?.ToList() ?? [];
         var isColumn = Layout == SankeyLayoutKind.Column;
-        var graph = SankeyLayout.BuildGraph(models!, links, isColumn);
+        var graph = SankeyLayout.BuildGraph<TModel>(models!, links, isColumn);
         _flows.Clear();
         for (var i = 0; i < models.Length; i++)
             if (models[i] is { } model) _flows[model] = graph.Flow(i);
@@ -209,6 +212,7 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
                         node.Y + node.Height / 2,
                         side switch { -1 => Align.End, 1 => Align.Start, _ => Align.Middle });
                 }
+                else RemoveLabel(chart, point);
                 OnPointMeasured(point, created);
                 _ = drawn.Add(point);
             }
@@ -298,6 +302,7 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
                     };
                     PlaceLabel(chart, labelsPaint!, point, label, cx + cos * r, cy + sin * r, align);
                 }
+                else RemoveLabel(chart, point);
                 OnPointMeasured(point, created);
                 _ = drawn.Add(point);
             }
@@ -408,6 +413,13 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
         label.Y = (float)y;
         point.Context.Label = label;
         AddToPaint(chart, paint, label);
+    }
+
+    private void RemoveLabel(Chart chart, ChartPoint point)
+    {
+        if (point.Context.Label is not IDrawnElement label) return;
+        DataLabelsPaint?.RemoveGeometryFromPaintTask(chart.Canvas, label);
+        point.Context.Label = null;
     }
 
     private T NewShape<T>(Chart chart, T shape) where T : Animatable

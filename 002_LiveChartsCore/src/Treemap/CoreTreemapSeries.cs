@@ -77,6 +77,7 @@ public abstract class CoreTreemapSeries<TModel, TVisual, TLabel> : Series<TModel
         set => SetProperty(ref _toolTipLabelFormatter, value);
     }
 
+    /// <inheritdoc/>
     Func<ChartPoint, string>? ITreemapSeries.TooltipLabelFormatter
     {
         get => _toolTipLabelFormatter is null ? null
