@@ -16,7 +16,6 @@ public abstract class CartesianSeries<TModel, TVisual, TLabel> : Series<TModel, 
     where TVisual : DrawnGeometry, new()
     where TLabel : BaseLabelGeometry, new()
 {
-    private readonly Dictionary<Chart, (ICartesianAxis X, ICartesianAxis Y)> _axes = [];
     private int _scalesXAt;
     private int _scalesYAt;
     private DataLabelsPosition _dataLabelsPosition = DataLabelsPosition.End;
@@ -79,42 +78,7 @@ public abstract class CartesianSeries<TModel, TVisual, TLabel> : Series<TModel, 
     /// </summary>
     public virtual SeriesBounds GetBounds(Chart chart, ICartesianAxis secondaryAxis, ICartesianAxis primaryAxis)
     {
-        _axes[chart] = (secondaryAxis, primaryAxis);
-        var bounds = new DimensionalBounds();
-        var xs = new List<double>();
-        var withError = IncludesErrorInBounds;
-
-        foreach (var point in Fetch(chart))
-        {
-            if (point.IsEmpty) continue;
-            var c = point.Coordinate;
-            var x = c.SecondaryValue;
-            var y = point.StackedValue?.End ?? c.PrimaryValue;
-            bounds.SecondaryBounds.AppendValue(x);
-            bounds.PrimaryBounds.AppendValue(y);
-            bounds.TertiaryBounds.AppendValue(c.TertiaryValue);
-            if (withError && !c.PointError.IsEmpty)
-            {
-                bounds.PrimaryBounds.AppendValue(y - c.PointError.Yi);
-                bounds.PrimaryBounds.AppendValue(y + c.PointError.Yj);
-                bounds.SecondaryBounds.AppendValue(x - c.PointError.Xi);
-                bounds.SecondaryBounds.AppendValue(x + c.PointError.Xj);
-            }
-            if (IsWithin(x, secondaryAxis)) bounds.VisiblePrimaryBounds.AppendValue(y);
-            if (IsWithin(y, primaryAxis)) bounds.VisibleSecondaryBounds.AppendValue(x);
-            xs.Add(x);
-        }
-
-        xs.Sort();
-        for (var i = 1; i < xs.Count; i++)
-        {
-            var delta = xs[i] - xs[i - 1];
-            if (delta > 0 && delta < bounds.SecondaryBounds.MinDelta) bounds.SecondaryBounds.MinDelta = delta;
-        }
-        if (bounds.SecondaryBounds.MinDelta == double.MaxValue) bounds.SecondaryBounds.MinDelta = 1;
-
-        bounds.SecondaryBounds.PaddingMin = bounds.SecondaryBounds.PaddingMax = DataPadding.X;
-        bounds.PrimaryBounds.PaddingMin = bounds.PrimaryBounds.PaddingMax = DataPadding.Y;
+        var bounds = ComputeBounds(Fetch(chart), secondaryAxis, primaryAxis);
         return new SeriesBounds(bounds, !bounds.IsEmpty);
     }
 
@@ -126,25 +90,23 @@ public abstract class CartesianSeries<TModel, TVisual, TLabel> : Series<TModel, 
     public override string? GetPrimaryToolTipText(ChartPoint point) =>
         YToolTipLabelFormatter is null ? base.GetPrimaryToolTipText(point) : YToolTipLabelFormatter(ConvertToTypedChartPoint(point));
 
-    /// <inheritdoc/>
-    public override void RemoveFromUI(Chart chart)
-    {
-        base.RemoveFromUI(chart);
-        _ = _axes.Remove(chart);
-    }
-
     /// <summary>
     /// Gets the scalers of the series' axes on the chart: X values to horizontal pixels
-    /// (secondary) and Y values to vertical pixels, growing upwards (primary).
+    /// (secondary) and Y values to vertical pixels (primary), from the cartesian engine's axes; a
+    /// chart with no cartesian axes scales the series' own data range over the draw margin.
     /// </summary>
     protected (Scaler Secondary, Scaler Primary) GetScalers(Chart chart)
     {
+        if (chart is CartesianChartEngine cartesian && cartesian.XAxes.Length > 0 && cartesian.YAxes.Length > 0)
+            return (cartesian.GetScaler(cartesian.GetXAxis(this)), cartesian.GetScaler(cartesian.GetYAxis(this)));
+
         var location = chart.DrawMarginLocation;
         var size = chart.DrawMarginSize;
-        var (xRange, yRange) = GetVisibleRanges(chart);
+        var own = ComputeBounds(DataFactory.GetPoints(chart.View), null, null);
+        var (x, y) = (Padded(own.SecondaryBounds), Padded(own.PrimaryBounds));
         return (
-            new Scaler(location.X, location.X + size.Width, xRange.Min, xRange.Max),
-            new Scaler(location.Y + size.Height, location.Y, yRange.Min, yRange.Max));
+            new Scaler(location.X, location.X + size.Width, x.Min, x.Max),
+            new Scaler(location.Y + size.Height, location.Y, y.Min, y.Max));
     }
 
     /// <summary>Gets the area the series is clipped to, from <see cref="ClippingMode"/>.</summary>
@@ -188,34 +150,51 @@ public abstract class CartesianSeries<TModel, TVisual, TLabel> : Series<TModel, 
         return position;
     }
 
-    private (Bounds X, Bounds Y) GetVisibleRanges(Chart chart)
+    private DimensionalBounds ComputeBounds(IEnumerable<ChartPoint> points, ICartesianAxis? secondaryAxis, ICartesianAxis? primaryAxis)
     {
-        if (_axes.TryGetValue(chart, out var axes))
-            return (AxisRange(axes.X), AxisRange(axes.Y));
-
-        // measured without axes: the series' own data range
         var bounds = new DimensionalBounds();
-        foreach (var p in DataFactory.GetPoints(chart.View).Where(p => !p.IsEmpty))
+        var xs = new List<double>();
+        var withError = IncludesErrorInBounds;
+
+        foreach (var point in points)
         {
-            bounds.SecondaryBounds.AppendValue(p.SecondaryValue);
-            bounds.PrimaryBounds.AppendValue(p.PrimaryValue);
+            if (point.IsEmpty) continue;
+            var c = point.Coordinate;
+            var x = c.SecondaryValue;
+            var y = point.StackedValue?.End ?? c.PrimaryValue;
+            bounds.SecondaryBounds.AppendValue(x);
+            bounds.PrimaryBounds.AppendValue(y);
+            bounds.TertiaryBounds.AppendValue(c.TertiaryValue);
+            if (withError && !c.PointError.IsEmpty)
+            {
+                bounds.PrimaryBounds.AppendValue(y - c.PointError.Yi);
+                bounds.PrimaryBounds.AppendValue(y + c.PointError.Yj);
+                bounds.SecondaryBounds.AppendValue(x - c.PointError.Xi);
+                bounds.SecondaryBounds.AppendValue(x + c.PointError.Xj);
+            }
+            if (IsWithin(x, secondaryAxis)) bounds.VisiblePrimaryBounds.AppendValue(y);
+            if (IsWithin(y, primaryAxis)) bounds.VisibleSecondaryBounds.AppendValue(x);
+            xs.Add(x);
         }
-        return (Padded(bounds.SecondaryBounds, DataPadding.X), Padded(bounds.PrimaryBounds, DataPadding.Y));
+
+        xs.Sort();
+        for (var i = 1; i < xs.Count; i++)
+        {
+            var delta = xs[i] - xs[i - 1];
+            if (delta > 0 && delta < bounds.SecondaryBounds.MinDelta) bounds.SecondaryBounds.MinDelta = delta;
+        }
+        if (bounds.SecondaryBounds.MinDelta == double.MaxValue) bounds.SecondaryBounds.MinDelta = 1;
+
+        bounds.SecondaryBounds.PaddingMin = bounds.SecondaryBounds.PaddingMax = DataPadding.X;
+        bounds.PrimaryBounds.PaddingMin = bounds.PrimaryBounds.PaddingMax = DataPadding.Y;
+        return bounds;
     }
 
-    private static Bounds AxisRange(ICartesianAxis axis)
-    {
-        var data = axis.DataBounds;
-        var min = axis.MinLimit ?? (data.IsEmpty ? 0 : data.Min - data.PaddingMin);
-        var max = axis.MaxLimit ?? (data.IsEmpty ? 1 : data.Max + data.PaddingMax);
-        return new Bounds(min, max);
-    }
+    private static Bounds Padded(Bounds b) =>
+        b.IsEmpty ? new Bounds(0, 1) : new Bounds(b.Min - b.PaddingMin, b.Max + b.PaddingMax);
 
-    private static Bounds Padded(Bounds b, double padding) =>
-        b.IsEmpty ? new Bounds(0, 1) : new Bounds(b.Min - padding, b.Max + padding);
-
-    private static bool IsWithin(double value, ICartesianAxis axis) =>
-        (axis.MinLimit is not double min || value >= min) && (axis.MaxLimit is not double max || value <= max);
+    private static bool IsWithin(double value, ICartesianAxis? axis) =>
+        axis is null || (axis.MinLimit is not double min || value >= min) && (axis.MaxLimit is not double max || value <= max);
 
     private Func<ChartPoint, string>? Untyped(Func<ChartPoint<TModel, TVisual, TLabel>, string>? typed) =>
         typed is null ? null
