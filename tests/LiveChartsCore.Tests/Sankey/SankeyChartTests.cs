@@ -3,7 +3,6 @@ using System.Linq;
 using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
 using Avalonia.Media.Imaging;
-using Avalonia.Platform;
 using LiveChartsCore.Defaults;
 using LiveChartsCore.Drawing;
 using LiveChartsCore.Kernel;
@@ -28,12 +27,7 @@ public class SankeyChartTests
         return window;
     }
 
-    /// <summary>Reads a pixel of a frame as (R, G, B), in the frame's own byte order.</summary>
-    internal static (byte R, byte G, byte B) Pixel(WriteableBitmap frame, double x, double y)
-    {
-        var c = ChartHost.Pixel(frame, (int)x, (int)y); // reads the bytes as BGRA
-        return frame.Format == PixelFormats.Rgba8888 ? (c.B, c.G, c.R) : (c.R, c.G, c.B);
-    }
+    internal static Avalonia.Media.Color Pixel(WriteableBitmap frame, double x, double y) => ChartHost.Pixel(frame, (int)x, (int)y);
 
     private static (SankeyChart Chart, XamlSankeySeries Series, SankeyNode[] Nodes) Diagram(SankeyLayoutKind layout)
     {
