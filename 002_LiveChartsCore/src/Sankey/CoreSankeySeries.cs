@@ -11,9 +11,9 @@ namespace LiveChartsCore;
 
 /// <summary>
 /// A sankey series: its values are the nodes, <see cref="Links"/> the flows between them. In the
-/// <see cref="SankeyLayoutKind.Column"/> layout the nodes are bars (<typeparamref name="TVisual"/>)
-/// in columns joined by ribbons; in the <see cref="SankeyLayoutKind.Circular"/> layout they are
-/// arc segments joined by chord ribbons. Node labels draw at <see cref="NodeLabelPosition"/> with
+/// <see cref="SankeyLayoutKind.Cartesian"/> layout the nodes are bars (<typeparamref name="TVisual"/>)
+/// in columns joined by ribbons; in the <see cref="SankeyLayoutKind.Arc"/> and
+/// <see cref="SankeyLayoutKind.PolarArc"/> layouts they are arc segments joined by chord ribbons. Node labels draw at <see cref="NodeLabelPosition"/> with
 /// the data labels paint (whatever <see cref="Series{TModel, TVisual, TLabel}.ShowDataLabels"/> says).
 /// See <see cref="SankeyLayout"/> for how links naming unknown nodes, cycles and empty or zero flows
 /// are treated.
@@ -38,8 +38,8 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
     private double _nodeCornerRadius;
     private int _layoutIterations = 32;
     private SankeyLabelPosition _nodeLabelPosition = SankeyLabelPosition.Outside;
-    private SankeyLayoutKind _layout = SankeyLayoutKind.Column;
-    private double _arcSpanDegrees = 360;
+    private SankeyLayoutKind _layout = SankeyLayoutKind.Cartesian;
+    private double _arcSpanDegrees = 180;
     private Func<TModel, LvcColor>? _nodeColorMapper;
     private Func<SankeyLink<TModel>, LvcColor>? _linkColorMapper;
     private IEnumerable<SankeyLink<TModel>>? _links;
@@ -58,16 +58,16 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
     /// <summary>Gets or sets the paint of the links; the default takes each link's source node color, translucent.</summary>
     public Paint? LinkFill { get => _linkFill; set => SetPaintProperty(ref _linkFill, value); }
 
-    /// <summary>Gets or sets the width of the node bars (the thickness of the ring in the circular layout), in pixels.</summary>
+    /// <summary>Gets or sets the width of the node bars (the thickness of the ring in the arc layouts), in pixels.</summary>
     public double NodeWidth { get => _nodeWidth; set => SetProperty(ref _nodeWidth, value); }
 
-    /// <summary>Gets or sets the space between nodes, in pixels (along the ring in the circular layout).</summary>
+    /// <summary>Gets or sets the space between nodes, in pixels (along the ring in the arc layouts).</summary>
     public double NodePadding { get => _nodePadding; set => SetProperty(ref _nodePadding, value); }
 
     /// <summary>Gets or sets the corner radius of the nodes.</summary>
     public double NodeCornerRadius { get => _nodeCornerRadius; set => SetProperty(ref _nodeCornerRadius, value); }
 
-    /// <summary>Gets or sets how many times the column layout moves nodes towards their linked nodes to cut crossings.</summary>
+    /// <summary>Gets or sets how many times the cartesian layout moves nodes towards their linked nodes to cut crossings.</summary>
     public int LayoutIterations { get => _layoutIterations; set => SetProperty(ref _layoutIterations, value); }
 
     /// <summary>Gets or sets where the node labels stand.</summary>
@@ -76,7 +76,10 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
     /// <summary>Gets or sets how the nodes are placed.</summary>
     public SankeyLayoutKind Layout { get => _layout; set => SetProperty(ref _layout, value); }
 
-    /// <summary>Gets or sets the degrees the nodes and the gaps between them span in the circular layout (at most 360).</summary>
+    /// <summary>
+    /// Gets or sets the degrees the nodes and the gaps between them span in the
+    /// <see cref="SankeyLayoutKind.PolarArc"/> layout (at most 360); the other layouts ignore it.
+    /// </summary>
     public double ArcSpanDegrees { get => _arcSpanDegrees; set => SetProperty(ref _arcSpanDegrees, value); }
 
     /// <summary>Gets or sets the color of a node; null uses <see cref="Fill"/> (or the theme).</summary>
@@ -117,7 +120,7 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
         var points = Fetch(chart).ToArray();
         var models = points.Select(p => p.Context.DataSource as TModel).ToArray();
         var links = Links?.ToList() ?? [];
-        var isColumn = Layout == SankeyLayoutKind.Column;
+        var isColumn = Layout == SankeyLayoutKind.Cartesian;
         var graph = SankeyLayout.BuildGraph<TModel>(models!, links, isColumn);
         _flows.Clear();
         for (var i = 0; i < models.Length; i++)
@@ -248,8 +251,9 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
                 : 0;
             var outer = Math.Max(half / 2, half - room);
             var inner = Math.Max(0, outer - (float)NodeWidth);
+            var span = Layout == SankeyLayoutKind.PolarArc ? Math.Clamp(ArcSpanDegrees, 0, 360) : 360;
             var layout = SankeyLayout.LayoutCircle(
-                graph, ArcSpanDegrees, outer > 0 ? NodePadding / outer * 180 / Math.PI : 0);
+                graph, span, outer > 0 ? NodePadding / outer * 180 / Math.PI : 0, -90 - (span >= 360 ? 0 : span / 2));
 
             for (var i = 0; i < points.Length; i++)
             {

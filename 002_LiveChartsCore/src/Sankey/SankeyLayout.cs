@@ -9,9 +9,9 @@ namespace LiveChartsCore.Kernel;
 /// <para>
 /// Input rules: a node may appear once (later duplicates carry no flow); a link is skipped when it
 /// names a node that is not among the values, links a node to itself, or has a value that is not
-/// a positive finite number. In the column layout a link that would close a cycle (found by a
+/// a positive finite number. In the cartesian (column) layout a link that would close a cycle (found by a
 /// depth-first walk in the order of the values and links) is skipped too, so depths are defined;
-/// the circular layout keeps it. A node left without flow is not drawn.
+/// the arc layouts keep it. A node left without flow is not drawn.
 /// </para>
 /// </summary>
 internal static class SankeyLayout

@@ -47,9 +47,9 @@ public class SankeyChartTests
     private static ChartPoint[] Points(XamlSankeySeries series, SankeyChart chart) => ((ISeries)series).Fetch(chart.CoreChart).ToArray();
 
     [AvaloniaFact]
-    public void Column_layout_draws_node_bars_by_depth_and_ribbons_as_thick_as_their_values()
+    public void Cartesian_layout_draws_node_bars_by_depth_and_ribbons_as_thick_as_their_values()
     {
-        var (chart, series, _) = Diagram(SankeyLayoutKind.Column);
+        var (chart, series, _) = Diagram(SankeyLayoutKind.Cartesian);
         var frame = ChartHost.Frame(Show(chart));
 
         var bars = Points(series, chart).Select(p => (ColoredRoundedRectangleGeometry)p.Context.Visual!).ToArray();
@@ -80,16 +80,16 @@ public class SankeyChartTests
     }
 
     [AvaloniaFact]
-    public void Circular_layout_draws_arc_segments_over_the_span_joined_by_chords()
+    public void PolarArc_layout_draws_arc_segments_over_the_span_joined_by_chords()
     {
-        var (chart, series, _) = Diagram(SankeyLayoutKind.Circular);
+        var (chart, series, _) = Diagram(SankeyLayoutKind.PolarArc);
         series.ArcSpanDegrees = 300;
         series.NodePadding = 0;
         var frame = ChartHost.Frame(Show(chart));
 
         var arcs = Points(series, chart).Select(p => (SankeyArcSegmentGeometry)p.Context.Visual!).ToArray();
         Assert.Equal(300, arcs.Sum(a => a.SweepAngle), 2);
-        Assert.Equal(-90, arcs[0].StartAngle, 2);
+        Assert.Equal(-240, arcs[0].StartAngle, 2); // the span is centred on the top
         Assert.Equal(0.5, arcs[0].SweepAngle / 300, 3); // A: 10 of the 20 link ends
         Assert.Equal(30, arcs[0].OuterRadius - arcs[0].InnerRadius, 3);
 
@@ -108,13 +108,16 @@ public class SankeyChartTests
     [AvaloniaFact]
     public void Empty_zero_and_changing_inputs_redraw_without_failing()
     {
-        var (chart, series, nodes) = Diagram(SankeyLayoutKind.Column);
+        var (chart, series, nodes) = Diagram(SankeyLayoutKind.Cartesian);
         var window = Show(chart);
         IDrawnElement[] Drawn() => chart.CoreCanvas.Paints.SelectMany(p => p.GetGeometries(chart.CoreCanvas)).ToArray();
 
-        series.Layout = SankeyLayoutKind.Circular; // the bars and ribbons give way to arcs and chords
+        series.Layout = SankeyLayoutKind.Arc; // the bars and ribbons give way to arcs and chords, around the full circle
+        series.NodePadding = 0;
         _ = ChartHost.Frame(window);
-        Assert.Equal(3, Drawn().OfType<SankeyArcSegmentGeometry>().Count());
+        var arcs = Drawn().OfType<SankeyArcSegmentGeometry>().ToArray();
+        Assert.Equal(3, arcs.Length);
+        Assert.Equal(360, arcs.Sum(a => a.SweepAngle), 2);
         Assert.DoesNotContain(Drawn(), e => e is SankeyLinkGeometry or ColoredRoundedRectangleGeometry);
 
         series.Links = [new(nodes[0], nodes[1], 0), new(nodes[1], nodes[1], 3)]; // zero and self links draw nothing
