@@ -243,17 +243,20 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
         }
         else
         {
-            var cx = origin.X + size.Width / 2f;
-            var cy = origin.Y + size.Height / 2f;
-            var half = Math.Min(size.Width, size.Height) / 2f;
+            var span = Layout == SankeyLayoutKind.PolarArc ? Math.Clamp(ArcSpanDegrees, 0, 360) : 360;
+            var startAngle = -90 - (span >= 360 ? 0 : span / 2);
             var room = NodeLabelPosition == SankeyLabelPosition.Outside
                 ? labels.Where(l => l is not null).Select(l => l!.Measure().Width + LabelGap).DefaultIfEmpty(0).Max()
                 : 0;
-            var outer = Math.Max(half / 2, half - room);
+            // the largest circle whose drawn part (the span and the centre) fits, less the labels' room
+            var (minX, minY, maxX, maxY) = SankeyLayout.ArcBounds(startAngle, span);
+            var outer = (float)Math.Min((size.Width - 2 * room) / (maxX - minX), (size.Height - 2 * room) / (maxY - minY));
+            outer = Math.Max(outer, Math.Min(size.Width, size.Height) / 4f);
+            var cx = (float)(origin.X + size.Width / 2f - outer * (minX + maxX) / 2);
+            var cy = (float)(origin.Y + size.Height / 2f - outer * (minY + maxY) / 2);
             var inner = Math.Max(0, outer - (float)NodeWidth);
-            var span = Layout == SankeyLayoutKind.PolarArc ? Math.Clamp(ArcSpanDegrees, 0, 360) : 360;
             var layout = SankeyLayout.LayoutCircle(
-                graph, span, outer > 0 ? NodePadding / outer * 180 / Math.PI : 0, -90 - (span >= 360 ? 0 : span / 2));
+                graph, span, outer > 0 ? NodePadding / outer * 180 / Math.PI : 0, startAngle);
 
             for (var i = 0; i < points.Length; i++)
             {

@@ -178,6 +178,25 @@ internal static class SankeyLayout
         return new SankeyCircularLayout(arcs, links, padding);
     }
 
+    /// <summary>
+    /// Gets the box, in radii from the centre, of an arc from <paramref name="startAngle"/> over
+    /// <paramref name="sweep"/> degrees (clockwise, y down) together with the centre itself.
+    /// </summary>
+    public static (double MinX, double MinY, double MaxX, double MaxY) ArcBounds(double startAngle, double sweep)
+    {
+        double minX = 0, minY = 0, maxX = 0, maxY = 0;
+        void Add(double degrees)
+        {
+            var a = degrees * Math.PI / 180;
+            var (x, y) = (Math.Round(Math.Cos(a), 12), Math.Round(Math.Sin(a), 12));
+            (minX, minY, maxX, maxY) = (Math.Min(minX, x), Math.Min(minY, y), Math.Max(maxX, x), Math.Max(maxY, y));
+        }
+        Add(startAngle);
+        Add(startAngle + sweep);
+        for (var axis = Math.Ceiling(startAngle / 90) * 90; axis < startAngle + sweep; axis += 90) Add(axis);
+        return (minX, minY, maxX, maxY);
+    }
+
     private static void Relax(
         List<int> column, SankeyColumnNode[] nodes, ILookup<int, SankeyEdge> neighbours,
         Func<SankeyEdge, int> other, double alpha, double top, double height, double padding)

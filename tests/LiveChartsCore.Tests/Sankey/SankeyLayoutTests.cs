@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using LiveChartsCore.Defaults;
 using LiveChartsCore.Kernel;
@@ -89,6 +90,16 @@ public class SankeyLayoutTests
             Assert.Equal(arc.StartAngle, ends[0].Item1, 6);
             Assert.Equal(arc.StartAngle + arc.SweepAngle, ends[^1].Item1 + ends[^1].Item2, 6);
         }
+    }
+
+    [Theory]
+    [InlineData(-90, 360, -1, -1, 1, 1)]
+    [InlineData(-180, 180, -1, -1, 1, 0)] // the top half with the centre
+    [InlineData(-135, 90, -0.70710678, -1, 0.70710678, 0)]
+    public void Arc_bounds_hold_the_span_and_the_centre(double start, double sweep, double minX, double minY, double maxX, double maxY)
+    {
+        var b = SankeyLayout.ArcBounds(start, sweep);
+        Assert.Equal((minX, minY, maxX, maxY), (Math.Round(b.MinX, 8), Math.Round(b.MinY, 8), Math.Round(b.MaxX, 8), Math.Round(b.MaxY, 8)));
     }
 
     [Fact]
