@@ -95,6 +95,11 @@ public class AxisRangeAndScalingTests
         Assert.Equal(bottom - chart.DrawMarginSize.Height / 3, y.ToPixels(10), 2);
         Assert.Equal(10, y.ToChartValues(y.ToPixels(10)), 4);
         Assert.Equal(["1000", "100", "10", "1"], view.Texts(axis.LabelsPaint)); // ordered top to bottom
+
+        // limits at or below zero cannot be scaled by a logarithm: the range stays above zero
+        axis.MinLimit = 0;
+        view.Core.Update();
+        Assert.Equal((1d, 1000d), (axis.GetLimits().Min, axis.GetLimits().Max));
     }
 
     [Fact]
@@ -116,5 +121,27 @@ public class AxisRangeAndScalingTests
         var spans = new TimeSpanAxis(TimeSpan.FromMilliseconds(1), t => $"{t.TotalMilliseconds}ms");
         Assert.Equal("250ms", spans.GetLabelText(TimeSpan.FromMilliseconds(250).Ticks));
         Assert.True(spans.GetStep(0, TimeSpan.FromMilliseconds(3).Ticks, 1000) >= TimeSpan.TicksPerMillisecond);
+    }
+}
+
+public class AxisScalingThroughSeriesTests
+{
+    [Fact]
+    public void LineSeriesPointsStandOnALogarithmicAndInvertedScale()
+    {
+        var view = new TestCartesianView(400, 300);
+        view.Y[0] = new LogarithmicAxis(10);
+        view.XAxis.IsInverted = true;
+        var series = new LineSeries<double, CircleGeometry, LabelGeometry> { Values = new double[] { 1, 10, 100 }, DataPadding = new(0, 0) };
+        view.SeriesList.Add(series);
+        view.Core.Update();
+
+        var chart = view.Core;
+        var dots = series.Fetch(chart).Select(p => (CircleGeometry)p.Context.Visual!).ToArray();
+        var ys = dots.Select(d => d.Y + d.Height / 2).ToArray();
+        Assert.Equal(ys[0] - ys[1], ys[1] - ys[2], 2);          // equal ratios, equal distances
+        Assert.Equal(chart.DrawMarginLocation.Y + chart.DrawMarginSize.Height, ys[0], 2);
+        Assert.Equal(chart.DrawMarginLocation.Y, ys[2], 2);
+        Assert.True(dots[0].X > dots[2].X);                      // inverted X: the first point on the right
     }
 }
