@@ -11,10 +11,12 @@ namespace LiveChartsCore;
 
 /// <summary>
 /// A sankey series: its values are the nodes, <see cref="Links"/> the flows between them. In the
-/// <see cref="SankeyLayoutKind.Column"/> layout the nodes are bars (<typeparamref name="TVisual"/>)
-/// in columns joined by ribbons; in the <see cref="SankeyLayoutKind.Circular"/> layout they are
-/// arc segments joined by chord ribbons. See <see cref="SankeyLayout"/> for how links naming
-/// unknown nodes, cycles and empty or zero flows are treated.
+/// <see cref="SankeyLayoutKind.Cartesian"/> layout the nodes are bars (<typeparamref name="TVisual"/>)
+/// in columns joined by ribbons; in the <see cref="SankeyLayoutKind.Arc"/> and
+/// <see cref="SankeyLayoutKind.PolarArc"/> layouts they are arc segments joined by chord ribbons. Node labels draw at <see cref="NodeLabelPosition"/> with
+/// the data labels paint (whatever <see cref="Series{TModel, TVisual, TLabel}.ShowDataLabels"/> says).
+/// See <see cref="SankeyLayout"/> for how links naming unknown nodes, cycles and empty or zero flows
+/// are treated.
 /// </summary>
 /// <typeparam name="TModel">The type of the nodes.</typeparam>
 /// <typeparam name="TVisual">The bar drawn for a node in the column layout.</typeparam>
@@ -36,8 +38,8 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
     private double _nodeCornerRadius;
     private int _layoutIterations = 32;
     private SankeyLabelPosition _nodeLabelPosition = SankeyLabelPosition.Outside;
-    private SankeyLayoutKind _layout = SankeyLayoutKind.Column;
-    private double _arcSpanDegrees = 360;
+    private SankeyLayoutKind _layout = SankeyLayoutKind.Cartesian;
+    private double _arcSpanDegrees = 180;
     private Func<TModel, LvcColor>? _nodeColorMapper;
     private Func<SankeyLink<TModel>, LvcColor>? _linkColorMapper;
     private IEnumerable<SankeyLink<TModel>>? _links;
@@ -56,16 +58,16 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
     /// <summary>Gets or sets the paint of the links; the default takes each link's source node color, translucent.</summary>
     public Paint? LinkFill { get => _linkFill; set => SetPaintProperty(ref _linkFill, value); }
 
-    /// <summary>Gets or sets the width of the node bars (the thickness of the ring in the circular layout), in pixels.</summary>
+    /// <summary>Gets or sets the width of the node bars (the thickness of the ring in the arc layouts), in pixels.</summary>
     public double NodeWidth { get => _nodeWidth; set => SetProperty(ref _nodeWidth, value); }
 
-    /// <summary>Gets or sets the space between nodes, in pixels (along the ring in the circular layout).</summary>
+    /// <summary>Gets or sets the space between nodes, in pixels (along the ring in the arc layouts).</summary>
     public double NodePadding { get => _nodePadding; set => SetProperty(ref _nodePadding, value); }
 
     /// <summary>Gets or sets the corner radius of the nodes.</summary>
     public double NodeCornerRadius { get => _nodeCornerRadius; set => SetProperty(ref _nodeCornerRadius, value); }
 
-    /// <summary>Gets or sets how many times the column layout moves nodes towards their linked nodes to cut crossings.</summary>
+    /// <summary>Gets or sets how many times the cartesian layout moves nodes towards their linked nodes to cut crossings.</summary>
     public int LayoutIterations { get => _layoutIterations; set => SetProperty(ref _layoutIterations, value); }
 
     /// <summary>Gets or sets where the node labels stand.</summary>
@@ -74,7 +76,10 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
     /// <summary>Gets or sets how the nodes are placed.</summary>
     public SankeyLayoutKind Layout { get => _layout; set => SetProperty(ref _layout, value); }
 
-    /// <summary>Gets or sets the degrees the nodes and the gaps between them span in the circular layout (at most 360).</summary>
+    /// <summary>
+    /// Gets or sets the degrees the nodes and the gaps between them span in the
+    /// <see cref="SankeyLayoutKind.PolarArc"/> layout (at most 360); the other layouts ignore it.
+    /// </summary>
     public double ArcSpanDegrees { get => _arcSpanDegrees; set => SetProperty(ref _arcSpanDegrees, value); }
 
     /// <summary>Gets or sets the color of a node; null uses <see cref="Fill"/> (or the theme).</summary>
@@ -96,6 +101,7 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
         set => SetProperty(ref _toolTipLabelFormatter, value);
     }
 
+    /// <inheritdoc/>
     Func<ChartPoint, string>? ISankeySeries.TooltipLabelFormatter
     {
         get => _toolTipLabelFormatter is null ? null
@@ -114,8 +120,8 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
         var points = Fetch(chart).ToArray();
         var models = points.Select(p => p.Context.DataSource as TModel).ToArray();
         var links = Links?.ToList() ?? [];
-        var isColumn = Layout == SankeyLayoutKind.Column;
-        var graph = SankeyLayout.BuildGraph(models!, links, isColumn);
+        var isColumn = Layout == SankeyLayoutKind.Cartesian;
+        var graph = SankeyLayout.BuildGraph<TModel>(models!, links, isColumn);
         _flows.Clear();
         for (var i = 0; i < models.Length; i++)
             if (models[i] is { } model) _flows[model] = graph.Flow(i);
@@ -209,6 +215,7 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
                         node.Y + node.Height / 2,
                         side switch { -1 => Align.End, 1 => Align.Start, _ => Align.Middle });
                 }
+                else RemoveLabel(chart, point);
                 OnPointMeasured(point, created);
                 _ = drawn.Add(point);
             }
@@ -236,16 +243,20 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
         }
         else
         {
-            var cx = origin.X + size.Width / 2f;
-            var cy = origin.Y + size.Height / 2f;
-            var half = Math.Min(size.Width, size.Height) / 2f;
+            var span = Layout == SankeyLayoutKind.PolarArc ? Math.Clamp(ArcSpanDegrees, 0, 360) : 360;
+            var startAngle = -90 - (span >= 360 ? 0 : span / 2);
             var room = NodeLabelPosition == SankeyLabelPosition.Outside
                 ? labels.Where(l => l is not null).Select(l => l!.Measure().Width + LabelGap).DefaultIfEmpty(0).Max()
                 : 0;
-            var outer = Math.Max(half / 2, half - room);
+            // the largest circle whose drawn part (the span and the centre) fits, less the labels' room
+            var (minX, minY, maxX, maxY) = SankeyLayout.ArcBounds(startAngle, span);
+            var outer = (float)Math.Min((size.Width - 2 * room) / (maxX - minX), (size.Height - 2 * room) / (maxY - minY));
+            outer = Math.Max(outer, Math.Min(size.Width, size.Height) / 4f);
+            var cx = (float)(origin.X + size.Width / 2f - outer * (minX + maxX) / 2);
+            var cy = (float)(origin.Y + size.Height / 2f - outer * (minY + maxY) / 2);
             var inner = Math.Max(0, outer - (float)NodeWidth);
             var layout = SankeyLayout.LayoutCircle(
-                graph, ArcSpanDegrees, outer > 0 ? NodePadding / outer * 180 / Math.PI : 0);
+                graph, span, outer > 0 ? NodePadding / outer * 180 / Math.PI : 0, startAngle);
 
             for (var i = 0; i < points.Length; i++)
             {
@@ -298,6 +309,7 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
                     };
                     PlaceLabel(chart, labelsPaint!, point, label, cx + cos * r, cy + sin * r, align);
                 }
+                else RemoveLabel(chart, point);
                 OnPointMeasured(point, created);
                 _ = drawn.Add(point);
             }
@@ -408,6 +420,13 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
         label.Y = (float)y;
         point.Context.Label = label;
         AddToPaint(chart, paint, label);
+    }
+
+    private void RemoveLabel(Chart chart, ChartPoint point)
+    {
+        if (point.Context.Label is not IDrawnElement label) return;
+        DataLabelsPaint?.RemoveGeometryFromPaintTask(chart.Canvas, label);
+        point.Context.Label = null;
     }
 
     private T NewShape<T>(Chart chart, T shape) where T : Animatable
