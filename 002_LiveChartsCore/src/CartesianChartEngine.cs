@@ -30,6 +30,32 @@ public class CartesianChartEngine : Chart
     /// <summary>Gets the visible sections at the last measure (unwrapped).</summary>
     public ChartElement[] Sections { get; private set; } = [];
 
+    /// <summary>Gets the stacks of the stacked series at the current measure (made anew at each measure).</summary>
+    public Stacker Stacker { get; private set; } = new();
+
+    /// <summary>
+    /// Gets where a bar-like series (bars, boxes) stands in the band of an index: its position and
+    /// the number of positions the band is split into. The visible series of the same kind and
+    /// orientation share the band in series order; stacked series of one stack group take one
+    /// position together; a bar series that ignores the bar position takes the whole band.
+    /// </summary>
+    public (int Position, int Count) GetBarPosition(ISeries series)
+    {
+        if (series is IBarSeries { IgnoresBarPosition: true }) return (0, 1);
+        var kind = BarKind(series.SeriesProperties);
+        var slots = new List<object>();
+        var position = 0;
+        foreach (var s in Series)
+        {
+            if (kind == 0 || BarKind(s.SeriesProperties) != kind || s is IBarSeries { IgnoresBarPosition: true }) continue;
+            object slot = s.SeriesProperties.HasFlag(SeriesProperties.Stacked) ? (object)s.GetStackGroup() : s;
+            var index = slots.IndexOf(slot);
+            if (index < 0) { slots.Add(slot); index = slots.Count - 1; }
+            if (ReferenceEquals(s, series)) position = index;
+        }
+        return (position, Math.Max(slots.Count, 1));
+    }
+
     /// <summary>Gets the X axis a series scales at (its <see cref="ICartesianSeries.ScalesXAt"/>, the first one when out of range).</summary>
     public ICartesianAxis GetXAxis(ICartesianSeries series) => Pick(XAxes, series.ScalesXAt);
 
@@ -58,6 +84,7 @@ public class CartesianChartEngine : Chart
     protected override void Measure()
     {
         Series = ReadSeries();
+        Stacker = new Stacker();
         VisualElements = ReadVisualElements();
         XAxes = _view.XAxes?.Select(a => (ICartesianAxis)a.ChartElementSource).ToArray() ?? [];
         YAxes = _view.YAxes?.Select(a => (ICartesianAxis)a.ChartElementSource).ToArray() ?? [];
@@ -186,6 +213,10 @@ public class CartesianChartEngine : Chart
             y.NameDesiredSize = new LvcRectangle(new LvcPoint(nameLeft, mt), name);
         }
     }
+
+    private static SeriesProperties BarKind(SeriesProperties p) =>
+        (p & (SeriesProperties.Bar | SeriesProperties.BoxSeries)) == 0 ? 0
+        : p & (SeriesProperties.Bar | SeriesProperties.BoxSeries | SeriesProperties.PrimaryAxisHorizontalOrientation | SeriesProperties.PrimaryAxisVerticalOrientation);
 
     private static bool IsInLine(ICartesianAxis axis) =>
         axis.ChartElementSource is ICoreAxis { InLineNamePlacement: true };

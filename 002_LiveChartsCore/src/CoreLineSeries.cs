@@ -108,7 +108,7 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
             AddToPaint(chart, fill, fillPath);
             AddToPaint(chart, stroke, strokePath);
 
-            var pixels = group.Select(p => new LvcPoint(xScaler.ToPixels(p.SecondaryValue), yScaler.ToPixels(p.PrimaryValue))).ToArray();
+            var pixels = group.Select(p => new LvcPoint(xScaler.ToPixels(p.SecondaryValue), yScaler.ToPixels(p.StackedValue?.End ?? p.PrimaryValue))).ToArray();
             fillPath.Commands.Clear();
             strokePath.Commands.Clear();
             for (var i = 0; i < group.Length; i++)
@@ -150,6 +150,7 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
                 OnPointMeasured(point, created);
                 _ = drawn.Add(point);
             }
+            OnAreaPathBuilt(chart, fillPath, group, pixels, xScaler, yScaler);
         }
 
         // paths of groups that no longer exist fade away
@@ -221,6 +222,12 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
         if (current.Count > 0) groups.Add([.. current]);
         return groups;
     }
+
+    /// <summary>
+    /// Called when the area path of a run of points holds the run's segments (at the given pixels);
+    /// by default the area closes to the pivot. Stacked areas close it along the series below.
+    /// </summary>
+    protected virtual void OnAreaPathBuilt(Chart chart, TPathGeometry area, ChartPoint[] run, LvcPoint[] pixels, Scaler xScaler, Scaler yScaler) { }
 
     /// <inheritdoc/>
     protected override void SoftDeletePoint(ChartPoint point, Chart chart)

@@ -1,0 +1,285 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using LiveChartsCore.Drawing;
+using LiveChartsCore.Kernel;
+using LiveChartsCore.Kernel.Sketches;
+using LiveChartsCore.Measure;
+using LiveChartsCore.Painting;
+
+namespace LiveChartsCore;
+
+/// <summary>
+/// A step line series: from each point the line runs level to the next point's X, then turns
+/// up or down to it; its area is filled down to the pivot (or, when its points stack, down to the
+/// series below), with a shape of <see cref="GeometrySize"/> at each point.
+/// </summary>
+/// <typeparam name="TModel">The type of the values.</typeparam>
+/// <typeparam name="TVisual">The shape drawn at each point.</typeparam>
+/// <typeparam name="TLabel">The data label.</typeparam>
+/// <typeparam name="TPathGeometry">
+/// The path of the line and of its area: each segment after the first is drawn through its corner
+/// (Xi, Yi) to its end (Xj, Yj).
+/// </typeparam>
+public abstract class CoreStepLineSeries<TModel, TVisual, TLabel, TPathGeometry>
+    : StrokeAndFillCartesianSeries<TModel, TVisual, TLabel>, IStepLineSeries
+    where TVisual : BoundedDrawnGeometry, new()
+    where TLabel : BaseLabelGeometry, new()
+    where TPathGeometry : BaseVectorGeometry, new()
+{
+    private readonly Dictionary<IChartView, StepShapes> _shapes = [];
+    private double _geometrySize = 14;
+    private bool _enableNullSplitting = true;
+    private Paint? _geometryFill = Paint.Default;
+    private Paint? _geometryStroke = Paint.Default;
+
+    /// <summary>Initializes a step line series.</summary>
+    protected CoreStepLineSeries()
+        : this(SeriesProperties.StepLine | SeriesProperties.PrimaryAxisVerticalOrientation | SeriesProperties.Solid | SeriesProperties.PrefersXStrategyTooltips) { }
+
+    /// <summary>Initializes a step line series of the given kind.</summary>
+    protected CoreStepLineSeries(SeriesProperties properties) : base(properties) { }
+
+    /// <summary>Gets or sets whether a gap (a null value) breaks the line; otherwise the line joins the points around it.</summary>
+    public bool EnableNullSplitting { get => _enableNullSplitting; set => SetProperty(ref _enableNullSplitting, value); }
+
+    /// <summary>Gets or sets the size of the point shapes, in pixels.</summary>
+    public double GeometrySize { get => _geometrySize; set => SetProperty(ref _geometrySize, value); }
+
+    /// <summary>Gets or sets the fill of the point shapes; null draws none.</summary>
+    public Paint? GeometryFill { get => _geometryFill; set => SetPaintProperty(ref _geometryFill, value); }
+
+    /// <summary>Gets or sets the stroke of the point shapes; null draws none.</summary>
+    public Paint? GeometryStroke { get => _geometryStroke; set => SetPaintProperty(ref _geometryStroke, value, PaintStyle.Stroke); }
+
+    /// <summary>
+    /// Lays the series out on the chart: the step line and area paths, the point shapes, hover
+    /// areas and data labels; points that left the data animate away.
+    /// </summary>
+    public override void Invalidate(Chart chart)
+    {
+        var points = Fetch(chart).ToArray();
+        var (xScaler, yScaler) = GetScalers(chart);
+        var clip = GetClipRectangle(chart);
+
+        var fill = ResolveFill(50);
+        var stroke = ResolveStroke(4);
+        var geometryFill = ResolvePaint(ref _geometryFill, new LvcColor(255, 255, 255), PaintStyle.Fill);
+        var geometryStroke = ResolvePaint(ref _geometryStroke, SeriesColor, PaintStyle.Stroke, 4);
+        var labelsPaint = ShowDataLabels ? ResolveDataLabelsPaint() : null;
+        RegisterPaint(chart, fill, ZIndex, clip);
+        RegisterPaint(chart, stroke, ZIndex + 0.1, clip);
+        RegisterPaint(chart, geometryFill, ZIndex + 0.2, clip);
+        RegisterPaint(chart, geometryStroke, ZIndex + 0.3, clip);
+        RegisterPaint(chart, labelsPaint, ZIndex + 0.4, clip);
+
+        if (!_shapes.TryGetValue(chart.View, out var shapes)) _shapes[chart.View] = shapes = new StepShapes();
+
+        var pivot = yScaler.ToPixels(Pivot);
+        var size = (float)GeometrySize;
+        var runs = SplitByGaps(points);
+        var band = GetBandWidth(points, xScaler);
+        var drawn = new HashSet<ChartPoint>();
+        var segmentsNow = new Dictionary<int, Segment>();
+        var bottomNow = new Dictionary<int, Segment>();
+
+        for (var r = 0; r < runs.Count; r++)
+        {
+            var run = runs[r];
+            if (r == shapes.Paths.Count) shapes.Paths.Add((CreatePath(chart, pivot, true), CreatePath(chart, pivot, false)));
+            var (fillPath, strokePath) = shapes.Paths[r];
+            fillPath.Pivot = strokePath.Pivot = pivot;
+            fillPath.Opacity = strokePath.Opacity = 1;
+            fillPath.RemoveOnCompleted = strokePath.RemoveOnCompleted = false;
+            fillPath.Commands.Clear();
+            strokePath.Commands.Clear();
+            AddToPaint(chart, fill, fillPath);
+            AddToPaint(chart, stroke, strokePath);
+
+            var pixels = run.Select(p => new LvcPoint(xScaler.ToPixels(p.SecondaryValue), yScaler.ToPixels(p.StackedValue?.End ?? p.PrimaryValue))).ToArray();
+            for (var i = 0; i < run.Length; i++)
+            {
+                var point = run[i];
+                var (x, y) = (pixels[i].X, pixels[i].Y);
+                var segment = GetSegment(chart, shapes.Segments, point.Index, x, pivot);
+                SetStep(segment, x, i == 0 ? y : pixels[i - 1].Y, x, y);
+                segmentsNow[point.Index] = segment;
+                _ = fillPath.Commands.AddLast(segment);
+                _ = strokePath.Commands.AddLast(segment);
+
+                var created = false;
+                if (point.Context.Visual is not TVisual visual)
+                {
+                    visual = new TVisual { X = x, Y = pivot, Width = 0, Height = 0 };
+                    SetAnimation(chart, visual);
+                    visual.CompleteTransition();
+                    point.Context.Visual = visual;
+                    created = true;
+                }
+                visual.X = x - size / 2f;
+                visual.Y = y - size / 2f;
+                visual.Width = size;
+                visual.Height = size;
+                visual.Opacity = 1;
+                visual.RemoveOnCompleted = false;
+                AddToPaint(chart, geometryFill, visual);
+                AddToPaint(chart, geometryStroke, visual);
+
+                var hoverHeight = Math.Max(size, 16f);
+                point.Context.HoverArea = (point.Context.HoverArea as RectangleHoverArea ?? new RectangleHoverArea())
+                    .SetDimensions(x - band / 2f, y - hoverHeight / 2f, band, hoverHeight);
+                UpdateDataLabel(chart, point, labelsPaint, x, pivot,
+                    s => GetDataLabelPosition(x - size / 2f, y - size / 2f, size, size, s, y <= pivot));
+
+                OnPointMeasured(point, created);
+                _ = drawn.Add(point);
+            }
+
+            if (run[0].StackedValue is null)
+            {
+                fillPath.ClosingMethod = VectorClosingMethod.CloseToPivot;
+                continue;
+            }
+
+            // a stacked area closes back along the top of the series below: down at the last X,
+            // then the steps of the stack's start, walked backwards
+            fillPath.ClosingMethod = VectorClosingMethod.NotClosed;
+            var bottom = run.Select(p => yScaler.ToPixels(p.StackedValue!.Start)).ToArray();
+            var last = run.Length - 1;
+            var down = GetSegment(chart, shapes.Bottom, 2 * run[last].Index + 1, pixels[last].X, pivot);
+            SetStep(down, pixels[last].X, bottom[last], pixels[last].X, bottom[last]);
+            bottomNow[2 * run[last].Index + 1] = down;
+            _ = fillPath.Commands.AddLast(down);
+            for (var i = last; i > 0; i--)
+            {
+                var back = GetSegment(chart, shapes.Bottom, 2 * run[i].Index, pixels[i].X, pivot);
+                SetStep(back, pixels[i].X, bottom[i - 1], pixels[i - 1].X, bottom[i - 1]);
+                bottomNow[2 * run[i].Index] = back;
+                _ = fillPath.Commands.AddLast(back);
+            }
+        }
+
+        for (var r = shapes.Paths.Count - 1; r >= runs.Count; r--)
+        {
+            var (fillPath, strokePath) = shapes.Paths[r];
+            fillPath.Opacity = strokePath.Opacity = 0;
+            fillPath.RemoveOnCompleted = strokePath.RemoveOnCompleted = true;
+            shapes.Paths.RemoveAt(r);
+        }
+        shapes.Segments = segmentsNow;
+        shapes.Bottom = bottomNow;
+
+        RemoveStalePoints(chart, drawn);
+    }
+
+    /// <summary>
+    /// Splits the points into runs drawn as one path: a gap starts a new run when
+    /// <see cref="EnableNullSplitting"/> is on, and is skipped otherwise.
+    /// </summary>
+    protected List<ChartPoint[]> SplitByGaps(IEnumerable<ChartPoint> points)
+    {
+        var runs = new List<ChartPoint[]>();
+        var current = new List<ChartPoint>();
+        foreach (var point in points)
+        {
+            if (!point.IsEmpty) { current.Add(point); continue; }
+            if (!EnableNullSplitting || current.Count == 0) continue;
+            runs.Add([.. current]);
+            current.Clear();
+        }
+        if (current.Count > 0) runs.Add([.. current]);
+        return runs;
+    }
+
+    /// <inheritdoc/>
+    protected override void SoftDeletePoint(ChartPoint point, Chart chart)
+    {
+        if (point.Context.Visual is TVisual visual)
+        {
+            visual.X += visual.Width / 2f;
+            visual.Y += visual.Height / 2f;
+            visual.Width = 0;
+            visual.Height = 0;
+        }
+        base.SoftDeletePoint(point, chart);
+    }
+
+    /// <inheritdoc/>
+    protected override IEnumerable<IDrawnElement> GetSeriesShapes(Chart chart) =>
+        _shapes.TryGetValue(chart.View, out var shapes)
+            ? shapes.Paths.SelectMany(p => new IDrawnElement[] { p.Fill, p.Stroke })
+            : [];
+
+    /// <inheritdoc/>
+    protected override void ForgetSeriesShapes(Chart chart) => _shapes.Remove(chart.View);
+
+    /// <inheritdoc/>
+    protected override Paint? GetMiniatureFill() => GeometryFill is { } p && !ReferenceEquals(p, Paint.Default) ? p : Fill;
+
+    /// <inheritdoc/>
+    protected override Paint? GetMiniatureStroke() => GeometryStroke is { } p && !ReferenceEquals(p, Paint.Default) ? p : Stroke;
+
+    /// <summary>Gets the miniature of the legend; default paints take the series color.</summary>
+    public override IDrawnElement GetMiniatureGeometry(ChartPoint? point)
+    {
+        _ = ResolveStroke(4);
+        _ = ResolveFill(50);
+        _ = ResolvePaint(ref _geometryStroke, SeriesColor, PaintStyle.Stroke, 4);
+        _ = ResolvePaint(ref _geometryFill, new LvcColor(255, 255, 255), PaintStyle.Fill);
+        return base.GetMiniatureGeometry(point);
+    }
+
+    /// <inheritdoc/>
+    protected internal override Paint?[] GetPaintTasks() => [.. base.GetPaintTasks(), _geometryFill, _geometryStroke];
+
+    private static void SetStep(Segment segment, float cornerX, float cornerY, float x, float y)
+    {
+        segment.Xi = segment.Xm = cornerX;
+        segment.Yi = segment.Ym = cornerY;
+        segment.Xj = x;
+        segment.Yj = y;
+    }
+
+    private TPathGeometry CreatePath(Chart chart, float pivot, bool isArea)
+    {
+        var path = new TPathGeometry
+        {
+            ClosingMethod = isArea ? VectorClosingMethod.CloseToPivot : VectorClosingMethod.NotClosed,
+            IsPivotHorizontal = false,
+            Pivot = pivot,
+        };
+        SetAnimation(chart, path);
+        path.CompleteTransition();
+        return path;
+    }
+
+    private Segment GetSegment(Chart chart, Dictionary<int, Segment> known, int id, float x, float pivot)
+    {
+        if (known.TryGetValue(id, out var segment)) return segment;
+        segment = new Segment { Id = id, Xi = x, Xm = x, Xj = x, Yi = pivot, Ym = pivot, Yj = pivot };
+        SetAnimation(chart, segment);
+        segment.CompleteTransition();
+        return segment;
+    }
+
+    private static float GetBandWidth(ChartPoint[] points, Scaler xScaler)
+    {
+        var xs = points.Where(p => !p.IsEmpty).Select(p => xScaler.ToPixels(p.SecondaryValue)).OrderBy(x => x).ToArray();
+        var min = float.MaxValue;
+        for (var i = 1; i < xs.Length; i++)
+        {
+            var d = xs[i] - xs[i - 1];
+            if (d > 0 && d < min) min = d;
+        }
+        return min == float.MaxValue ? Math.Max(Math.Abs(xScaler.MaxPixel - xScaler.MinPixel), 1) : min;
+    }
+
+    private sealed class StepShapes
+    {
+        public List<(TPathGeometry Fill, TPathGeometry Stroke)> Paths { get; } = [];
+
+        public Dictionary<int, Segment> Segments { get; set; } = [];
+
+        public Dictionary<int, Segment> Bottom { get; set; } = [];
+    }
+}

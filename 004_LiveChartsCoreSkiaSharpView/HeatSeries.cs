@@ -1,0 +1,18 @@
+using LiveChartsCore.Drawing;
+using LiveChartsCore.SkiaSharpView.Drawing.Geometries;
+
+namespace LiveChartsCore.SkiaSharpView;
+
+/// <summary>
+/// A heat series drawn with SkiaSharp (e.g. with <see cref="ColoredRectangleGeometry"/> cells).
+/// </summary>
+/// <typeparam name="TModel">The type of the values.</typeparam>
+/// <typeparam name="TVisual">The shape drawn for each point.</typeparam>
+/// <typeparam name="TLabel">The data label (e.g. <see cref="LabelGeometry"/>).</typeparam>
+public class HeatSeries<TModel, TVisual, TLabel> : CoreHeatSeries<TModel, TVisual, TLabel>
+    where TVisual : BoundedDrawnGeometry, IColoredGeometry, new()
+    where TLabel : BaseLabelGeometry, new()
+{
+    /// <summary>Initializes a series with no values.</summary>
+    public HeatSeries() { }
+}
