@@ -123,11 +123,11 @@ public class XamlBoxSeries<TModel, TVisual, TLabel>
     /// <summary>
     /// Identifies the <see cref="XToolTipLabelFormatter" /> dependency property.
     /// </summary>
-    public static readonly AvaloniaProperty<Func<ChartPoint, string>?> XToolTipLabelFormatterProperty = AvaloniaProperty.Register<XamlBoxSeries<TModel, TVisual, TLabel>, Func<ChartPoint, string>?>("XToolTipLabelFormatter", _defaultBoxSeries.XToolTipLabelFormatter, true);
+    public static readonly AvaloniaProperty<Func<ChartPoint, string>?> XToolTipLabelFormatterProperty = AvaloniaProperty.Register<XamlBoxSeries<TModel, TVisual, TLabel>, Func<ChartPoint, string>?>("XToolTipLabelFormatter", (Func<ChartPoint, string>?)_defaultBoxSeries.XToolTipLabelFormatter, true);
     /// <summary>
     /// Identifies the <see cref="YToolTipLabelFormatter" /> dependency property.
     /// </summary>
-    public static readonly AvaloniaProperty<Func<ChartPoint, string>?> YToolTipLabelFormatterProperty = AvaloniaProperty.Register<XamlBoxSeries<TModel, TVisual, TLabel>, Func<ChartPoint, string>?>("YToolTipLabelFormatter", _defaultBoxSeries.YToolTipLabelFormatter, true);
+    public static readonly AvaloniaProperty<Func<ChartPoint, string>?> YToolTipLabelFormatterProperty = AvaloniaProperty.Register<XamlBoxSeries<TModel, TVisual, TLabel>, Func<ChartPoint, string>?>("YToolTipLabelFormatter", (Func<ChartPoint, string>?)_defaultBoxSeries.YToolTipLabelFormatter, true);
     /// <summary>
     /// Identifies the <see cref="ClippingMode"/> bindable property.
     /// </summary>
@@ -166,7 +166,7 @@ public class XamlBoxSeries<TModel, TVisual, TLabel>
     /// <summary>
     /// Identifies the <see cref="DataLabelsFormatter" /> bindable property.
     /// </summary>
-    public static readonly AvaloniaProperty<Func<ChartPoint, string>?> DataLabelsFormatterProperty = AvaloniaProperty.Register<XamlBoxSeries<TModel, TVisual, TLabel>, Func<ChartPoint, string>?>("DataLabelsFormatter", _defaultBoxSeries.DataLabelsFormatter, true);
+    public static readonly AvaloniaProperty<Func<ChartPoint, string>?> DataLabelsFormatterProperty = AvaloniaProperty.Register<XamlBoxSeries<TModel, TVisual, TLabel>, Func<ChartPoint, string>?>("DataLabelsFormatter", (Func<ChartPoint, string>?)_defaultBoxSeries.DataLabelsFormatter, true);
     /// <summary>
     /// Identifies the <see cref="IsHoverableProperty" />.
     /// </summary>
