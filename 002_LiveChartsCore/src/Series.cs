@@ -180,14 +180,15 @@ public abstract class Series<TModel, TVisual, TLabel> : ChartElement, ISeries, I
     public virtual IEnumerable<ChartPoint> Fetch(Chart chart) => DataFactory.Fetch(this, chart, Mapping);
 
     /// <summary>
-    /// Finds the points whose hover area the pointer is over, as the strategy compares; the
+    /// Finds, among the points drawn on the chart, those whose hover area the pointer is over, as the strategy compares; the
     /// "take closest" strategies keep only the series' closest point. A press on a series that
     /// <see cref="RequiresFindClosestOnPointerDown"/> finds its closest point.
     /// </summary>
     public virtual IEnumerable<ChartPoint> FindHitPoints(Chart chart, LvcPoint pointerPosition, FindingStrategy strategy, FindPointFor findPointFor)
     {
-        var candidates = DataFactory.GetPoints(chart.View)
+        var candidates = GetDrawnPoints(chart.View)
             .Where(p => !p.IsEmpty && p.Context.HoverArea is not null)
+            .OrderBy(p => p.Index)
             .ToArray();
         if (findPointFor == FindPointFor.PointerDownEvent && RequiresFindClosestOnPointerDown)
             return TakeClosest(candidates, pointerPosition, strategy);
@@ -239,7 +240,7 @@ public abstract class Series<TModel, TVisual, TLabel> : ChartElement, ISeries, I
     /// <summary>Gets the second tooltip text of a point (its secondary value).</summary>
     public virtual string? GetSecondaryToolTipText(ChartPoint point) => FormatValue(point.Coordinate.SecondaryValue);
 
-    /// <summary>Gets the stack group of the series; series that do not stack are alone in theirs.</summary>
+    /// <summary>Gets the stack group of the series (the series whose values add up together); 0 when it does not stack.</summary>
     public virtual int GetStackGroup() => 0;
 
     /// <summary>
@@ -362,7 +363,8 @@ public abstract class Series<TModel, TVisual, TLabel> : ChartElement, ISeries, I
         shape.SetTransition(chart.GetAnimation(AnimationsSpeed, EasingFunction));
 
     /// <summary>
-    /// Records that the point was drawn on its chart in this measure, and raises
+    /// Records that the point was drawn on its chart in this measure (a hovered point keeps its
+    /// "Hover" state), and raises
     /// <see cref="PointCreated"/> (when <paramref name="created"/>) and <see cref="PointMeasured"/>.
     /// </summary>
     protected void OnPointMeasured(ChartPoint point, bool created)
@@ -371,6 +373,8 @@ public abstract class Series<TModel, TVisual, TLabel> : ChartElement, ISeries, I
             _drawnPoints[point.Context.Chart] = drawn = [];
         _ = drawn.Add(point);
         point.RemoveOnCompleted = false;
+        if (point.Context.Visual is Animatable visual && point.Context.Chart.CoreChart.HoveredPoints.Contains(point))
+            VisualStates.ApplyState(HoverState, visual);   // a measure under the pointer keeps the hover look
         if (created) PointCreated?.Invoke(ConvertToTypedChartPoint(point));
         PointMeasured?.Invoke(ConvertToTypedChartPoint(point));
     }
