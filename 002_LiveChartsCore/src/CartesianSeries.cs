@@ -165,7 +165,7 @@ public abstract class CartesianSeries<TModel, TVisual, TLabel> : Series<TModel, 
         }
         if (point.Context.Label is not TLabel label)
         {
-            label = new TLabel { X = startX, Y = startY };
+            label = new TLabel { X = startX, Y = startY, TextSize = (float)DataLabelsSize };
             SetAnimation(chart, label);
             label.CompleteTransition();
             point.Context.Label = label;
