@@ -92,6 +92,7 @@ public abstract class CoreStackedAreaSeries<TModel, TVisual, TLabel, TPathGeomet
     protected override void ForgetSeriesShapes(Chart chart)
     {
         _ = _bottoms.Remove(chart.View);
+        _ = _bottomsNow.Remove(chart.View);
         base.ForgetSeriesShapes(chart);
     }
 

@@ -110,6 +110,32 @@ public class SeriesRulesTests
     }
 
     [AvaloniaFact]
+    public void A_new_row_grows_from_the_pivot_and_a_removed_one_shrinks_off_the_canvas()
+    {
+        var series = Row(2, 4);
+        var chart = Show(series);
+        long time = 0;
+        chart.CoreCanvas.Clock = () => time;
+        chart.AnimationsSpeed = System.TimeSpan.FromMilliseconds(1000);
+
+        series.Values = new double[] { 2, 4, 6 };
+        _ = ChartHost.Frame(Win(chart));
+        var grown = Visuals<RoundedRectangleGeometry>(series, chart)[2];
+        var pivot = Visuals<RoundedRectangleGeometry>(series, chart)[0].X;
+        Assert.Equal((pivot, 0f), (grown.X, grown.Width));
+        time = 1000;
+        _ = ChartHost.Frame(Win(chart));
+        Assert.Equal(3 * Visuals<RoundedRectangleGeometry>(series, chart)[0].Width, grown.Width, 1);
+
+        series.Values = new double[] { 2 };
+        _ = ChartHost.Frame(Win(chart));
+        Assert.Contains(grown, ChartHost.Drawn(chart));
+        time = 2000;
+        _ = ChartHost.Frame(Win(chart));
+        Assert.DoesNotContain(grown, ChartHost.Drawn(chart));
+    }
+
+    [AvaloniaFact]
     public void Boxes_order_their_values_share_the_band_and_the_axis_reaches_the_minimum()
     {
         BoxSeries<double[], BoxGeometry, LabelGeometry> Box(params double[] v) =>
