@@ -9,8 +9,8 @@ namespace LiveChartsCore.SkiaSharpView.WPF
     /// <inheritdoc cref="LiveChartsCore.Kernel.Sketches.IHeatSeries" />
     [LiveChartsCore.Generators.XamlClass(typeof(HeatSeries<,,>), TVisual=typeof(LiveChartsCore.SkiaSharpView.Drawing.Geometries.ColoredRectangleGeometry))]
     public class XamlHeatSeries<TModel, TVisual, TLabel>: XamlSeries, LiveChartsCore.Kernel.Sketches.IHeatSeries, LiveChartsCore.Generators.IXamlWrapper<HeatSeries<TModel, TVisual, TLabel>>
-        where TVisual : Drawing.BoundedDrawnGeometry, Drawing.IColoredGeometry, new()
-        where TLabel : Drawing.BaseLabelGeometry, new()
+        where TVisual : LiveChartsCore.Drawing.BoundedDrawnGeometry, LiveChartsCore.Drawing.IColoredGeometry, new()
+        where TLabel : LiveChartsCore.Drawing.BaseLabelGeometry, new()
     {
         /// <summary>
         /// Static fields are initialized in the order they are declared, so this instance exists
@@ -577,7 +577,7 @@ namespace LiveChartsCore.SkiaSharpView.WPF
         public LiveChartsCore.Measure.SeriesBounds GetBounds(LiveChartsCore.Chart chart, LiveChartsCore.Kernel.Sketches.ICartesianAxis secondaryAxis, LiveChartsCore.Kernel.Sketches.ICartesianAxis primaryAxis) => ((LiveChartsCore.CartesianSeries<TModel,TVisual,TLabel>)this._baseType).GetBounds(chart, secondaryAxis, primaryAxis);
 
         /// <inheritdoc cref="LiveChartsCore.Series{TModel,TVisual,TLabel}.GetMiniatureGeometry(ChartPoint)" />
-        public Drawing.IDrawnElement GetMiniatureGeometry(LiveChartsCore.Kernel.ChartPoint point) => ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).GetMiniatureGeometry(point);
+        public LiveChartsCore.Drawing.IDrawnElement GetMiniatureGeometry(LiveChartsCore.Kernel.ChartPoint point) => ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).GetMiniatureGeometry(point);
 
         /// <inheritdoc cref="LiveChartsCore.Series{TModel,TVisual,TLabel}.GetPrimaryToolTipText(ChartPoint)" />
         public string GetPrimaryToolTipText(LiveChartsCore.Kernel.ChartPoint point) => ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).GetPrimaryToolTipText(point);
