@@ -77,6 +77,7 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
     private double? _logBase;
     private double _stepUnit = 1;
     private bool _hasLimitsMotion;
+    private Func<long> _clock = () => Environment.TickCount64;
     private Scaler? _previousScaler;
     private TTextGeometry? _nameGeometry;
     private TLineGeometry? _zeroLine;
@@ -239,22 +240,22 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
     /// <inheritdoc/>
     public Bounds VisibleDataBounds { get; private set; } = new();
 
-    /// <inheritdoc/>
+    /// <summary>Gets the smallest value shown, moving to the limit over the axis' animation (timed by the chart's canvas clock).</summary>
     public double MotionMinLimit
     {
         get
         {
-            _motion.CurrentTime = Environment.TickCount64;
+            _motion.CurrentTime = _clock();
             return _motion.Min.GetMovement(_motion);
         }
     }
 
-    /// <inheritdoc/>
+    /// <summary>Gets the largest value shown, moving to the limit over the axis' animation (timed by the chart's canvas clock).</summary>
     public double MotionMaxLimit
     {
         get
         {
-            _motion.CurrentTime = Environment.TickCount64;
+            _motion.CurrentTime = _clock();
             return _motion.Max.GetMovement(_motion);
         }
     }
@@ -324,7 +325,7 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
     public LvcSize GetNameLabelSize(Chart chart)
     {
         if (string.IsNullOrEmpty(Name) || NamePaint is null) return _nameSize = new LvcSize(0, 0);
-        var s = MeasureText(Name!, NameTextSize, 0);
+        var s = MeasureText(Name!, NameTextSize, 0, ActivePaint(NameSlot));
         var w = s.Width + NamePadding.Left + NamePadding.Right;
         var h = s.Height + NamePadding.Top + NamePadding.Bottom;
         return _nameSize = Orientation == AxisOrientation.Y && !InLineNamePlacement ? new LvcSize(h, w) : new LvcSize(w, h);
@@ -345,7 +346,7 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
         float w = 0, h = 0;
         foreach (var text in samples)
         {
-            var s = MeasureText(text, TextSize, LabelsRotation);
+            var s = MeasureText(text, TextSize, LabelsRotation, ActivePaint(LabelsSlot));
             w = Math.Max(w, s.Width);
             h = Math.Max(h, s.Height);
         }
@@ -399,7 +400,8 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
         if (_logBase is double b)
         {
             var e0 = Math.Ceiling(Math.Round(Math.Log(min, b), 9) / step) * step;
-            for (var e = e0; e <= Math.Round(Math.Log(max, b), 9); e += step) yield return Math.Pow(b, e);
+            var last = Math.Round(Math.Log(max, b), 9);
+            for (var i = 0; i < 10000 && e0 + i * step <= last; i++) yield return Math.Pow(b, e0 + i * step);
             yield break;
         }
         var digits = Math.Clamp(2 - (int)Math.Floor(Math.Log10(step)), 0, 15);
@@ -424,7 +426,8 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
         var animation = chart.GetAnimation(AnimationsSpeed, EasingFunction);
 
         _motion.Min.Animation = _motion.Max.Animation = animation;
-        _motion.CurrentTime = Environment.TickCount64;
+        _clock = () => chart.Canvas.Clock?.Invoke() ?? Environment.TickCount64;
+        _motion.CurrentTime = _clock();
         _motion.Min.SetMovement(min, _motion);
         _motion.Max.SetMovement(max, _motion);
         if (!_hasLimitsMotion)
@@ -464,11 +467,14 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
             for (var k = 0; k < subCount; k++)
             {
                 var sub = SubValue(value, step, (k + 1d) / (subCount + 1));
+                var inRange = sub <= max;   // past the last separator nothing is drawn
                 if (visual.Subseparators.Length > 0)
-                    visual.Subseparators[k] = Place(chart, subseparatorsPaint, visual.Subseparators[k], from, scaler, animation,
+                    visual.Subseparators[k] = Place(chart, inRange ? subseparatorsPaint : null,
+                        inRange ? visual.Subseparators[k] : Remove(visual.Subseparators[k], subseparatorsPaint, chart), from, scaler, animation,
                         (g, s) => PlaceSeparator(g, s.ToPixels(sub + sepOffset), dm))!;
                 if (visual.Subticks.Length > 0)
-                    visual.Subticks[k] = Place(chart, subticksPaint, visual.Subticks[k], from, scaler, animation,
+                    visual.Subticks[k] = Place(chart, inRange ? subticksPaint : null,
+                        inRange ? visual.Subticks[k] : Remove(visual.Subticks[k], subticksPaint, chart), from, scaler, animation,
                         (g, s) => PlaceTick(g, s.ToPixels(sub + tickOffset), SubtickLength))!;
             }
         }
@@ -480,18 +486,18 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
             if (v.Label is not null) { PlaceLabel(v.Label, scaler.ToPixels(value), v.Label.Text); Leave(v.Label); }
             if (v.Separator is not null) { PlaceSeparator(v.Separator, scaler.ToPixels(value + sepOffset), dm); Leave(v.Separator); }
             if (v.Tick is not null) { PlaceTick(v.Tick, scaler.ToPixels(value), TickLength); Leave(v.Tick); }
-            foreach (var g in (v.Subseparators ?? []).Concat(v.Subticks ?? [])) Leave(g);
+            foreach (var g in (v.Subseparators ?? []).Concat(v.Subticks ?? []).Where(g => g is not null)) Leave(g);
             _ = _visuals.Remove(value);
         }
 
         _zeroLine = _logBase is null && min <= 0 && max >= 0
             ? Place(chart, zeroPaint, _zeroLine, from, scaler, animation, (g, s) => PlaceSeparator(g, s.ToPixels(0), dm))
-            : Leave(_zeroLine, zeroPaint, chart);
+            : Remove(_zeroLine, zeroPaint, chart);
         _ticksPath = DrawTicksPath
             ? Place(chart, ticksPaint, _ticksPath, scaler, scaler, animation, (g, _) => PlaceAxisLine(g, dm))
-            : Leave(_ticksPath, ticksPaint, chart);
+            : Remove(_ticksPath, ticksPaint, chart);
         _nameGeometry = string.IsNullOrEmpty(Name)
-            ? Leave(_nameGeometry, namePaint, chart)
+            ? Remove(_nameGeometry, namePaint, chart)
             : Place(chart, namePaint, _nameGeometry, scaler, scaler, animation, (g, _) => PlaceName(g, dm));
         _previousScaler = scaler;
     }
@@ -643,7 +649,7 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
         geometry.RemoveOnCompleted = true;
     }
 
-    private static T? Leave<T>(T? geometry, Paint? paint, Chart chart) where T : DrawnGeometry
+    private static T? Remove<T>(T? geometry, Paint? paint, Chart chart) where T : DrawnGeometry
     {
         if (geometry is not null && paint is not null) paint.RemoveGeometryFromPaintTask(chart.Canvas, geometry);
         return null;
@@ -778,6 +784,12 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
         if (MinLimit is double l) min = l;
         if (MaxLimit is double u) max = u;
         if (max < min) (min, max) = (max, min);
+        if (_logBase is double lb0 && min <= 0)
+        {
+            // a logarithm needs positive values: keep the visible decades above zero
+            if (max <= 0) max = lb0;
+            min = Math.Min(1, max / lb0);
+        }
         if (max == min)
         {
             if (_logBase is double lb) (min, max) = (min / lb, max * lb);
@@ -786,9 +798,10 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
         return (min, max);
     }
 
-    private LvcSize MeasureText(string text, double textSize, double rotation)
+    // Measures a text as the backend draws it (with the paint's typeface when it has one), turned by the rotation.
+    private static LvcSize MeasureText(string text, double textSize, double rotation, Paint? paint)
     {
-        var s = new TTextGeometry { Text = text, TextSize = (float)textSize }.Measure();
+        var s = new TTextGeometry { Text = text, TextSize = (float)textSize, Paint = paint }.Measure();
         if (rotation % 180 == 0) return s;
         var r = rotation * Math.PI / 180;
         var cos = Math.Abs(Math.Cos(r));
