@@ -14,8 +14,8 @@ public class DrawnLabelVisual : Visual
 {
     private Paint? _defaultPaint;
 
-    /// <summary>Initializes a visual with an empty label.</summary>
-    public DrawnLabelVisual() : this(new LabelGeometry()) { }
+    /// <summary>Initializes a visual with an empty label whose top-left corner stands at its X and Y.</summary>
+    public DrawnLabelVisual() : this(new LabelGeometry { HorizontalAlign = Align.Start, VerticalAlign = Align.Start }) { }
 
     /// <summary>Initializes a visual that draws the given label.</summary>
     public DrawnLabelVisual(LabelGeometry label) => Label = label;
