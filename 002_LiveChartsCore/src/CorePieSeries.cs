@@ -78,7 +78,7 @@ public abstract class CorePieSeries<TModel, TVisual, TLabel, TMiniatureGeometry>
     /// <summary>Gets or sets the radius, in pixels, of the slices' rounded corners.</summary>
     public double CornerRadius { get => _cornerRadius; set => SetProperty(ref _cornerRadius, value); }
 
-    /// <summary>Gets or sets whether the corners at the end of a slice curve outwards.</summary>
+    /// <summary>Gets or sets whether the corners curve outwards (the slice flares past its edges) instead of being rounded inside it.</summary>
     public bool InvertedCornerRadius { get => _invertedCornerRadius; set => SetProperty(ref _invertedCornerRadius, value); }
 
     /// <summary>

@@ -48,7 +48,7 @@ public abstract class BaseDoughnutGeometry : BoundedDrawnGeometry
     [MotionProperty]
     public float CornerRadius { get => _cornerRadiusMotionProperty.GetMovement(this); set => _cornerRadiusMotionProperty.SetMovement(value, this); }
 
-    /// <summary>Gets or sets whether the corners at the end of the sector curve outwards instead of inwards.</summary>
+    /// <summary>Gets or sets whether the corners curve outwards (the sector flares past its edges) instead of being rounded inside it.</summary>
     public bool InvertedCornerRadius { get; set; }
 
     /// <summary>The definitions of the doughnut's properties, inherited ones included.</summary>
