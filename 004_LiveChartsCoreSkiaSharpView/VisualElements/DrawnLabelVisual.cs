@@ -31,8 +31,8 @@ public class DrawnLabelVisual : Visual
         Label.Paint ?? (_defaultPaint ??= LiveCharts.DefaultPaint(LiveCharts.DefaultTextColor, PaintStyle.Fill));
 
     /// <summary>Gets the label's box: its measured size placed around X and Y by its alignment.</summary>
-    protected override LvcRectangle GetBounds(IDrawnElement element, LvcSize size) =>
+    protected override LvcRectangle GetBounds(LvcPoint location, LvcSize size) =>
         new(new LvcPoint(
-            Label.X - size.Width * SkiaSharpDrawingContext.AlignFactor(Label.HorizontalAlign),
-            Label.Y - size.Height * SkiaSharpDrawingContext.AlignFactor(Label.VerticalAlign)), size);
+            location.X - size.Width * SkiaSharpDrawingContext.AlignFactor(Label.HorizontalAlign),
+            location.Y - size.Height * SkiaSharpDrawingContext.AlignFactor(Label.VerticalAlign)), size);
 }

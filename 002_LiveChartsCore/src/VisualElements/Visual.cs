@@ -96,7 +96,8 @@ public abstract class Visual : ChartElement, IInteractable, IInternalInteractabl
             paint.AddGeometryToPaintTask(chart.Canvas, element);
         }
 
-        _hitBox = GetBounds(element, Measure(chart));
+        var location = new LvcPoint(TargetOf(element, nameof(IDrawnElement.X)), TargetOf(element, nameof(IDrawnElement.Y)));
+        _hitBox = GetBounds(location, Measure(chart));
     }
 
     /// <inheritdoc/>
@@ -141,9 +142,11 @@ public abstract class Visual : ChartElement, IInteractable, IInternalInteractabl
     /// <summary>Gets the paint that draws the element; null draws nothing.</summary>
     protected abstract Paint? GetDrawingPaint();
 
-    /// <summary>Gets the area the element takes, given its measured size; by default from its X and Y.</summary>
-    protected virtual LvcRectangle GetBounds(IDrawnElement element, LvcSize size) =>
-        new(new LvcPoint(element.X, element.Y), size);
+    /// <summary>
+    /// Gets the area the element takes, given the pixels its X and Y move to and its measured
+    /// size; by default the size from that point.
+    /// </summary>
+    protected virtual LvcRectangle GetBounds(LvcPoint location, LvcSize size) => new(location, size);
 
     /// <inheritdoc/>
     protected internal override Paint?[] GetPaintTasks() => [_activePaint];
