@@ -16,6 +16,8 @@ namespace LiveChartsCore;
 /// </summary>
 public class PolarChartEngine : Chart
 {
+    // the space, in pixels, between the circle and the angle labels
+    private const float LabelsGap = 10;
     private readonly IPolarChartView _view;
 
     /// <summary>Initializes the engine of a polar chart view drawing on a canvas.</summary>
@@ -86,7 +88,7 @@ public class PolarChartEngine : Chart
         MeasureAxes(Math.Max(0, Math.Min(ControlSize.Width, ControlSize.Height) / 2f));
         Layout();
         MeasureAxes(OuterRadius);
-        foreach (var axis in AngleAxes.Concat(RadiusAxes)) axis.Ro = OuterRadius + 4;
+        foreach (var axis in AngleAxes.Concat(RadiusAxes)) axis.Ro = OuterRadius + LabelsGap;
 
         foreach (var axis in AngleAxes.Concat(RadiusAxes).Where(a => a.IsVisible)) axis.Invalidate(this);
         foreach (var series in polarSeries) series.Invalidate(this);
@@ -115,7 +117,7 @@ public class PolarChartEngine : Chart
         foreach (var axis in AngleAxes.Where(a => a.IsVisible))
         {
             var possible = GetPossibleSize(axis);
-            labels = Math.Max(labels, Math.Max(possible.Width, possible.Height) + 4);
+            labels = Math.Max(labels, Math.Max(possible.Width, possible.Height) + LabelsGap);
             top = Math.Max(top, GetNameSize(axis).Height);
         }
         foreach (var axis in RadiusAxes.Where(a => a.IsVisible)) bottom = Math.Max(bottom, GetNameSize(axis).Height);
