@@ -3,7 +3,7 @@ using Avalonia.Markup.Xaml;
 
 namespace AvaloniaSample;
 
-/// <summary>The sample window: a line chart declared in XAML.</summary>
+/// <summary>The sample window: charts declared in XAML (a line chart, a polar chart with angular ticks).</summary>
 public partial class MainWindow : Window
 {
     /// <summary>Initializes the window from its XAML.</summary>
