@@ -77,6 +77,7 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
     private double? _logBase;
     private double _stepUnit = 1;
     private bool _hasLimitsMotion;
+    private Func<long> _clock = () => Environment.TickCount64;
     private Scaler? _previousScaler;
     private TTextGeometry? _nameGeometry;
     private TLineGeometry? _zeroLine;
@@ -239,22 +240,22 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
     /// <inheritdoc/>
     public Bounds VisibleDataBounds { get; private set; } = new();
 
-    /// <inheritdoc/>
+    /// <summary>Gets the smallest value shown, moving to the limit over the axis' animation (timed by the chart's canvas clock).</summary>
     public double MotionMinLimit
     {
         get
         {
-            _motion.CurrentTime = Environment.TickCount64;
+            _motion.CurrentTime = _clock();
             return _motion.Min.GetMovement(_motion);
         }
     }
 
-    /// <inheritdoc/>
+    /// <summary>Gets the largest value shown, moving to the limit over the axis' animation (timed by the chart's canvas clock).</summary>
     public double MotionMaxLimit
     {
         get
         {
-            _motion.CurrentTime = Environment.TickCount64;
+            _motion.CurrentTime = _clock();
             return _motion.Max.GetMovement(_motion);
         }
     }
@@ -324,7 +325,7 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
     public LvcSize GetNameLabelSize(Chart chart)
     {
         if (string.IsNullOrEmpty(Name) || NamePaint is null) return _nameSize = new LvcSize(0, 0);
-        var s = MeasureText(Name!, NameTextSize, 0);
+        var s = MeasureText(Name!, NameTextSize, 0, ActivePaint(NameSlot));
         var w = s.Width + NamePadding.Left + NamePadding.Right;
         var h = s.Height + NamePadding.Top + NamePadding.Bottom;
         return _nameSize = Orientation == AxisOrientation.Y && !InLineNamePlacement ? new LvcSize(h, w) : new LvcSize(w, h);
@@ -345,7 +346,7 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
         float w = 0, h = 0;
         foreach (var text in samples)
         {
-            var s = MeasureText(text, TextSize, LabelsRotation);
+            var s = MeasureText(text, TextSize, LabelsRotation, ActivePaint(LabelsSlot));
             w = Math.Max(w, s.Width);
             h = Math.Max(h, s.Height);
         }
@@ -424,7 +425,8 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
         var animation = chart.GetAnimation(AnimationsSpeed, EasingFunction);
 
         _motion.Min.Animation = _motion.Max.Animation = animation;
-        _motion.CurrentTime = Environment.TickCount64;
+        _clock = () => chart.Canvas.Clock?.Invoke() ?? Environment.TickCount64;
+        _motion.CurrentTime = _clock();
         _motion.Min.SetMovement(min, _motion);
         _motion.Max.SetMovement(max, _motion);
         if (!_hasLimitsMotion)
@@ -786,9 +788,10 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
         return (min, max);
     }
 
-    private LvcSize MeasureText(string text, double textSize, double rotation)
+    // Measures a text as the backend draws it (with the paint's typeface when it has one), turned by the rotation.
+    private static LvcSize MeasureText(string text, double textSize, double rotation, Paint? paint)
     {
-        var s = new TTextGeometry { Text = text, TextSize = (float)textSize }.Measure();
+        var s = new TTextGeometry { Text = text, TextSize = (float)textSize, Paint = paint }.Measure();
         if (rotation % 180 == 0) return s;
         var r = rotation * Math.PI / 180;
         var cos = Math.Abs(Math.Cos(r));

@@ -7,18 +7,19 @@ using Avalonia.Controls;
 using Avalonia.Headless;
 using Avalonia.Media;
 using Avalonia.Media.Imaging;
+using Avalonia.Platform;
 using Avalonia.Threading;
 using LiveChartsCore.Drawing;
 using LiveChartsCore.Kernel;
-using LiveChartsCore.SkiaSharpView.Avalonia;
+using LiveChartsCore.SkiaSharpView.Avalonia.SourceGenerator;
 
 namespace LiveChartsCore.Tests.AvaloniaView;
 
-/// <summary>Shows a chart in a headless window and reads back what it drew.</summary>
+/// <summary>Shows a chart (of any kind) in a headless window and reads back what it drew.</summary>
 internal static class ChartHost
 {
     /// <summary>Shows the chart (animations off) in a 400x300 window and renders its first frames.</summary>
-    public static Window Show(CartesianChart chart)
+    public static Window Show(SourceGenChart chart)
     {
         chart.AnimationsSpeed = TimeSpan.Zero;
         var window = new Window { Width = 400, Height = 300, Content = chart };
@@ -40,19 +41,22 @@ internal static class ChartHost
     }
 
     /// <summary>Gets every element drawn on the chart's canvas.</summary>
-    public static IEnumerable<IDrawnElement> Drawn(CartesianChart chart) =>
+    public static IEnumerable<IDrawnElement> Drawn(SourceGenChart chart) =>
         chart.CoreCanvas.Paints.SelectMany(p => p.GetGeometries(chart.CoreCanvas));
 
     /// <summary>Gets the series' points on the chart.</summary>
-    public static ChartPoint[] Points(ISeries series, CartesianChart chart) =>
+    public static ChartPoint[] Points(ISeries series, SourceGenChart chart) =>
         series.Fetch(chart.CoreChart).ToArray();
 
     /// <summary>Reads a pixel of a rendered frame.</summary>
     public static Color Pixel(WriteableBitmap frame, int x, int y)
     {
         using var buffer = frame.Lock();
-        var bgra = Marshal.ReadInt32(buffer.Address, y * buffer.RowBytes + x * 4);
-        return Color.FromArgb((byte)(bgra >> 24), (byte)(bgra >> 16), (byte)(bgra >> 8), (byte)bgra);
+        var v = Marshal.ReadInt32(buffer.Address, y * buffer.RowBytes + x * 4);
+        var (first, third) = ((byte)v, (byte)(v >> 16));
+        return buffer.Format == PixelFormat.Rgba8888
+            ? Color.FromArgb((byte)(v >> 24), first, (byte)(v >> 8), third)
+            : Color.FromArgb((byte)(v >> 24), third, (byte)(v >> 8), first);
     }
 }
 
