@@ -1,18 +1,12 @@
 using System;
 using System.Linq;
-using Avalonia.Controls;
-using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
-using Avalonia.Media.Imaging;
-using Avalonia.Threading;
 using LiveChartsCore.Drawing;
-using LiveChartsCore.Kernel;
-using LiveChartsCore.Kernel.Sketches;
-using LiveChartsCore.Measure;
 using LiveChartsCore.SkiaSharpView;
 using LiveChartsCore.SkiaSharpView.Avalonia;
 using LiveChartsCore.SkiaSharpView.Drawing.Geometries;
 using LiveChartsCore.SkiaSharpView.Painting;
+using LiveChartsCore.Tests.AvaloniaView;
 using SkiaSharp;
 using Xunit;
 
@@ -20,29 +14,6 @@ namespace LiveChartsCore.Tests.Polar;
 
 public class PolarChartTests
 {
-    private static (PolarChart Chart, WriteableBitmap Frame) Show(PolarChart chart)
-    {
-        chart.AnimationsSpeed = TimeSpan.Zero;
-        var window = new Window { Width = 400, Height = 400, Content = chart };
-        window.Show();
-        WriteableBitmap? frame = null;
-        for (var i = 0; i < 3; i++)
-        {
-            Dispatcher.UIThread.RunJobs();
-            frame = window.CaptureRenderedFrame();
-        }
-        return (chart, frame!);
-    }
-
-    // reads a pixel in the frame's own byte order
-    private static SKColor Pixel(WriteableBitmap frame, int x, int y)
-    {
-        using var buffer = frame.Lock();
-        var b = new byte[4];
-        System.Runtime.InteropServices.Marshal.Copy(buffer.Address + y * buffer.RowBytes + x * 4, b, 0, 4);
-        return buffer.Format == Avalonia.Platform.PixelFormat.Rgba8888 ? new SKColor(b[0], b[1], b[2], b[3]) : new SKColor(b[2], b[1], b[0], b[3]);
-    }
-
     private static PolarChartEngine Engine(PolarChart chart) => (PolarChartEngine)chart.CoreChart;
 
     private static double Distance(LvcPoint a, LvcPoint b) => Math.Sqrt(Math.Pow(a.X - b.X, 2) + Math.Pow(a.Y - b.Y, 2));
@@ -58,7 +29,8 @@ public class PolarChartTests
             LineSmoothness = 0,
             GeometrySize = 10,
         };
-        var (chart, frame) = Show(new PolarChart { Series = new SeriesCollection { series } });
+        var chart = new PolarChart { Series = new SeriesCollection { series } };
+        var frame = ChartHost.Frame(ChartHost.Show(chart));
         var engine = Engine(chart);
 
         var points = ((ISeries)series).Fetch(engine).ToArray();
@@ -77,8 +49,8 @@ public class PolarChartTests
         var path = series.Stroke!.GetGeometries(chart.CoreCanvas).OfType<CubicBezierAreaGeometry>().Single();
         Assert.Equal(5, path.Commands.Count);
         var middle = new LvcPoint((centers[3].X + centers[0].X) / 2, (centers[3].Y + centers[0].Y) / 2);
-        var pixel = Pixel(frame, (int)middle.X, (int)middle.Y);
-        Assert.True(pixel.Red > 200 && pixel.Green < 80 && pixel.Blue < 80, pixel.ToString());
+        var pixel = ChartHost.Pixel(frame, (int)middle.X, (int)middle.Y);
+        Assert.True(pixel.R > 200 && pixel.G < 80 && pixel.B < 80, pixel.ToString());
     }
 
     [AvaloniaFact]
@@ -98,7 +70,7 @@ public class PolarChartTests
             AngleAxes = new PolarAxesCollection { angleAxis },
             VisualElements = new VisualsCollection { ticks },
         };
-        (chart, _) = Show(chart);
+        _ = ChartHost.Show(chart);
         var engine = Engine(chart);
 
         // separators at 0, 2, 4, 6 (8 meets 0 on a full circle): a long tick each and four short ones after each

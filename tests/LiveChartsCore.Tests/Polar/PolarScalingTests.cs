@@ -1,13 +1,12 @@
 using System;
 using System.Linq;
-using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
-using Avalonia.Threading;
 using LiveChartsCore.Drawing;
 using LiveChartsCore.Measure;
 using LiveChartsCore.SkiaSharpView;
 using LiveChartsCore.SkiaSharpView.Avalonia;
 using LiveChartsCore.SkiaSharpView.Drawing.Geometries;
+using LiveChartsCore.Tests.AvaloniaView;
 using Xunit;
 
 namespace LiveChartsCore.Tests.Polar;
@@ -16,9 +15,7 @@ public class PolarScalingTests
 {
     private static PolarChartEngine Measure(PolarChart chart)
     {
-        chart.AnimationsSpeed = TimeSpan.Zero;
-        new Window { Width = 400, Height = 400, Content = chart }.Show();
-        Dispatcher.UIThread.RunJobs();
+        _ = ChartHost.Show(chart);
         return (PolarChartEngine)chart.CoreChart;
     }
 
@@ -99,8 +96,8 @@ public class PolarScalingTests
         fitted.FitToBounds = true;
         var engine = Measure(fitted);
         Assert.True(engine.OuterRadius > roundRadius * 1.5, $"{engine.OuterRadius} vs {roundRadius}");
-        // the quarter's corner (the centre) moves to the bottom right of the plot area
-        Assert.Equal(engine.DrawMarginLocation.X + engine.DrawMarginSize.Width, engine.Center.X, 1);
+        // the quarter (up and left of its centre) spans the plot area's height, its centre at the bottom
+        Assert.Equal(Math.Min(engine.DrawMarginSize.Width, engine.DrawMarginSize.Height), engine.OuterRadius, 1);
         Assert.Equal(engine.DrawMarginLocation.Y + engine.DrawMarginSize.Height, engine.Center.Y, 1);
     }
 }
