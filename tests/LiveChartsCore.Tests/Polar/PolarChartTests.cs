@@ -19,7 +19,7 @@ public class PolarChartTests
     private static double Distance(LvcPoint a, LvcPoint b) => Math.Sqrt(Math.Pow(a.X - b.X, 2) + Math.Pow(a.Y - b.Y, 2));
 
     [AvaloniaFact]
-    public void PolarLineSeries_plots_each_value_at_its_angle_and_radius_and_closes_its_line()
+    public void PolarLineSeries_plots_each_value_at_its_angle_and_radius_with_labels_and_closes_its_line()
     {
         var series = new XamlPolarLineSeries
         {
@@ -28,6 +28,8 @@ public class PolarChartTests
             Fill = null,
             LineSmoothness = 0,
             GeometrySize = 10,
+            ShowDataLabels = true,
+            DataLabelsPaint = new SolidColorPaint(SKColors.Black),
         };
         var chart = new PolarChart { Series = new SeriesCollection { series } };
         var frame = ChartHost.Frame(ChartHost.Show(chart));
@@ -44,6 +46,7 @@ public class PolarChartTests
             Assert.Equal(expected.Y, centers[i].Y, 1);
         }
         Assert.Equal(2 * Distance(centers[1], engine.Center), Distance(centers[0], engine.Center), 1);
+        Assert.Equal(["4", "2", "4", "2"], points.Select(p => ((LabelGeometry)p.Context.Label!).Text));
 
         // the stroke runs from the last point back to the first: the middle of that piece is red
         var path = series.Stroke!.GetGeometries(chart.CoreCanvas).OfType<CubicBezierAreaGeometry>().Single();
