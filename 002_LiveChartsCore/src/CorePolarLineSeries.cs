@@ -160,9 +160,9 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
             // an open line's fill runs from the centre to the points and back
             if (!closes)
             {
-                var centerSegment = GetSegment(chart, shapes, CenterSegmentId - g, center);
+                var centerSegment = GetSegment(chart, shapes, CenterSegmentId + g, center);
                 SetStraight(centerSegment, center);
-                segmentsNow[CenterSegmentId - g] = centerSegment;
+                segmentsNow[CenterSegmentId + g] = centerSegment;
                 _ = fillPath.Commands.AddLast(centerSegment);
             }
 
@@ -295,7 +295,7 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
         [.. base.GetPaintTasks(), _fill, _stroke, _geometryFill, _geometryStroke];
 
     private const int ClosingSegmentId = int.MaxValue;
-    private const int CenterSegmentId = int.MinValue + 1000;
+    private const int CenterSegmentId = int.MinValue / 2;
     private const int FirstLineSegmentId = int.MinValue;
 
     private TPathGeometry CreatePath(Chart chart)
