@@ -14,8 +14,8 @@ public class DrawnLabelVisual : Visual
 {
     private Paint? _defaultPaint;
 
-    /// <summary>Initializes a visual with an empty label.</summary>
-    public DrawnLabelVisual() : this(new LabelGeometry()) { }
+    /// <summary>Initializes a visual with an empty label whose top-left corner stands at its X and Y.</summary>
+    public DrawnLabelVisual() : this(new LabelGeometry { HorizontalAlign = Align.Start, VerticalAlign = Align.Start }) { }
 
     /// <summary>Initializes a visual that draws the given label.</summary>
     public DrawnLabelVisual(LabelGeometry label) => Label = label;
@@ -31,8 +31,8 @@ public class DrawnLabelVisual : Visual
         Label.Paint ?? (_defaultPaint ??= LiveCharts.DefaultPaint(LiveCharts.DefaultTextColor, PaintStyle.Fill));
 
     /// <summary>Gets the label's box: its measured size placed around X and Y by its alignment.</summary>
-    protected override LvcRectangle GetBounds(IDrawnElement element, LvcSize size) =>
+    protected override LvcRectangle GetBounds(LvcPoint location, LvcSize size) =>
         new(new LvcPoint(
-            Label.X - size.Width * SkiaSharpDrawingContext.AlignFactor(Label.HorizontalAlign),
-            Label.Y - size.Height * SkiaSharpDrawingContext.AlignFactor(Label.VerticalAlign)), size);
+            location.X - size.Width * SkiaSharpDrawingContext.AlignFactor(Label.HorizontalAlign),
+            location.Y - size.Height * SkiaSharpDrawingContext.AlignFactor(Label.VerticalAlign)), size);
 }
