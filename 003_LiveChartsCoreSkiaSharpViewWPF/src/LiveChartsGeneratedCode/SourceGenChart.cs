@@ -69,6 +69,7 @@ public abstract class SourceGenChart : UserControl, IChartView
     private readonly ChartTooltip _tooltip;
     private readonly ChartLegend _legend = new();
     private int _updateQueued;
+    private bool _isUpdating;
     private bool _rendering;
 
     static SourceGenChart()
@@ -205,10 +206,11 @@ public abstract class SourceGenChart : UserControl, IChartView
         DependencyProperty.Register(name, typeof(T), owner,
             new PropertyMetadata(defaultValue, (o, args) => ((SourceGenChart)o).OnChartPropertyChanged(args)));
 
-    /// <summary>Measures the chart again soon, on the UI thread, once for any number of calls before it runs.</summary>
-    protected void ScheduleUpdate()
+    // Measures the chart again soon, on the UI thread, once for any number of calls before it runs.
+    // Changes raised while the chart measures (series ids, axis ranges) ask nothing.
+    private void ScheduleUpdate()
     {
-        if (Interlocked.Exchange(ref _updateQueued, 1) == 1) return;
+        if (_isUpdating || Interlocked.Exchange(ref _updateQueued, 1) == 1) return;
         _ = Dispatcher.BeginInvoke(() =>
         {
             _updateQueued = 0;
@@ -237,9 +239,17 @@ public abstract class SourceGenChart : UserControl, IChartView
     private void UpdateNow()
     {
         if (!IsLoaded || _canvasElement.ActualWidth <= 0 || _canvasElement.ActualHeight <= 0) return;
-        CoreChart.Update();
-        if (LegendPosition == LegendPosition.Hidden) _legend.Hide(CoreChart);
-        else _legend.Draw(CoreChart);
+        _isUpdating = true;
+        try
+        {
+            CoreChart.Update();
+            if (LegendPosition == LegendPosition.Hidden) _legend.Hide(CoreChart);
+            else _legend.Draw(CoreChart);
+        }
+        finally
+        {
+            _isUpdating = false;
+        }
     }
 
     private void OnChartPropertyChanged(DependencyPropertyChangedEventArgs args)
