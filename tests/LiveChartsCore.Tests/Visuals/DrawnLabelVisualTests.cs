@@ -71,6 +71,10 @@ public class DrawnLabelVisualTests
         Assert.Same(((IXamlWrapper<DrawnLabelVisual>)visual).WrappedObject, args.VisualElement);
         var parameter = Assert.IsType<CommandParameters<IInteractable, VisualElementEventArgs>>(Assert.Single(command.Parameters));
         Assert.Same(args.VisualElement, parameter.Arg1);
+
+        visual.Text = "Peak of the week";      // written straight onto the label: the chart still redraws
+        _ = ChartHost.Frame(window);
+        Assert.True(visual.GetHitBox().Width > box.Width * 2);
     }
 
     [AvaloniaFact]
