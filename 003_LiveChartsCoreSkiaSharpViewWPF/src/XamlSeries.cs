@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
-using System.Globalization;
-using System.Linq;
+using LiveChartsCore.SkiaSharpView.TypeConverters;
 using System.Windows;
 
 namespace LiveChartsCore.SkiaSharpView.WPF;
@@ -25,10 +24,7 @@ public abstract class XamlSeries : FrameworkElement
         WrappedSeries.Values = value switch
         {
             null => null,
-            string text => text
-                .Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)
-                .Select(item => double.Parse(item, CultureInfo.InvariantCulture))
-                .ToArray(),
+            string text => (IEnumerable?)new ValuesTypeConverter().ConvertFrom(text),
             IEnumerable values => values,
             _ => new[] { value }
         };
