@@ -150,41 +150,6 @@ public abstract class CartesianSeries<TModel, TVisual, TLabel> : Series<TModel, 
         return position;
     }
 
-    /// <summary>
-    /// Creates or updates a point's data label with the label paint (null removes it): its text,
-    /// size and padding from the series, placed where <paramref name="place"/> puts a label of its
-    /// measured size; a new label grows from (startX, startY).
-    /// </summary>
-    protected void UpdateDataLabel(Chart chart, ChartPoint point, LiveChartsCore.Painting.Paint? labelsPaint, float startX, float startY, Func<LvcSize, LvcPoint> place)
-    {
-        if (labelsPaint is null)
-        {
-            if (point.Context.Label is TLabel old) DataLabelsPaint?.RemoveGeometryFromPaintTask(chart.Canvas, old);
-            point.Context.Label = null;
-            return;
-        }
-        if (point.Context.Label is not TLabel label)
-        {
-            label = new TLabel { X = startX, Y = startY, TextSize = (float)DataLabelsSize };
-            SetAnimation(chart, label);
-            label.CompleteTransition();
-            point.Context.Label = label;
-        }
-        label.Text = GetDataLabelText(point) ?? string.Empty;
-        label.TextSize = (float)DataLabelsSize;
-        label.Padding = DataLabelsPadding;
-        label.RotateTransform = (float)DataLabelsRotation;
-        label.MaxWidth = (float)DataLabelsMaxWidth;
-        label.HorizontalAlign = Align.Middle;
-        label.VerticalAlign = Align.Middle;
-        label.Opacity = 1;
-        label.RemoveOnCompleted = false;
-        var position = place(label.Measure());
-        label.X = position.X;
-        label.Y = position.Y;
-        labelsPaint.AddGeometryToPaintTask(chart.Canvas, label);
-    }
-
     private DimensionalBounds ComputeBounds(IEnumerable<ChartPoint> points, ICartesianAxis? secondaryAxis, ICartesianAxis? primaryAxis)
     {
         var bounds = new DimensionalBounds();

@@ -145,7 +145,8 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
                     .SetDimensions(x - band / 2f, y - hoverHeight / 2f, band, hoverHeight);
 
                 UpdateErrorBars(chart, point, errorPaint, xScaler, yScaler, x, y);
-                UpdateLabel(chart, point, labelsPaint, x, y, size, y <= pivot, pivot);
+                UpdateDataLabel(chart, point, labelsPaint, x, pivot,
+                    s => GetDataLabelPosition(x - size / 2f, y - size / 2f, size, size, s, y <= pivot));
 
                 OnPointMeasured(point, created);
                 _ = drawn.Add(point);
@@ -341,36 +342,6 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
             line.RemoveOnCompleted = false;
             AddToPaint(chart, errorPaint, line);
         }
-    }
-
-    private void UpdateLabel(Chart chart, ChartPoint point, Paint? labelsPaint, float x, float y, float size, bool isAbovePivot, float pivot)
-    {
-        if (labelsPaint is null)
-        {
-            if (point.Context.Label is TLabel old) DataLabelsPaint?.RemoveGeometryFromPaintTask(chart.Canvas, old);
-            point.Context.Label = null;
-            return;
-        }
-        if (point.Context.Label is not TLabel label)
-        {
-            label = new TLabel { X = x, Y = pivot, TextSize = (float)DataLabelsSize };
-            SetAnimation(chart, label);
-            label.CompleteTransition();
-            point.Context.Label = label;
-        }
-        label.Text = GetDataLabelText(point) ?? string.Empty;
-        label.TextSize = (float)DataLabelsSize;
-        label.Padding = DataLabelsPadding;
-        label.RotateTransform = (float)DataLabelsRotation;
-        label.MaxWidth = (float)DataLabelsMaxWidth;
-        label.HorizontalAlign = Align.Middle;
-        label.VerticalAlign = Align.Middle;
-        label.Opacity = 1;
-        label.RemoveOnCompleted = false;
-        var position = GetDataLabelPosition(x - size / 2f, y - size / 2f, size, size, label.Measure(), isAbovePivot);
-        label.X = position.X;
-        label.Y = position.Y;
-        AddToPaint(chart, labelsPaint, label);
     }
 
     private static LvcPoint Mid(LvcPoint a, LvcPoint b) => new((a.X + b.X) / 2f, (a.Y + b.Y) / 2f);

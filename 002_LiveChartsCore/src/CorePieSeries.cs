@@ -202,7 +202,8 @@ public abstract class CorePieSeries<TModel, TVisual, TLabel, TMiniatureGeometry>
                 : (point.Context.HoverArea as SemicircleHoverArea ?? new SemicircleHoverArea()).SetDimensions(
                     center.X + offset.X, center.Y + offset.Y, startAngle, startAngle + sweep, inner, outer);
 
-            UpdateLabel(chart, point, labelsPaint, center, offset, startAngle, sweep, inner, outer);
+            UpdateDataLabel(chart, point, labelsPaint, center.X, center.Y,
+                s => GetLabelPosition(center, offset, startAngle, sweep, inner, outer, s), startsAtTextSize: false);
             OnPointMeasured(point, created);
             _ = drawn.Add(point);
         }
@@ -283,39 +284,6 @@ public abstract class CorePieSeries<TModel, TVisual, TLabel, TMiniatureGeometry>
             }
         }
         return ((float)inner, (float)outer);
-    }
-
-    private void UpdateLabel(
-        Chart chart, ChartPoint point, Paint? labelsPaint, LvcPoint center, LvcPoint offset,
-        float startAngle, float sweep, float inner, float outer)
-    {
-        if (labelsPaint is null)
-        {
-            if (point.Context.Label is TLabel old) DataLabelsPaint?.RemoveGeometryFromPaintTask(chart.Canvas, old);
-            point.Context.Label = null;
-            return;
-        }
-        if (point.Context.Label is not TLabel label)
-        {
-            label = new TLabel { X = center.X, Y = center.Y };
-            SetAnimation(chart, label);
-            label.CompleteTransition();
-            point.Context.Label = label;
-        }
-        label.Text = GetDataLabelText(point) ?? string.Empty;
-        label.TextSize = (float)DataLabelsSize;
-        label.Padding = DataLabelsPadding;
-        label.RotateTransform = (float)DataLabelsRotation;
-        label.MaxWidth = (float)DataLabelsMaxWidth;
-        label.HorizontalAlign = Align.Middle;
-        label.VerticalAlign = Align.Middle;
-        label.Opacity = 1;
-        label.RemoveOnCompleted = false;
-
-        var position = GetLabelPosition(center, offset, startAngle, sweep, inner, outer, label.Measure());
-        label.X = position.X;
-        label.Y = position.Y;
-        AddToPaint(chart, labelsPaint, label);
     }
 
     private LvcPoint GetLabelPosition(

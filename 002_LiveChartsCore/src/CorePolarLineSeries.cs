@@ -208,7 +208,8 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
                 point.Context.HoverArea = (point.Context.HoverArea as RectangleHoverArea ?? new RectangleHoverArea())
                     .SetDimensions(location.X - hover / 2f, location.Y - hover / 2f, hover, hover);
 
-                UpdateLabel(chart, point, labelsPaint, scaler, location, origins[i], size);
+                UpdateDataLabel(chart, point, labelsPaint, origins[i].X, origins[i].Y,
+                    s => GetLabelLocation(scaler, point, location, s, size), startsAtTextSize: false);
                 OnPointMeasured(point, created);
                 _ = drawn.Add(point);
             }
@@ -330,36 +331,6 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
     {
         segment.Xi = segment.Xm = segment.Xj = p.X;
         segment.Yi = segment.Ym = segment.Yj = p.Y;
-    }
-
-    private void UpdateLabel(Chart chart, ChartPoint point, Paint? labelsPaint, PolarScaler scaler, LvcPoint location, LvcPoint origin, float size)
-    {
-        if (labelsPaint is null)
-        {
-            if (point.Context.Label is TLabel old) DataLabelsPaint?.RemoveGeometryFromPaintTask(chart.Canvas, old);
-            point.Context.Label = null;
-            return;
-        }
-        if (point.Context.Label is not TLabel label)
-        {
-            label = new TLabel { X = origin.X, Y = origin.Y };
-            SetAnimation(chart, label);
-            label.CompleteTransition();
-            point.Context.Label = label;
-        }
-        label.Text = GetDataLabelText(point) ?? string.Empty;
-        label.TextSize = (float)DataLabelsSize;
-        label.Padding = DataLabelsPadding;
-        label.RotateTransform = (float)DataLabelsRotation;
-        label.MaxWidth = (float)DataLabelsMaxWidth;
-        label.HorizontalAlign = Align.Middle;
-        label.VerticalAlign = Align.Middle;
-        label.Opacity = 1;
-        label.RemoveOnCompleted = false;
-        var position = GetLabelLocation(scaler, point, location, label.Measure(), size);
-        label.X = position.X;
-        label.Y = position.Y;
-        AddToPaint(chart, labelsPaint, label);
     }
 
     // Middle: on the point; Outer and End: past the point, away from the centre; Start: before it,

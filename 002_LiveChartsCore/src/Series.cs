@@ -363,6 +363,45 @@ public abstract class Series<TModel, TVisual, TLabel> : ChartElement, ISeries, I
         shape.SetTransition(chart.GetAnimation(AnimationsSpeed, EasingFunction));
 
     /// <summary>
+    /// Creates or updates a point's data label with the label paint (null removes it): its text,
+    /// size and padding from the series, placed where <paramref name="place"/> puts a label of its
+    /// measured size; a new label grows from (startX, startY), at the series' text size unless
+    /// <paramref name="startsAtTextSize"/> is false (then its text size animates from the label's default).
+    /// </summary>
+    protected void UpdateDataLabel(
+        Chart chart, ChartPoint point, Paint? labelsPaint, float startX, float startY, Func<LvcSize, LvcPoint> place,
+        bool startsAtTextSize = true)
+    {
+        if (labelsPaint is null)
+        {
+            if (point.Context.Label is TLabel old) DataLabelsPaint?.RemoveGeometryFromPaintTask(chart.Canvas, old);
+            point.Context.Label = null;
+            return;
+        }
+        if (point.Context.Label is not TLabel label)
+        {
+            label = new TLabel { X = startX, Y = startY };
+            if (startsAtTextSize) label.TextSize = (float)DataLabelsSize;
+            SetAnimation(chart, label);
+            label.CompleteTransition();
+            point.Context.Label = label;
+        }
+        label.Text = GetDataLabelText(point) ?? string.Empty;
+        label.TextSize = (float)DataLabelsSize;
+        label.Padding = DataLabelsPadding;
+        label.RotateTransform = (float)DataLabelsRotation;
+        label.MaxWidth = (float)DataLabelsMaxWidth;
+        label.HorizontalAlign = Align.Middle;
+        label.VerticalAlign = Align.Middle;
+        label.Opacity = 1;
+        label.RemoveOnCompleted = false;
+        var position = place(label.Measure());
+        label.X = position.X;
+        label.Y = position.Y;
+        labelsPaint.AddGeometryToPaintTask(chart.Canvas, label);
+    }
+
+    /// <summary>
     /// Records that the point was drawn on its chart in this measure (a hovered point keeps its
     /// "Hover" state), and raises
     /// <see cref="PointCreated"/> (when <paramref name="created"/>) and <see cref="PointMeasured"/>.
