@@ -91,13 +91,7 @@ public abstract class CoreBarSeries<TModel, TVisual, TLabel, TErrorGeometry>
     /// <inheritdoc/>
     protected override void SoftDeletePoint(ChartPoint point, Chart chart)
     {
-        if (point.Context.Visual is TVisual visual)
-        {
-            visual.X += visual.Width / 2f;
-            visual.Y += visual.Height / 2f;
-            visual.Width = 0;
-            visual.Height = 0;
-        }
+        ShrinkToCentre(point);
         base.SoftDeletePoint(point, chart);
     }
 

@@ -158,13 +158,7 @@ public abstract class CoreHeatSeries<TModel, TVisual, TLabel> : CartesianSeries<
     /// <inheritdoc/>
     protected override void SoftDeletePoint(ChartPoint point, Chart chart)
     {
-        if (point.Context.Visual is TVisual visual)
-        {
-            visual.X += visual.Width / 2f;
-            visual.Y += visual.Height / 2f;
-            visual.Width = 0;
-            visual.Height = 0;
-        }
+        ShrinkToCentre(point);
         base.SoftDeletePoint(point, chart);
     }
 

@@ -122,23 +122,7 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
                 var point = group[i];
                 var x = pixels[i].X;
                 var y = pixels[i].Y;
-                var created = false;
-                if (point.Context.Visual is not TVisual visual)
-                {
-                    visual = new TVisual { X = x, Y = pivot, Width = 0, Height = 0 };
-                    SetAnimation(chart, visual);
-                    visual.CompleteTransition();
-                    point.Context.Visual = visual;
-                    created = true;
-                }
-                visual.X = x - size / 2f;
-                visual.Y = y - size / 2f;
-                visual.Width = size;
-                visual.Height = size;
-                visual.Opacity = 1;
-                visual.RemoveOnCompleted = false;
-                AddToPaint(chart, geometryFill, visual);
-                AddToPaint(chart, geometryStroke, visual);
+                var created = UpdateCentredShape<TVisual>(chart, point, geometryFill, geometryStroke, x, y, size, new LvcPoint(x, pivot));
 
                 var hoverHeight = Math.Max(size, 16f);
                 point.Context.HoverArea = (point.Context.HoverArea as RectangleHoverArea ?? new RectangleHoverArea())
@@ -233,13 +217,7 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
     /// <inheritdoc/>
     protected override void SoftDeletePoint(ChartPoint point, Chart chart)
     {
-        if (point.Context.Visual is TVisual visual)
-        {
-            visual.X += visual.Width / 2f;
-            visual.Y += visual.Height / 2f;
-            visual.Width = 0;
-            visual.Height = 0;
-        }
+        ShrinkToCentre(point);
         base.SoftDeletePoint(point, chart);
     }
 

@@ -186,23 +186,7 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
             {
                 var point = group[i];
                 var location = pixels[i];
-                var created = false;
-                if (point.Context.Visual is not TVisual visual)
-                {
-                    visual = new TVisual { X = origins[i].X, Y = origins[i].Y, Width = 0, Height = 0 };
-                    SetAnimation(chart, visual);
-                    visual.CompleteTransition();
-                    point.Context.Visual = visual;
-                    created = true;
-                }
-                visual.X = location.X - size / 2f;
-                visual.Y = location.Y - size / 2f;
-                visual.Width = size;
-                visual.Height = size;
-                visual.Opacity = 1;
-                visual.RemoveOnCompleted = false;
-                AddToPaint(chart, geometryFill, visual);
-                AddToPaint(chart, geometryStroke, visual);
+                var created = UpdateCentredShape<TVisual>(chart, point, geometryFill, geometryStroke, location.X, location.Y, size, origins[i]);
 
                 var hover = Math.Max(size, 24f);
                 point.Context.HoverArea = (point.Context.HoverArea as RectangleHoverArea ?? new RectangleHoverArea())
@@ -266,13 +250,7 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
     /// <inheritdoc/>
     protected override void SoftDeletePoint(ChartPoint point, Chart chart)
     {
-        if (point.Context.Visual is TVisual visual)
-        {
-            visual.X += visual.Width / 2f;
-            visual.Y += visual.Height / 2f;
-            visual.Width = 0;
-            visual.Height = 0;
-        }
+        ShrinkToCentre(point);
         base.SoftDeletePoint(point, chart);
     }
 

@@ -89,23 +89,7 @@ public abstract class CoreScatterSeries<TModel, TVisual, TLabel, TErrorGeometry>
             var x = xScaler.ToPixels(point.SecondaryValue);
             var y = yScaler.ToPixels(point.PrimaryValue);
             var size = GetSize(point.Coordinate.TertiaryValue, weights);
-            var created = false;
-            if (point.Context.Visual is not TVisual visual)
-            {
-                visual = new TVisual { X = x, Y = y, Width = 0, Height = 0 };
-                SetAnimation(chart, visual);
-                visual.CompleteTransition();
-                point.Context.Visual = visual;
-                created = true;
-            }
-            visual.X = x - size / 2f;
-            visual.Y = y - size / 2f;
-            visual.Width = size;
-            visual.Height = size;
-            visual.Opacity = 1;
-            visual.RemoveOnCompleted = false;
-            AddToPaint(chart, fill, visual);
-            AddToPaint(chart, stroke, visual);
+            var created = UpdateCentredShape<TVisual>(chart, point, fill, stroke, x, y, size, new LvcPoint(x, y));
 
             var hover = Math.Max(size, 16f);
             point.Context.HoverArea = (point.Context.HoverArea as RectangleHoverArea ?? new RectangleHoverArea())
@@ -154,13 +138,7 @@ public abstract class CoreScatterSeries<TModel, TVisual, TLabel, TErrorGeometry>
     /// <inheritdoc/>
     protected override void SoftDeletePoint(ChartPoint point, Chart chart)
     {
-        if (point.Context.Visual is TVisual visual)
-        {
-            visual.X += visual.Width / 2f;
-            visual.Y += visual.Height / 2f;
-            visual.Width = 0;
-            visual.Height = 0;
-        }
+        ShrinkToCentre(point);
         base.SoftDeletePoint(point, chart);
     }
 

@@ -363,6 +363,44 @@ public abstract class Series<TModel, TVisual, TLabel> : ChartElement, ISeries, I
         shape.SetTransition(chart.GetAnimation(AnimationsSpeed, EasingFunction));
 
     /// <summary>
+    /// Creates or updates a point's shape as a square of <paramref name="size"/> centred at (x, y),
+    /// drawn with the two paints (a null paint draws nothing); a new shape grows from
+    /// <paramref name="start"/> at no size. Returns whether the shape was created.
+    /// </summary>
+    protected bool UpdateCentredShape<TShape>(Chart chart, ChartPoint point, Paint? fill, Paint? stroke, float x, float y, float size, LvcPoint start)
+        where TShape : BoundedDrawnGeometry, new()
+    {
+        var created = false;
+        if (point.Context.Visual is not TShape visual)
+        {
+            visual = new TShape { X = start.X, Y = start.Y, Width = 0, Height = 0 };
+            SetAnimation(chart, visual);
+            visual.CompleteTransition();
+            point.Context.Visual = visual;
+            created = true;
+        }
+        visual.X = x - size / 2f;
+        visual.Y = y - size / 2f;
+        visual.Width = size;
+        visual.Height = size;
+        visual.Opacity = 1;
+        visual.RemoveOnCompleted = false;
+        AddToPaint(chart, fill, visual);
+        AddToPaint(chart, stroke, visual);
+        return created;
+    }
+
+    /// <summary>Moves a removed point's shape (when it has a size) to its centre at no size, so it shrinks away.</summary>
+    protected static void ShrinkToCentre(ChartPoint point)
+    {
+        if (point.Context.Visual is not BoundedDrawnGeometry visual) return;
+        visual.X += visual.Width / 2f;
+        visual.Y += visual.Height / 2f;
+        visual.Width = 0;
+        visual.Height = 0;
+    }
+
+    /// <summary>
     /// Creates or updates a point's data label with the label paint (null removes it): its text,
     /// size and padding from the series, placed where <paramref name="place"/> puts a label of its
     /// measured size; a new label grows from (startX, startY), at the series' text size unless
