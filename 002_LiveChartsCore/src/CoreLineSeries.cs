@@ -25,7 +25,7 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
     where TPathGeometry : BaseVectorGeometry, new()
     where TLineGeometry : BaseLineGeometry, new()
 {
-    private readonly Dictionary<IChartView, LineShapes> _shapes = [];
+    private readonly Dictionary<IChartView, LinePaths<TPathGeometry>> _shapes = [];
     private double _geometrySize = 14;
     private double _lineSmoothness = 0.65;
     private bool _enableNullSplitting = true;
@@ -87,33 +87,28 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
         RegisterPaint(chart, geometryStroke, ZIndex + 0.3, clip);
         RegisterPaint(chart, labelsPaint, ZIndex + 0.4, clip);
 
-        if (!_shapes.TryGetValue(chart.View, out var shapes)) _shapes[chart.View] = shapes = new LineShapes();
+        if (!_shapes.TryGetValue(chart.View, out var shapes)) _shapes[chart.View] = shapes = new LinePaths<TPathGeometry>();
 
         var pivot = yScaler.ToPixels(Pivot);
         var size = (float)GeometrySize;
         var groups = SplitByGaps(points);
-        var band = GetBandWidth(points, xScaler);
+        var band = LinePaths.GetBandWidth(points, xScaler);
+        var animation = chart.GetAnimation(AnimationsSpeed, EasingFunction);
         var drawn = new HashSet<ChartPoint>();
         var segmentsNow = new Dictionary<int, Segment>();
 
         for (var g = 0; g < groups.Count; g++)
         {
             var group = groups[g];
-            if (g == shapes.Paths.Count) shapes.Paths.Add((CreatePath(chart, pivot, true), CreatePath(chart, pivot, false)));
-            var (fillPath, strokePath) = shapes.Paths[g];
-            fillPath.Pivot = pivot;
-            strokePath.Pivot = pivot;
-            fillPath.Opacity = strokePath.Opacity = 1;
-            fillPath.RemoveOnCompleted = strokePath.RemoveOnCompleted = false;
+            var (fillPath, strokePath) = shapes.Show(g, isArea => LinePaths.CreatePivotPath<TPathGeometry>(isArea, pivot, animation));
+            fillPath.Pivot = strokePath.Pivot = pivot;
             AddToPaint(chart, fill, fillPath);
             AddToPaint(chart, stroke, strokePath);
 
             var pixels = group.Select(p => new LvcPoint(xScaler.ToPixels(p.SecondaryValue), yScaler.ToPixels(p.StackedValue?.End ?? p.PrimaryValue))).ToArray();
-            fillPath.Commands.Clear();
-            strokePath.Commands.Clear();
             for (var i = 0; i < group.Length; i++)
             {
-                var segment = GetSegment(chart, shapes, group[i].Index, pixels[i].X, pivot);
+                var segment = LinePaths.GetSegment(shapes.Segments, group[i].Index, new LvcPoint(pixels[i].X, pivot), animation);
                 SetSegment(segment, pixels, i, LineSmoothness);
                 segmentsNow[group[i].Index] = segment;
                 _ = fillPath.Commands.AddLast(segment);
@@ -139,13 +134,7 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
         }
 
         // paths of groups that no longer exist fade away
-        for (var g = shapes.Paths.Count - 1; g >= groups.Count; g--)
-        {
-            var (fillPath, strokePath) = shapes.Paths[g];
-            fillPath.Opacity = strokePath.Opacity = 0;
-            fillPath.RemoveOnCompleted = strokePath.RemoveOnCompleted = true;
-            shapes.Paths.RemoveAt(g);
-        }
+        shapes.FadeFrom(groups.Count);
         shapes.Segments = segmentsNow;
 
         RemoveStalePoints(chart, drawn);
@@ -193,20 +182,7 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
     /// Splits the points into runs of points drawn as one path: a gap starts a new run when
     /// <see cref="EnableNullSplitting"/> is on, and is skipped otherwise.
     /// </summary>
-    protected List<ChartPoint[]> SplitByGaps(IEnumerable<ChartPoint> points)
-    {
-        var groups = new List<ChartPoint[]>();
-        var current = new List<ChartPoint>();
-        foreach (var point in points)
-        {
-            if (!point.IsEmpty) { current.Add(point); continue; }
-            if (!EnableNullSplitting || current.Count == 0) continue;
-            groups.Add([.. current]);
-            current.Clear();
-        }
-        if (current.Count > 0) groups.Add([.. current]);
-        return groups;
-    }
+    protected List<ChartPoint[]> SplitByGaps(IEnumerable<ChartPoint> points) => LinePaths.SplitByGaps(points, EnableNullSplitting);
 
     /// <summary>
     /// Called when the area path of a run of points holds the run's segments (at the given pixels);
@@ -224,7 +200,7 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
     /// <inheritdoc/>
     protected override IEnumerable<IDrawnElement> GetSeriesShapes(Chart chart) =>
         _shapes.TryGetValue(chart.View, out var shapes)
-            ? shapes.Paths.SelectMany(p => new IDrawnElement[] { p.Fill, p.Stroke })
+            ? shapes.Shapes
             : [];
 
     /// <inheritdoc/>
@@ -249,40 +225,6 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
     /// <inheritdoc/>
     protected internal override Paint?[] GetPaintTasks() =>
         [.. base.GetPaintTasks(), _geometryFill, _geometryStroke, _errorPaint];
-
-    private TPathGeometry CreatePath(Chart chart, float pivot, bool isArea)
-    {
-        var path = new TPathGeometry
-        {
-            ClosingMethod = isArea ? VectorClosingMethod.CloseToPivot : VectorClosingMethod.NotClosed,
-            IsPivotHorizontal = false,
-            Pivot = pivot,
-        };
-        SetAnimation(chart, path);
-        path.CompleteTransition();
-        return path;
-    }
-
-    private Segment GetSegment(Chart chart, LineShapes shapes, int id, float x, float pivot)
-    {
-        if (shapes.Segments.TryGetValue(id, out var segment)) return segment;
-        segment = new Segment { Id = id, Xi = x, Xm = x, Xj = x, Yi = pivot, Ym = pivot, Yj = pivot };
-        SetAnimation(chart, segment);
-        segment.CompleteTransition();
-        return segment;
-    }
-
-    private static float GetBandWidth(ChartPoint[] points, Scaler xScaler)
-    {
-        var xs = points.Where(p => !p.IsEmpty).Select(p => xScaler.ToPixels(p.SecondaryValue)).OrderBy(x => x).ToArray();
-        var min = float.MaxValue;
-        for (var i = 1; i < xs.Length; i++)
-        {
-            var d = xs[i] - xs[i - 1];
-            if (d > 0 && d < min) min = d;
-        }
-        return min == float.MaxValue ? Math.Max(Math.Abs(xScaler.MaxPixel - xScaler.MinPixel), 1) : min;
-    }
 
     private void UpdateErrorBars(Chart chart, ChartPoint point, Paint? errorPaint, Scaler xScaler, Scaler yScaler, float x, float y)
     {
@@ -325,11 +267,4 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
     private static LvcPoint Mid(LvcPoint a, LvcPoint b) => new((a.X + b.X) / 2f, (a.Y + b.Y) / 2f);
 
     private static float Distance(LvcPoint a, LvcPoint b) => MathF.Sqrt((b.X - a.X) * (b.X - a.X) + (b.Y - a.Y) * (b.Y - a.Y));
-
-    private sealed class LineShapes
-    {
-        public List<(TPathGeometry Fill, TPathGeometry Stroke)> Paths { get; } = [];
-
-        public Dictionary<int, Segment> Segments { get; set; } = [];
-    }
 }

@@ -5,6 +5,7 @@ using LiveChartsCore.Drawing;
 using LiveChartsCore.Kernel;
 using LiveChartsCore.Kernel.Sketches;
 using LiveChartsCore.Measure;
+using LiveChartsCore.Motion;
 using LiveChartsCore.Painting;
 
 namespace LiveChartsCore;
@@ -27,7 +28,7 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
     where TPathGeometry : BaseVectorGeometry, new()
     where TLineGeometry : BaseLineGeometry, new()
 {
-    private readonly Dictionary<IChartView, PolarShapes> _shapes = [];
+    private readonly Dictionary<IChartView, LinePaths<TPathGeometry>> _shapes = [];
     private int _scalesAngleAt;
     private int _scalesRadiusAt;
     private bool _isClosed = true;
@@ -131,7 +132,7 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
         RegisterPaint(chart, geometryStroke, ZIndex + 0.3, clip);
         RegisterPaint(chart, labelsPaint, ZIndex + 0.4, clip);
 
-        if (!_shapes.TryGetValue(chart.View, out var shapes)) _shapes[chart.View] = shapes = new PolarShapes();
+        if (!_shapes.TryGetValue(chart.View, out var shapes)) _shapes[chart.View] = shapes = new LinePaths<TPathGeometry>();
 
         var size = (float)GeometrySize;
         var center = scaler.Center;
@@ -139,18 +140,12 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
         var closes = IsClosed && groups.Count == 1;
         var drawn = new HashSet<ChartPoint>();
         var segmentsNow = new Dictionary<int, Segment>();
+        var animation = chart.GetAnimation(AnimationsSpeed, EasingFunction);
 
         for (var g = 0; g < groups.Count; g++)
         {
             var group = groups[g];
-            if (g == shapes.Paths.Count) shapes.Paths.Add((CreatePath(chart), CreatePath(chart)));
-            var (fillPath, strokePath) = shapes.Paths[g];
-            foreach (var path in new[] { fillPath, strokePath })
-            {
-                path.Opacity = 1;
-                path.RemoveOnCompleted = false;
-                path.Commands.Clear();
-            }
+            var (fillPath, strokePath) = shapes.Show(g, _ => CreatePath(chart));
             AddToPaint(chart, fill, fillPath);
             AddToPaint(chart, stroke, strokePath);
 
@@ -160,7 +155,7 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
             // an open line's fill runs from the centre to the points and back
             if (!closes)
             {
-                var centerSegment = GetSegment(chart, shapes, CenterSegmentId + g, center);
+                var centerSegment = LinePaths.GetSegment(shapes.Segments, CenterSegmentId + g, center, animation);
                 SetStraight(centerSegment, center);
                 segmentsNow[CenterSegmentId + g] = centerSegment;
                 _ = fillPath.Commands.AddLast(centerSegment);
@@ -172,13 +167,13 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
             {
                 var isClosing = i == pixels.Length;
                 var id = isClosing ? ClosingSegmentId : group[i].Index;
-                var segment = GetSegment(chart, shapes, id, isClosing ? origins[0] : origins[i]);
+                var segment = LinePaths.GetSegment(shapes.Segments, id, isClosing ? origins[0] : origins[i], animation);
                 if (i == 0) SetStraight(segment, pixels[0]);
                 else if (closes) CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLineGeometry>.SetSegment(segment, extended, i + 1, LineSmoothness);
                 else CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLineGeometry>.SetSegment(segment, pixels, i, LineSmoothness);
                 segmentsNow[id] = segment;
                 if (i > 0 || closes) _ = fillPath.Commands.AddLast(segment);
-                else _ = fillPath.Commands.AddLast(CopyAsLine(chart, shapes, segmentsNow, segment, g));
+                else _ = fillPath.Commands.AddLast(CopyAsLine(shapes, segmentsNow, segment, g, animation));
                 _ = strokePath.Commands.AddLast(segment);
             }
 
@@ -199,13 +194,7 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
             }
         }
 
-        for (var g = shapes.Paths.Count - 1; g >= groups.Count; g--)
-        {
-            var (fillPath, strokePath) = shapes.Paths[g];
-            fillPath.Opacity = strokePath.Opacity = 0;
-            fillPath.RemoveOnCompleted = strokePath.RemoveOnCompleted = true;
-            shapes.Paths.RemoveAt(g);
-        }
+        shapes.FadeFrom(groups.Count);
         shapes.Segments = segmentsNow;
 
         RemoveStalePoints(chart, drawn);
@@ -232,20 +221,7 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
     /// Splits the points into runs drawn as one path: a gap starts a new run when
     /// <see cref="EnableNullSplitting"/> is on, and is skipped otherwise.
     /// </summary>
-    protected List<ChartPoint[]> SplitByGaps(IEnumerable<ChartPoint> points)
-    {
-        var groups = new List<ChartPoint[]>();
-        var current = new List<ChartPoint>();
-        foreach (var point in points)
-        {
-            if (!point.IsEmpty) { current.Add(point); continue; }
-            if (!EnableNullSplitting || current.Count == 0) continue;
-            groups.Add([.. current]);
-            current.Clear();
-        }
-        if (current.Count > 0) groups.Add([.. current]);
-        return groups;
-    }
+    protected List<ChartPoint[]> SplitByGaps(IEnumerable<ChartPoint> points) => LinePaths.SplitByGaps(points, EnableNullSplitting);
 
     /// <inheritdoc/>
     protected override void SoftDeletePoint(ChartPoint point, Chart chart)
@@ -257,7 +233,7 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
     /// <inheritdoc/>
     protected override IEnumerable<IDrawnElement> GetSeriesShapes(Chart chart) =>
         _shapes.TryGetValue(chart.View, out var shapes)
-            ? shapes.Paths.SelectMany(p => new IDrawnElement[] { p.Fill, p.Stroke })
+            ? shapes.Shapes
             : [];
 
     /// <inheritdoc/>
@@ -285,21 +261,11 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
         return path;
     }
 
-    private Segment GetSegment(Chart chart, PolarShapes shapes, int id, LvcPoint origin)
-    {
-        if (shapes.Segments.TryGetValue(id, out var segment)) return segment;
-        segment = new Segment { Id = id };
-        SetStraight(segment, origin);
-        SetAnimation(chart, segment);
-        segment.CompleteTransition();
-        return segment;
-    }
-
     // the fill of an open line reaches its first point by a straight piece from the centre
-    private Segment CopyAsLine(Chart chart, PolarShapes shapes, Dictionary<int, Segment> segmentsNow, Segment first, int group)
+    private static Segment CopyAsLine(LinePaths<TPathGeometry> shapes, Dictionary<int, Segment> segmentsNow, Segment first, int group, Animation animation)
     {
         var id = FirstLineSegmentId + group;
-        var line = GetSegment(chart, shapes, id, new LvcPoint(first.Xj, first.Yj));
+        var line = LinePaths.GetSegment(shapes.Segments, id, new LvcPoint(first.Xj, first.Yj), animation);
         SetStraight(line, new LvcPoint(first.Xj, first.Yj));
         segmentsNow[id] = line;
         return line;
@@ -322,12 +288,5 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
         var half = (Math.Abs(Math.Cos(a)) * labelSize.Width + Math.Abs(Math.Sin(a)) * labelSize.Height) / 2d + size / 2d;
         var radius = Math.Sqrt(Math.Pow(location.X - scaler.Center.X, 2) + Math.Pow(location.Y - scaler.Center.Y, 2));
         return scaler.ToPixelsAt(degrees, DataLabelsPosition == PolarLabelsPosition.Start ? radius - half : radius + half);
-    }
-
-    private sealed class PolarShapes
-    {
-        public List<(TPathGeometry Fill, TPathGeometry Stroke)> Paths { get; } = [];
-
-        public Dictionary<int, Segment> Segments { get; set; } = [];
     }
 }

@@ -98,12 +98,7 @@ public abstract class CoreStackedAreaSeries<TModel, TVisual, TLabel, TPathGeomet
 
     private Segment GetBottomSegment(Chart chart, Dictionary<int, Segment> known, Dictionary<int, Segment> now, int id, float pivot, float x)
     {
-        if (!known.TryGetValue(id, out var segment))
-        {
-            segment = new Segment { Id = id, Xi = x, Xm = x, Xj = x, Yi = pivot, Ym = pivot, Yj = pivot };
-            SetAnimation(chart, segment);
-            segment.CompleteTransition();
-        }
+        var segment = LinePaths.GetSegment(known, id, new LvcPoint(x, pivot), chart.GetAnimation(AnimationsSpeed, EasingFunction));
         now[id] = segment;
         return segment;
     }

@@ -27,7 +27,7 @@ public abstract class CoreStepLineSeries<TModel, TVisual, TLabel, TPathGeometry>
     where TLabel : BaseLabelGeometry, new()
     where TPathGeometry : BaseVectorGeometry, new()
 {
-    private readonly Dictionary<IChartView, StepShapes> _shapes = [];
+    private readonly Dictionary<IChartView, LinePaths<TPathGeometry>> _shapes = [];
     private double _geometrySize = 14;
     private bool _enableNullSplitting = true;
     private Paint? _geometryFill = Paint.Default;
@@ -73,12 +73,13 @@ public abstract class CoreStepLineSeries<TModel, TVisual, TLabel, TPathGeometry>
         RegisterPaint(chart, geometryStroke, ZIndex + 0.3, clip);
         RegisterPaint(chart, labelsPaint, ZIndex + 0.4, clip);
 
-        if (!_shapes.TryGetValue(chart.View, out var shapes)) _shapes[chart.View] = shapes = new StepShapes();
+        if (!_shapes.TryGetValue(chart.View, out var shapes)) _shapes[chart.View] = shapes = new LinePaths<TPathGeometry>();
 
         var pivot = yScaler.ToPixels(Pivot);
         var size = (float)GeometrySize;
         var runs = SplitByGaps(points);
-        var band = GetBandWidth(points, xScaler);
+        var band = LinePaths.GetBandWidth(points, xScaler);
+        var animation = chart.GetAnimation(AnimationsSpeed, EasingFunction);
         var drawn = new HashSet<ChartPoint>();
         var segmentsNow = new Dictionary<int, Segment>();
         var bottomNow = new Dictionary<int, Segment>();
@@ -86,13 +87,8 @@ public abstract class CoreStepLineSeries<TModel, TVisual, TLabel, TPathGeometry>
         for (var r = 0; r < runs.Count; r++)
         {
             var run = runs[r];
-            if (r == shapes.Paths.Count) shapes.Paths.Add((CreatePath(chart, pivot, true), CreatePath(chart, pivot, false)));
-            var (fillPath, strokePath) = shapes.Paths[r];
+            var (fillPath, strokePath) = shapes.Show(r, isArea => LinePaths.CreatePivotPath<TPathGeometry>(isArea, pivot, animation));
             fillPath.Pivot = strokePath.Pivot = pivot;
-            fillPath.Opacity = strokePath.Opacity = 1;
-            fillPath.RemoveOnCompleted = strokePath.RemoveOnCompleted = false;
-            fillPath.Commands.Clear();
-            strokePath.Commands.Clear();
             AddToPaint(chart, fill, fillPath);
             AddToPaint(chart, stroke, strokePath);
 
@@ -101,7 +97,7 @@ public abstract class CoreStepLineSeries<TModel, TVisual, TLabel, TPathGeometry>
             {
                 var point = run[i];
                 var (x, y) = (pixels[i].X, pixels[i].Y);
-                var segment = GetSegment(chart, shapes.Segments, point.Index, x, pivot);
+                var segment = LinePaths.GetSegment(shapes.Segments, point.Index, new LvcPoint(x, pivot), animation);
                 SetStep(segment, x, i == 0 ? y : pixels[i - 1].Y, x, y);
                 segmentsNow[point.Index] = segment;
                 _ = fillPath.Commands.AddLast(segment);
@@ -130,26 +126,20 @@ public abstract class CoreStepLineSeries<TModel, TVisual, TLabel, TPathGeometry>
             fillPath.ClosingMethod = VectorClosingMethod.NotClosed;
             var bottom = run.Select(p => yScaler.ToPixels(p.StackedValue!.Start)).ToArray();
             var last = run.Length - 1;
-            var down = GetSegment(chart, shapes.Bottom, 2 * run[last].Index + 1, pixels[last].X, pivot);
+            var down = LinePaths.GetSegment(shapes.Bottom, 2 * run[last].Index + 1, new LvcPoint(pixels[last].X, pivot), animation);
             SetStep(down, pixels[last].X, bottom[last], pixels[last].X, bottom[last]);
             bottomNow[2 * run[last].Index + 1] = down;
             _ = fillPath.Commands.AddLast(down);
             for (var i = last; i > 0; i--)
             {
-                var back = GetSegment(chart, shapes.Bottom, 2 * run[i].Index, pixels[i].X, pivot);
+                var back = LinePaths.GetSegment(shapes.Bottom, 2 * run[i].Index, new LvcPoint(pixels[i].X, pivot), animation);
                 SetStep(back, pixels[i].X, bottom[i - 1], pixels[i - 1].X, bottom[i - 1]);
                 bottomNow[2 * run[i].Index] = back;
                 _ = fillPath.Commands.AddLast(back);
             }
         }
 
-        for (var r = shapes.Paths.Count - 1; r >= runs.Count; r--)
-        {
-            var (fillPath, strokePath) = shapes.Paths[r];
-            fillPath.Opacity = strokePath.Opacity = 0;
-            fillPath.RemoveOnCompleted = strokePath.RemoveOnCompleted = true;
-            shapes.Paths.RemoveAt(r);
-        }
+        shapes.FadeFrom(runs.Count);
         shapes.Segments = segmentsNow;
         shapes.Bottom = bottomNow;
 
@@ -160,20 +150,7 @@ public abstract class CoreStepLineSeries<TModel, TVisual, TLabel, TPathGeometry>
     /// Splits the points into runs drawn as one path: a gap starts a new run when
     /// <see cref="EnableNullSplitting"/> is on, and is skipped otherwise.
     /// </summary>
-    protected List<ChartPoint[]> SplitByGaps(IEnumerable<ChartPoint> points)
-    {
-        var runs = new List<ChartPoint[]>();
-        var current = new List<ChartPoint>();
-        foreach (var point in points)
-        {
-            if (!point.IsEmpty) { current.Add(point); continue; }
-            if (!EnableNullSplitting || current.Count == 0) continue;
-            runs.Add([.. current]);
-            current.Clear();
-        }
-        if (current.Count > 0) runs.Add([.. current]);
-        return runs;
-    }
+    protected List<ChartPoint[]> SplitByGaps(IEnumerable<ChartPoint> points) => LinePaths.SplitByGaps(points, EnableNullSplitting);
 
     /// <inheritdoc/>
     protected override void SoftDeletePoint(ChartPoint point, Chart chart)
@@ -185,7 +162,7 @@ public abstract class CoreStepLineSeries<TModel, TVisual, TLabel, TPathGeometry>
     /// <inheritdoc/>
     protected override IEnumerable<IDrawnElement> GetSeriesShapes(Chart chart) =>
         _shapes.TryGetValue(chart.View, out var shapes)
-            ? shapes.Paths.SelectMany(p => new IDrawnElement[] { p.Fill, p.Stroke })
+            ? shapes.Shapes
             : [];
 
     /// <inheritdoc/>
@@ -216,48 +193,5 @@ public abstract class CoreStepLineSeries<TModel, TVisual, TLabel, TPathGeometry>
         segment.Yi = segment.Ym = cornerY;
         segment.Xj = x;
         segment.Yj = y;
-    }
-
-    private TPathGeometry CreatePath(Chart chart, float pivot, bool isArea)
-    {
-        var path = new TPathGeometry
-        {
-            ClosingMethod = isArea ? VectorClosingMethod.CloseToPivot : VectorClosingMethod.NotClosed,
-            IsPivotHorizontal = false,
-            Pivot = pivot,
-        };
-        SetAnimation(chart, path);
-        path.CompleteTransition();
-        return path;
-    }
-
-    private Segment GetSegment(Chart chart, Dictionary<int, Segment> known, int id, float x, float pivot)
-    {
-        if (known.TryGetValue(id, out var segment)) return segment;
-        segment = new Segment { Id = id, Xi = x, Xm = x, Xj = x, Yi = pivot, Ym = pivot, Yj = pivot };
-        SetAnimation(chart, segment);
-        segment.CompleteTransition();
-        return segment;
-    }
-
-    private static float GetBandWidth(ChartPoint[] points, Scaler xScaler)
-    {
-        var xs = points.Where(p => !p.IsEmpty).Select(p => xScaler.ToPixels(p.SecondaryValue)).OrderBy(x => x).ToArray();
-        var min = float.MaxValue;
-        for (var i = 1; i < xs.Length; i++)
-        {
-            var d = xs[i] - xs[i - 1];
-            if (d > 0 && d < min) min = d;
-        }
-        return min == float.MaxValue ? Math.Max(Math.Abs(xScaler.MaxPixel - xScaler.MinPixel), 1) : min;
-    }
-
-    private sealed class StepShapes
-    {
-        public List<(TPathGeometry Fill, TPathGeometry Stroke)> Paths { get; } = [];
-
-        public Dictionary<int, Segment> Segments { get; set; } = [];
-
-        public Dictionary<int, Segment> Bottom { get; set; } = [];
     }
 }
