@@ -123,7 +123,11 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
                 point.Context.HoverArea = (point.Context.HoverArea as RectangleHoverArea ?? new RectangleHoverArea())
                     .SetDimensions(x - band / 2f, y - hoverHeight / 2f, band, hoverHeight);
 
-                UpdateErrorBars(chart, point, errorPaint, xScaler, yScaler, x, y);
+                var c = point.Coordinate;
+                var e = c.PointError;
+                ErrorBars.Update<TLineGeometry>(chart, point, errorPaint, _errorPaint, animation, x, y,
+                    (x, yScaler.ToPixels(c.PrimaryValue - e.Yi), x, yScaler.ToPixels(c.PrimaryValue + e.Yj)),
+                    (xScaler.ToPixels(c.SecondaryValue - e.Xi), y, xScaler.ToPixels(c.SecondaryValue + e.Xj), y));
                 UpdateDataLabel(chart, point, labelsPaint, x, pivot,
                     s => GetDataLabelPosition(x - size / 2f, y - size / 2f, size, size, s, y <= pivot));
 
@@ -225,44 +229,6 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
     /// <inheritdoc/>
     protected internal override Paint?[] GetPaintTasks() =>
         [.. base.GetPaintTasks(), _geometryFill, _geometryStroke, _errorPaint];
-
-    private void UpdateErrorBars(Chart chart, ChartPoint point, Paint? errorPaint, Scaler xScaler, Scaler yScaler, float x, float y)
-    {
-        var error = point.Coordinate.PointError;
-        if (errorPaint is null || error.IsEmpty)
-        {
-            if (point.Context.AdditionalVisuals is TLineGeometry[] old)
-                foreach (var line in old) _errorPaint?.RemoveGeometryFromPaintTask(chart.Canvas, line);
-            point.Context.AdditionalVisuals = null;
-            return;
-        }
-        if (point.Context.AdditionalVisuals is not TLineGeometry[] bars)
-        {
-            bars = [new TLineGeometry { X = x, Y = y, X1 = x, Y1 = y }, new TLineGeometry { X = x, Y = y, X1 = x, Y1 = y }];
-            foreach (var line in bars)
-            {
-                SetAnimation(chart, line);
-                line.CompleteTransition();
-            }
-            point.Context.AdditionalVisuals = bars;
-        }
-        var c = point.Coordinate;
-        var (yBar, xBar) = (bars[0], bars[1]);
-        yBar.X = x;
-        yBar.X1 = x;
-        yBar.Y = yScaler.ToPixels(c.PrimaryValue - error.Yi);
-        yBar.Y1 = yScaler.ToPixels(c.PrimaryValue + error.Yj);
-        xBar.Y = y;
-        xBar.Y1 = y;
-        xBar.X = xScaler.ToPixels(c.SecondaryValue - error.Xi);
-        xBar.X1 = xScaler.ToPixels(c.SecondaryValue + error.Xj);
-        foreach (var line in bars)
-        {
-            line.Opacity = 1;
-            line.RemoveOnCompleted = false;
-            AddToPaint(chart, errorPaint, line);
-        }
-    }
 
     private static LvcPoint Mid(LvcPoint a, LvcPoint b) => new((a.X + b.X) / 2f, (a.Y + b.Y) / 2f);
 
