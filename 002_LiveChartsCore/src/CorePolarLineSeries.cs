@@ -232,9 +232,7 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
 
     /// <inheritdoc/>
     protected override IEnumerable<IDrawnElement> GetSeriesShapes(Chart chart) =>
-        _shapes.TryGetValue(chart.View, out var shapes)
-            ? shapes.Shapes
-            : [];
+        _shapes.TryGetValue(chart.View, out var shapes) ? shapes.Shapes : [];
 
     /// <inheritdoc/>
     protected override void ForgetSeriesShapes(Chart chart) => _shapes.Remove(chart.View);

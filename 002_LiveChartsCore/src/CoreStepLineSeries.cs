@@ -161,9 +161,7 @@ public abstract class CoreStepLineSeries<TModel, TVisual, TLabel, TPathGeometry>
 
     /// <inheritdoc/>
     protected override IEnumerable<IDrawnElement> GetSeriesShapes(Chart chart) =>
-        _shapes.TryGetValue(chart.View, out var shapes)
-            ? shapes.Shapes
-            : [];
+        _shapes.TryGetValue(chart.View, out var shapes) ? shapes.Shapes : [];
 
     /// <inheritdoc/>
     protected override void ForgetSeriesShapes(Chart chart) => _shapes.Remove(chart.View);
