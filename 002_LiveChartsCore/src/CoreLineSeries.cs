@@ -119,9 +119,7 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
                 var y = pixels[i].Y;
                 var created = UpdateCentredShape<TVisual>(chart, point, geometryFill, geometryStroke, x, y, size, new LvcPoint(x, pivot));
 
-                var hoverHeight = Math.Max(size, 16f);
-                point.Context.HoverArea = (point.Context.HoverArea as RectangleHoverArea ?? new RectangleHoverArea())
-                    .SetDimensions(x - band / 2f, y - hoverHeight / 2f, band, hoverHeight);
+                LinePaths.SetHoverBand(point, x, y, band, size);
 
                 var c = point.Coordinate;
                 var e = c.PointError;

@@ -105,9 +105,7 @@ public abstract class CoreStepLineSeries<TModel, TVisual, TLabel, TPathGeometry>
 
                 var created = UpdateCentredShape<TVisual>(chart, point, geometryFill, geometryStroke, x, y, size, new LvcPoint(x, pivot));
 
-                var hoverHeight = Math.Max(size, 16f);
-                point.Context.HoverArea = (point.Context.HoverArea as RectangleHoverArea ?? new RectangleHoverArea())
-                    .SetDimensions(x - band / 2f, y - hoverHeight / 2f, band, hoverHeight);
+                LinePaths.SetHoverBand(point, x, y, band, size);
                 UpdateDataLabel(chart, point, labelsPaint, x, pivot,
                     s => GetDataLabelPosition(x - size / 2f, y - size / 2f, size, size, s, y <= pivot));
 

@@ -111,6 +111,17 @@ internal static class LinePaths
     }
 
     /// <summary>
+    /// Sets the hover area of a point of a cartesian line at (x, y): the point's band wide, and as
+    /// high as its shape (at least 16 pixels), centred on the point.
+    /// </summary>
+    public static void SetHoverBand(ChartPoint point, float x, float y, float band, float size)
+    {
+        var height = Math.Max(size, 16f);
+        point.Context.HoverArea = (point.Context.HoverArea as RectangleHoverArea ?? new RectangleHoverArea())
+            .SetDimensions(x - band / 2f, y - height / 2f, band, height);
+    }
+
+    /// <summary>
     /// Gets the width of a point's hover band: the smallest step between the X pixels of the
     /// points, or the whole scale when there is no step.
     /// </summary>
