@@ -25,7 +25,7 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
     where TPathGeometry : BaseVectorGeometry, new()
     where TLineGeometry : BaseLineGeometry, new()
 {
-    private readonly Dictionary<IChartView, LineShapes> _shapes = [];
+    private readonly Dictionary<IChartView, LinePaths<TPathGeometry>> _shapes = [];
     private double _geometrySize = 14;
     private double _lineSmoothness = 0.65;
     private bool _enableNullSplitting = true;
@@ -87,33 +87,28 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
         RegisterPaint(chart, geometryStroke, ZIndex + 0.3, clip);
         RegisterPaint(chart, labelsPaint, ZIndex + 0.4, clip);
 
-        if (!_shapes.TryGetValue(chart.View, out var shapes)) _shapes[chart.View] = shapes = new LineShapes();
+        if (!_shapes.TryGetValue(chart.View, out var shapes)) _shapes[chart.View] = shapes = new LinePaths<TPathGeometry>();
 
         var pivot = yScaler.ToPixels(Pivot);
         var size = (float)GeometrySize;
         var groups = SplitByGaps(points);
-        var band = GetBandWidth(points, xScaler);
+        var band = LinePaths.GetBandWidth(points, xScaler);
+        var animation = chart.GetAnimation(AnimationsSpeed, EasingFunction);
         var drawn = new HashSet<ChartPoint>();
         var segmentsNow = new Dictionary<int, Segment>();
 
         for (var g = 0; g < groups.Count; g++)
         {
             var group = groups[g];
-            if (g == shapes.Paths.Count) shapes.Paths.Add((CreatePath(chart, pivot, true), CreatePath(chart, pivot, false)));
-            var (fillPath, strokePath) = shapes.Paths[g];
-            fillPath.Pivot = pivot;
-            strokePath.Pivot = pivot;
-            fillPath.Opacity = strokePath.Opacity = 1;
-            fillPath.RemoveOnCompleted = strokePath.RemoveOnCompleted = false;
+            var (fillPath, strokePath) = shapes.Show(g, isArea => LinePaths.CreatePivotPath<TPathGeometry>(isArea, pivot, animation));
+            fillPath.Pivot = strokePath.Pivot = pivot;
             AddToPaint(chart, fill, fillPath);
             AddToPaint(chart, stroke, strokePath);
 
             var pixels = group.Select(p => new LvcPoint(xScaler.ToPixels(p.SecondaryValue), yScaler.ToPixels(p.StackedValue?.End ?? p.PrimaryValue))).ToArray();
-            fillPath.Commands.Clear();
-            strokePath.Commands.Clear();
             for (var i = 0; i < group.Length; i++)
             {
-                var segment = GetSegment(chart, shapes, group[i].Index, pixels[i].X, pivot);
+                var segment = LinePaths.GetSegment(shapes.Segments, group[i].Index, new LvcPoint(pixels[i].X, pivot), animation);
                 SetSegment(segment, pixels, i, LineSmoothness);
                 segmentsNow[group[i].Index] = segment;
                 _ = fillPath.Commands.AddLast(segment);
@@ -122,30 +117,17 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
                 var point = group[i];
                 var x = pixels[i].X;
                 var y = pixels[i].Y;
-                var created = false;
-                if (point.Context.Visual is not TVisual visual)
-                {
-                    visual = new TVisual { X = x, Y = pivot, Width = 0, Height = 0 };
-                    SetAnimation(chart, visual);
-                    visual.CompleteTransition();
-                    point.Context.Visual = visual;
-                    created = true;
-                }
-                visual.X = x - size / 2f;
-                visual.Y = y - size / 2f;
-                visual.Width = size;
-                visual.Height = size;
-                visual.Opacity = 1;
-                visual.RemoveOnCompleted = false;
-                AddToPaint(chart, geometryFill, visual);
-                AddToPaint(chart, geometryStroke, visual);
+                var created = UpdateCentredShape<TVisual>(chart, point, geometryFill, geometryStroke, x, y, size, new LvcPoint(x, pivot));
 
-                var hoverHeight = Math.Max(size, 16f);
-                point.Context.HoverArea = (point.Context.HoverArea as RectangleHoverArea ?? new RectangleHoverArea())
-                    .SetDimensions(x - band / 2f, y - hoverHeight / 2f, band, hoverHeight);
+                LinePaths.SetHoverBand(point, x, y, band, size);
 
-                UpdateErrorBars(chart, point, errorPaint, xScaler, yScaler, x, y);
-                UpdateLabel(chart, point, labelsPaint, x, y, size, y <= pivot, pivot);
+                var c = point.Coordinate;
+                var e = c.PointError;
+                ErrorBars.Update<TLineGeometry>(chart, point, errorPaint, _errorPaint, animation, x, y,
+                    (x, yScaler.ToPixels(c.PrimaryValue - e.Yi), x, yScaler.ToPixels(c.PrimaryValue + e.Yj)),
+                    (xScaler.ToPixels(c.SecondaryValue - e.Xi), y, xScaler.ToPixels(c.SecondaryValue + e.Xj), y));
+                UpdateDataLabel(chart, point, labelsPaint, x, pivot,
+                    s => GetDataLabelPosition(x - size / 2f, y - size / 2f, size, size, s, y <= pivot));
 
                 OnPointMeasured(point, created);
                 _ = drawn.Add(point);
@@ -154,13 +136,7 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
         }
 
         // paths of groups that no longer exist fade away
-        for (var g = shapes.Paths.Count - 1; g >= groups.Count; g--)
-        {
-            var (fillPath, strokePath) = shapes.Paths[g];
-            fillPath.Opacity = strokePath.Opacity = 0;
-            fillPath.RemoveOnCompleted = strokePath.RemoveOnCompleted = true;
-            shapes.Paths.RemoveAt(g);
-        }
+        shapes.FadeFrom(groups.Count);
         shapes.Segments = segmentsNow;
 
         RemoveStalePoints(chart, drawn);
@@ -208,20 +184,7 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
     /// Splits the points into runs of points drawn as one path: a gap starts a new run when
     /// <see cref="EnableNullSplitting"/> is on, and is skipped otherwise.
     /// </summary>
-    protected List<ChartPoint[]> SplitByGaps(IEnumerable<ChartPoint> points)
-    {
-        var groups = new List<ChartPoint[]>();
-        var current = new List<ChartPoint>();
-        foreach (var point in points)
-        {
-            if (!point.IsEmpty) { current.Add(point); continue; }
-            if (!EnableNullSplitting || current.Count == 0) continue;
-            groups.Add([.. current]);
-            current.Clear();
-        }
-        if (current.Count > 0) groups.Add([.. current]);
-        return groups;
-    }
+    protected List<ChartPoint[]> SplitByGaps(IEnumerable<ChartPoint> points) => LinePaths.SplitByGaps(points, EnableNullSplitting);
 
     /// <summary>
     /// Called when the area path of a run of points holds the run's segments (at the given pixels);
@@ -232,21 +195,13 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
     /// <inheritdoc/>
     protected override void SoftDeletePoint(ChartPoint point, Chart chart)
     {
-        if (point.Context.Visual is TVisual visual)
-        {
-            visual.X += visual.Width / 2f;
-            visual.Y += visual.Height / 2f;
-            visual.Width = 0;
-            visual.Height = 0;
-        }
+        ShrinkToCentre(point);
         base.SoftDeletePoint(point, chart);
     }
 
     /// <inheritdoc/>
     protected override IEnumerable<IDrawnElement> GetSeriesShapes(Chart chart) =>
-        _shapes.TryGetValue(chart.View, out var shapes)
-            ? shapes.Paths.SelectMany(p => new IDrawnElement[] { p.Fill, p.Stroke })
-            : [];
+        _shapes.TryGetValue(chart.View, out var shapes) ? shapes.Shapes : [];
 
     /// <inheritdoc/>
     protected override void ForgetSeriesShapes(Chart chart) => _shapes.Remove(chart.View);
@@ -271,116 +226,7 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
     protected internal override Paint?[] GetPaintTasks() =>
         [.. base.GetPaintTasks(), _geometryFill, _geometryStroke, _errorPaint];
 
-    private TPathGeometry CreatePath(Chart chart, float pivot, bool isArea)
-    {
-        var path = new TPathGeometry
-        {
-            ClosingMethod = isArea ? VectorClosingMethod.CloseToPivot : VectorClosingMethod.NotClosed,
-            IsPivotHorizontal = false,
-            Pivot = pivot,
-        };
-        SetAnimation(chart, path);
-        path.CompleteTransition();
-        return path;
-    }
-
-    private Segment GetSegment(Chart chart, LineShapes shapes, int id, float x, float pivot)
-    {
-        if (shapes.Segments.TryGetValue(id, out var segment)) return segment;
-        segment = new Segment { Id = id, Xi = x, Xm = x, Xj = x, Yi = pivot, Ym = pivot, Yj = pivot };
-        SetAnimation(chart, segment);
-        segment.CompleteTransition();
-        return segment;
-    }
-
-    private static float GetBandWidth(ChartPoint[] points, Scaler xScaler)
-    {
-        var xs = points.Where(p => !p.IsEmpty).Select(p => xScaler.ToPixels(p.SecondaryValue)).OrderBy(x => x).ToArray();
-        var min = float.MaxValue;
-        for (var i = 1; i < xs.Length; i++)
-        {
-            var d = xs[i] - xs[i - 1];
-            if (d > 0 && d < min) min = d;
-        }
-        return min == float.MaxValue ? Math.Max(Math.Abs(xScaler.MaxPixel - xScaler.MinPixel), 1) : min;
-    }
-
-    private void UpdateErrorBars(Chart chart, ChartPoint point, Paint? errorPaint, Scaler xScaler, Scaler yScaler, float x, float y)
-    {
-        var error = point.Coordinate.PointError;
-        if (errorPaint is null || error.IsEmpty)
-        {
-            if (point.Context.AdditionalVisuals is TLineGeometry[] old)
-                foreach (var line in old) _errorPaint?.RemoveGeometryFromPaintTask(chart.Canvas, line);
-            point.Context.AdditionalVisuals = null;
-            return;
-        }
-        if (point.Context.AdditionalVisuals is not TLineGeometry[] bars)
-        {
-            bars = [new TLineGeometry { X = x, Y = y, X1 = x, Y1 = y }, new TLineGeometry { X = x, Y = y, X1 = x, Y1 = y }];
-            foreach (var line in bars)
-            {
-                SetAnimation(chart, line);
-                line.CompleteTransition();
-            }
-            point.Context.AdditionalVisuals = bars;
-        }
-        var c = point.Coordinate;
-        var (yBar, xBar) = (bars[0], bars[1]);
-        yBar.X = x;
-        yBar.X1 = x;
-        yBar.Y = yScaler.ToPixels(c.PrimaryValue - error.Yi);
-        yBar.Y1 = yScaler.ToPixels(c.PrimaryValue + error.Yj);
-        xBar.Y = y;
-        xBar.Y1 = y;
-        xBar.X = xScaler.ToPixels(c.SecondaryValue - error.Xi);
-        xBar.X1 = xScaler.ToPixels(c.SecondaryValue + error.Xj);
-        foreach (var line in bars)
-        {
-            line.Opacity = 1;
-            line.RemoveOnCompleted = false;
-            AddToPaint(chart, errorPaint, line);
-        }
-    }
-
-    private void UpdateLabel(Chart chart, ChartPoint point, Paint? labelsPaint, float x, float y, float size, bool isAbovePivot, float pivot)
-    {
-        if (labelsPaint is null)
-        {
-            if (point.Context.Label is TLabel old) DataLabelsPaint?.RemoveGeometryFromPaintTask(chart.Canvas, old);
-            point.Context.Label = null;
-            return;
-        }
-        if (point.Context.Label is not TLabel label)
-        {
-            label = new TLabel { X = x, Y = pivot, TextSize = (float)DataLabelsSize };
-            SetAnimation(chart, label);
-            label.CompleteTransition();
-            point.Context.Label = label;
-        }
-        label.Text = GetDataLabelText(point) ?? string.Empty;
-        label.TextSize = (float)DataLabelsSize;
-        label.Padding = DataLabelsPadding;
-        label.RotateTransform = (float)DataLabelsRotation;
-        label.MaxWidth = (float)DataLabelsMaxWidth;
-        label.HorizontalAlign = Align.Middle;
-        label.VerticalAlign = Align.Middle;
-        label.Opacity = 1;
-        label.RemoveOnCompleted = false;
-        var position = GetDataLabelPosition(x - size / 2f, y - size / 2f, size, size, label.Measure(), isAbovePivot);
-        label.X = position.X;
-        label.Y = position.Y;
-        AddToPaint(chart, labelsPaint, label);
-    }
-
     private static LvcPoint Mid(LvcPoint a, LvcPoint b) => new((a.X + b.X) / 2f, (a.Y + b.Y) / 2f);
 
     private static float Distance(LvcPoint a, LvcPoint b) => MathF.Sqrt((b.X - a.X) * (b.X - a.X) + (b.Y - a.Y) * (b.Y - a.Y));
-
-    private sealed class LineShapes
-    {
-        public List<(TPathGeometry Fill, TPathGeometry Stroke)> Paths { get; } = [];
-
-        public Dictionary<int, Segment> Segments { get; set; } = [];
-    }
 }
