@@ -25,8 +25,8 @@ public partial class XamlDrawnLabelVisual
     /// <inheritdoc cref="ChartElement.PropertyChanged" />
     public event System.ComponentModel.PropertyChangedEventHandler? PropertyChanged
     {
-        // Listeners are attached to the wrapped object, so only changes it raises reach them, not
-        // dependency property changes on this element.
+        // Listeners are attached to the wrapped object, so only changes it raises reach them; it
+        // raises the label's changes too, through OnPropertyChanged.
         add => _baseType.PropertyChanged += value;
         remove => _baseType.PropertyChanged -= value;
     }

@@ -83,6 +83,6 @@ public abstract class ChartElement : IChartElement
     }
 
     /// <summary>Raises <see cref="PropertyChanged"/>.</summary>
-    protected virtual void OnPropertyChanged([CallerMemberName] string? propertyName = null) =>
+    protected internal virtual void OnPropertyChanged([CallerMemberName] string? propertyName = null) =>
         PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 }
