@@ -805,6 +805,9 @@ public class XamlBoxSeries<TModel, TVisual, TLabel> : XamlSeries, IBoxSeries, II
                 break;
             // The dependency property is named SeriesName, while the wrapped member is Name. The
             // case label and the default both follow that split.
+            case nameof(SeriesProperties):
+                _baseType.SeriesProperties = (SeriesProperties)GetValue(SeriesPropertiesProperty);
+                break;
             case nameof(SeriesName):
                 var seriesName = (string?)GetValue(SeriesNameProperty);
 

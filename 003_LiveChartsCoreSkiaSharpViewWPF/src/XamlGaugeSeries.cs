@@ -588,6 +588,9 @@ namespace LiveChartsCore.SkiaSharpView.WPF
                 case "ToolTipLabelFormatter":
                     _baseType.ToolTipLabelFormatter = (Func<Kernel.ChartPoint<Defaults.ObservableValue, TVisual, TLabel>, string>?)GetValue(ToolTipLabelFormatterProperty);
                     break;
+                case "SeriesProperties":
+                    _baseType.SeriesProperties = (Kernel.SeriesProperties)GetValue(SeriesPropertiesProperty);
+                    break;
                 case "SeriesName":
                     // The bindable SeriesName maps to Name on the wrapped series.
                     _baseType.Name = (string?)GetValue(SeriesNameProperty);

@@ -656,6 +656,7 @@ namespace LiveChartsCore.SkiaSharpView.WPF
                 case nameof(YToolTipLabelFormatter): ((LiveChartsCore.CartesianSeries<TModel,TVisual,TLabel>)this._baseType).YToolTipLabelFormatter = (Func<LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel>, string>)(object)GetValue(YToolTipLabelFormatterProperty); break;
                 case nameof(ClippingMode): ((LiveChartsCore.CartesianSeries<TModel,TVisual,TLabel>)this._baseType).ClippingMode = (LiveChartsCore.Measure.ClipMode)(object)GetValue(ClippingModeProperty); break;
                 // The dependency property is named SeriesName while the wrapped member is Name.
+                case nameof(SeriesProperties): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).SeriesProperties = (LiveChartsCore.Kernel.SeriesProperties)GetValue(SeriesPropertiesProperty); break;
                 // The case label must follow the registered name, SeriesName, or changes never
                 // reach the wrapped series.
                 case nameof(SeriesName): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).Name = (string)(object)GetValue(SeriesNameProperty); break;

@@ -903,6 +903,9 @@ public class XamlStackedStepAreaSeries<TModel, TVisual, TLabel> : XamlSeries, IS
 				_baseType.ClippingMode = (ClipMode) GetValue(ClippingModeProperty);
 				break;
 			// The wrapper exposes SeriesName but writes the wrapped series' Name.
+			case nameof(SeriesProperties):
+				_baseType.SeriesProperties = (SeriesProperties)GetValue(SeriesPropertiesProperty);
+				break;
 			case nameof(SeriesName): 
 				_baseType.Name = (string?) GetValue(SeriesNameProperty);
 				break;

@@ -668,6 +668,9 @@ namespace LiveChartsCore.SkiaSharpView.WPF
                 // The wrapper property is SeriesName, but the wrapped series calls it Name. The
                 // case key must be the wrapper's name, because that is the name the registration
                 // uses.
+                case nameof(SeriesProperties):
+                    _baseType.SeriesProperties = (LiveChartsCore.Kernel.SeriesProperties)GetValue(SeriesPropertiesProperty);
+                    break;
                 case nameof(SeriesName):
                     _baseType.Name = (string?)GetValue(SeriesNameProperty); 
                     break;
