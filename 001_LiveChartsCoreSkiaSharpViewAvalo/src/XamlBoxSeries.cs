@@ -902,6 +902,9 @@ public class XamlBoxSeries<TModel, TVisual, TLabel>
             case "ClippingMode":
                 _baseType.ClippingMode = (ClipMode)GetValue(ClippingModeProperty)!;
                 break;
+            case "SeriesProperties":
+                _baseType.SeriesProperties = (SeriesProperties)GetValue(SeriesPropertiesProperty)!;
+                break;
             case "SeriesName":
                 _baseType.Name = (string?)GetValue(SeriesNameProperty);
                 break;

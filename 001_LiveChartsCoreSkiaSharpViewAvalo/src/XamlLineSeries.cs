@@ -311,6 +311,9 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
                 case nameof(ClippingMode):
                     ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).ClippingMode = (LiveChartsCore.Measure.ClipMode)GetValue(ClippingModeProperty);
                     break;
+                case nameof(SeriesProperties):
+                    ((Series<TModel, TVisual, TLabel>)_baseType).SeriesProperties = (SeriesProperties)GetValue(SeriesPropertiesProperty);
+                    break;
                 case nameof(SeriesName):
                     ((Series<TModel, TVisual, TLabel>)_baseType).Name = (string)GetValue(SeriesNameProperty);
                     break;

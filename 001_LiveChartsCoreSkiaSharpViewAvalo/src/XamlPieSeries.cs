@@ -1277,6 +1277,9 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
                 ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).ToolTipLabelFormatter = (System.Func<LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel>, System.String>)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.ToolTipLabelFormatterProperty);
                 break;
             // The Avalonia property is SeriesName, but the value lands on the core series Name.
+            case "SeriesProperties":
+                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).SeriesProperties = (LiveChartsCore.Kernel.SeriesProperties)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.SeriesPropertiesProperty);
+                break;
             case "SeriesName":
                 ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).Name = (string?)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.SeriesNameProperty);
                 break;

@@ -653,6 +653,9 @@ public class XamlPolarLineSeries<TModel, TVisual, TLabel> : XamlSeries, IPolarLi
             case nameof(RadiusToolTipLabelFormatter):
                 _baseType.RadiusToolTipLabelFormatter = (Func<ChartPoint<TModel, TVisual, TLabel>, string>)GetValue(RadiusToolTipLabelFormatterProperty);
                 break;
+            case nameof(SeriesProperties):
+                _baseType.SeriesProperties = (SeriesProperties)GetValue(SeriesPropertiesProperty);
+                break;
             case nameof(SeriesName):
                 // The engine keeps the series name as Name, but the wrapper exposes it as
                 // SeriesName, so the case label and the target differ.

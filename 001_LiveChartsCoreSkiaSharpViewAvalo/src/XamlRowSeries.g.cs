@@ -1048,6 +1048,9 @@ public partial class XamlRowSeries<TModel, TVisual, TLabel> :
             case nameof(ClippingMode):
                 _baseType.ClippingMode = (LiveChartsCore.Measure.ClipMode)GetValue(ClippingModeProperty)!;
                 break;
+            case nameof(SeriesProperties):
+                _baseType.SeriesProperties = (LiveChartsCore.Kernel.SeriesProperties)GetValue(SeriesPropertiesProperty)!;
+                break;
             case nameof(SeriesName):
                 _baseType.Name = (string?)GetValue(SeriesNameProperty)!;
                 break;

@@ -929,6 +929,9 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
             case nameof(ToolTipLabelFormatter):
                 ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).ToolTipLabelFormatter = (Func<ChartPoint<TModel, TVisual, TLabel>, string>?)GetValue(ToolTipLabelFormatterProperty);
                 break;
+            case nameof(SeriesProperties):
+                ((Series<TModel, TVisual, TLabel>)_baseType).SeriesProperties = (SeriesProperties)GetValue(SeriesPropertiesProperty)!;
+                break;
             case nameof(SeriesName):
                 ((Series<TModel, TVisual, TLabel>)_baseType).Name = (string)GetValue(SeriesNameProperty)!;
                 break;

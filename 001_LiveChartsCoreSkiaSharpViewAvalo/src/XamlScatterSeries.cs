@@ -683,6 +683,9 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
             case nameof(ClippingMode):
                 ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).ClippingMode = (ClipMode)GetValue(ClippingModeProperty)!;
                 break;
+            case nameof(SeriesProperties):
+                ((Series<TModel, TVisual, TLabel>)_baseType).SeriesProperties = (SeriesProperties)GetValue(SeriesPropertiesProperty)!;
+                break;
             case nameof(SeriesName):
                 ((Series<TModel, TVisual, TLabel>)_baseType).Name = (string?)GetValue(SeriesNameProperty)!;
                 break;

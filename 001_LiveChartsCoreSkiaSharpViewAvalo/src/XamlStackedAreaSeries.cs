@@ -918,6 +918,9 @@ public class XamlStackedAreaSeries<TModel, TVisual, TLabel>
                     _baseType.ClippingMode = (LiveChartsCore.Measure.ClipMode)GetValue(ClippingModeProperty);
                     break;
                 }
+            case nameof(SeriesProperties):
+                _baseType.SeriesProperties = (LiveChartsCore.Kernel.SeriesProperties)GetValue(SeriesPropertiesProperty);
+                break;
             case nameof(SeriesName):
                 {
                     _baseType.Name = (string?)GetValue(SeriesNameProperty);

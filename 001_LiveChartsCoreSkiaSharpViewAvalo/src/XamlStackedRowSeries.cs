@@ -593,6 +593,9 @@ public class XamlStackedRowSeries<TModel, TVisual, TLabel>
             case nameof(ClippingMode):
                 _baseType.ClippingMode = (ClipMode)GetValue(ClippingModeProperty);
                 break;
+            case nameof(SeriesProperties):
+                _baseType.SeriesProperties = (SeriesProperties)GetValue(SeriesPropertiesProperty);
+                break;
             case nameof(SeriesName):
                 _baseType.Name = (string?)GetValue(SeriesNameProperty);
                 break;

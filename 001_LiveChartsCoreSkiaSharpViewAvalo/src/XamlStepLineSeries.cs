@@ -1134,6 +1134,9 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
                 case nameof(ClippingMode):
                     _baseType.ClippingMode = (ClipMode)GetValue(ClippingModeProperty);
                     break;
+                case nameof(SeriesProperties):
+                    _baseType.SeriesProperties = (SeriesProperties)GetValue(SeriesPropertiesProperty);
+                    break;
                 case nameof(SeriesName):
                     // A null SeriesName is passed on as null; the cast does not reject it.
                     _baseType.Name = (string)GetValue(SeriesNameProperty);

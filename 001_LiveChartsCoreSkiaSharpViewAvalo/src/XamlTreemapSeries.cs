@@ -844,6 +844,9 @@ public class XamlTreemapSeries<TModel, TVisual, TLabel>
             case nameof(ToolTipLabelFormatter):
                 _baseType.ToolTipLabelFormatter = (Func<ChartPoint, string>?)GetValue(ToolTipLabelFormatterProperty);
                 break;
+            case nameof(SeriesProperties):
+                _baseType.SeriesProperties = (SeriesProperties)GetValue(SeriesPropertiesProperty);
+                break;
             case nameof(SeriesName):
                 _baseType.Name = (string?)GetValue(SeriesNameProperty);
                 break;
