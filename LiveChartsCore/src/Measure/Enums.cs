@@ -123,3 +123,12 @@ public enum TooltipPosition
     /// <summary>Centred on the points.</summary>
     Center
 }
+
+/// <summary>The unit of a visual element's location.</summary>
+public enum MeasureUnit
+{
+    /// <summary>Pixels from the control's top-left corner.</summary>
+    Pixels,
+    /// <summary>Chart values, scaled by the element's axes.</summary>
+    ChartValues
+}

@@ -26,15 +26,6 @@ public enum RadialAlignment
     Inner
 }
 
-/// <summary>The unit of a visual element's location.</summary>
-public enum MeasureUnit
-{
-    /// <summary>Pixels from the control's top-left corner.</summary>
-    Pixels,
-    /// <summary>Chart values, scaled by the element's axes.</summary>
-    ChartValues
-}
-
 /// <summary>Whether a polar axis scales the angle or the radius.</summary>
 public enum PolarAxisOrientation
 {
