@@ -46,8 +46,8 @@ public enum SeriesProperties
     Treemap = 1 << 16,
     /// <summary>Its points own a geometry the pointer can be over.</summary>
     Solid = 1 << 17,
-    /// <summary>Hit testing prefers the closest point.</summary>
+    /// <summary>Its points are best told apart by the pointer's X (line, step line and box series).</summary>
     PrefersXStrategyTooltips = 1 << 18,
-    /// <summary>Hit testing prefers the points under the pointer's Y.</summary>
+    /// <summary>Its points are best told apart by the pointer's Y (row series).</summary>
     PrefersYStrategyTooltips = 1 << 19,
 }
