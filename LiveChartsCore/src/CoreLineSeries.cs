@@ -91,30 +91,30 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
 
         var pivot = yScaler.ToPixels(Pivot);
         var size = (float)GeometrySize;
-        var groups = SplitByGaps(points);
+        var runs = SplitByGaps(points);
         var band = LinePaths.GetBandWidth(points, xScaler);
         var animation = chart.GetAnimation(AnimationsSpeed, EasingFunction);
         var drawn = new HashSet<ChartPoint>();
         var segmentsNow = new Dictionary<int, Segment>();
 
-        for (var g = 0; g < groups.Count; g++)
+        for (var r = 0; r < runs.Count; r++)
         {
-            var group = groups[g];
-            var (fillPath, strokePath) = shapes.Show(g, isArea => LinePaths.CreatePivotPath<TPathGeometry>(isArea, pivot, animation));
+            var run = runs[r];
+            var (fillPath, strokePath) = shapes.Show(r, isArea => LinePaths.CreatePivotPath<TPathGeometry>(isArea, pivot, animation));
             fillPath.Pivot = strokePath.Pivot = pivot;
             AddToPaint(chart, fill, fillPath);
             AddToPaint(chart, stroke, strokePath);
 
-            var pixels = group.Select(p => new LvcPoint(xScaler.ToPixels(p.SecondaryValue), yScaler.ToPixels(p.StackedValue?.End ?? p.PrimaryValue))).ToArray();
-            for (var i = 0; i < group.Length; i++)
+            var pixels = run.Select(p => new LvcPoint(xScaler.ToPixels(p.SecondaryValue), yScaler.ToPixels(p.StackedValue?.End ?? p.PrimaryValue))).ToArray();
+            for (var i = 0; i < run.Length; i++)
             {
-                var segment = LinePaths.GetSegment(shapes.Segments, group[i].Index, new LvcPoint(pixels[i].X, pivot), animation);
+                var segment = LinePaths.GetSegment(shapes.Segments, run[i].Index, new LvcPoint(pixels[i].X, pivot), animation);
                 SetSegment(segment, pixels, i, LineSmoothness);
-                segmentsNow[group[i].Index] = segment;
+                segmentsNow[run[i].Index] = segment;
                 _ = fillPath.Commands.AddLast(segment);
                 _ = strokePath.Commands.AddLast(segment);
 
-                var point = group[i];
+                var point = run[i];
                 var x = pixels[i].X;
                 var y = pixels[i].Y;
                 var created = UpdateCentredShape<TVisual>(chart, point, geometryFill, geometryStroke, x, y, size, new LvcPoint(x, pivot));
@@ -132,11 +132,11 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
                 OnPointMeasured(point, created);
                 _ = drawn.Add(point);
             }
-            OnAreaPathBuilt(chart, fillPath, group, pixels, xScaler, yScaler);
+            OnAreaPathBuilt(chart, fillPath, run, pixels, xScaler, yScaler);
         }
 
-        // paths of groups that no longer exist fade away
-        shapes.FadeFrom(groups.Count);
+        // paths of runs that no longer exist fade away
+        shapes.FadeFrom(runs.Count);
         shapes.Segments = segmentsNow;
 
         RemoveStalePoints(chart, drawn);

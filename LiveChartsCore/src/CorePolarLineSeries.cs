@@ -136,28 +136,28 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
 
         var size = (float)GeometrySize;
         var center = scaler.Center;
-        var groups = SplitByGaps(Fetch(chart));
-        var closes = IsClosed && groups.Count == 1;
+        var runs = SplitByGaps(Fetch(chart));
+        var closes = IsClosed && runs.Count == 1;
         var drawn = new HashSet<ChartPoint>();
         var segmentsNow = new Dictionary<int, Segment>();
         var animation = chart.GetAnimation(AnimationsSpeed, EasingFunction);
 
-        for (var g = 0; g < groups.Count; g++)
+        for (var r = 0; r < runs.Count; r++)
         {
-            var group = groups[g];
-            var (fillPath, strokePath) = shapes.Show(g, _ => CreatePath(chart));
+            var run = runs[r];
+            var (fillPath, strokePath) = shapes.Show(r, _ => CreatePath(chart));
             AddToPaint(chart, fill, fillPath);
             AddToPaint(chart, stroke, strokePath);
 
-            var pixels = group.Select(p => scaler.ToPixels(p.SecondaryValue, p.PrimaryValue)).ToArray();
-            var origins = group.Select(p => scaler.ToPixelsAt(scaler.GetAngle(p.SecondaryValue), scaler.InnerRadius)).ToArray();
+            var pixels = run.Select(p => scaler.ToPixels(p.SecondaryValue, p.PrimaryValue)).ToArray();
+            var origins = run.Select(p => scaler.ToPixelsAt(scaler.GetAngle(p.SecondaryValue), scaler.InnerRadius)).ToArray();
 
             // an open line's fill runs from the centre to the points and back
             if (!closes)
             {
-                var centerSegment = LinePaths.GetSegment(shapes.Segments, CenterSegmentId + g, center, animation);
+                var centerSegment = LinePaths.GetSegment(shapes.Segments, CenterSegmentId + r, center, animation);
                 SetStraight(centerSegment, center);
-                segmentsNow[CenterSegmentId + g] = centerSegment;
+                segmentsNow[CenterSegmentId + r] = centerSegment;
                 _ = fillPath.Commands.AddLast(centerSegment);
             }
 
@@ -166,20 +166,20 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
             for (var i = 0; i < count; i++)
             {
                 var isClosing = i == pixels.Length;
-                var id = isClosing ? ClosingSegmentId : group[i].Index;
+                var id = isClosing ? ClosingSegmentId : run[i].Index;
                 var segment = LinePaths.GetSegment(shapes.Segments, id, isClosing ? origins[0] : origins[i], animation);
                 if (i == 0) SetStraight(segment, pixels[0]);
                 else if (closes) CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLineGeometry>.SetSegment(segment, extended, i + 1, LineSmoothness);
                 else CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLineGeometry>.SetSegment(segment, pixels, i, LineSmoothness);
                 segmentsNow[id] = segment;
                 if (i > 0 || closes) _ = fillPath.Commands.AddLast(segment);
-                else _ = fillPath.Commands.AddLast(CopyAsLine(shapes, segmentsNow, segment, g, animation));
+                else _ = fillPath.Commands.AddLast(CopyAsLine(shapes, segmentsNow, segment, r, animation));
                 _ = strokePath.Commands.AddLast(segment);
             }
 
-            for (var i = 0; i < group.Length; i++)
+            for (var i = 0; i < run.Length; i++)
             {
-                var point = group[i];
+                var point = run[i];
                 var location = pixels[i];
                 var created = UpdateCentredShape<TVisual>(chart, point, geometryFill, geometryStroke, location.X, location.Y, size, origins[i]);
 
@@ -194,7 +194,7 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
             }
         }
 
-        shapes.FadeFrom(groups.Count);
+        shapes.FadeFrom(runs.Count);
         shapes.Segments = segmentsNow;
 
         RemoveStalePoints(chart, drawn);
@@ -260,9 +260,9 @@ public abstract class CorePolarLineSeries<TModel, TVisual, TLabel, TPathGeometry
     }
 
     // the fill of an open line reaches its first point by a straight piece from the centre
-    private static Segment CopyAsLine(LinePaths<TPathGeometry> shapes, Dictionary<int, Segment> segmentsNow, Segment first, int group, Animation animation)
+    private static Segment CopyAsLine(LinePaths<TPathGeometry> shapes, Dictionary<int, Segment> segmentsNow, Segment first, int run, Animation animation)
     {
-        var id = FirstLineSegmentId + group;
+        var id = FirstLineSegmentId + run;
         var line = LinePaths.GetSegment(shapes.Segments, id, new LvcPoint(first.Xj, first.Yj), animation);
         SetStraight(line, new LvcPoint(first.Xj, first.Yj));
         segmentsNow[id] = line;
