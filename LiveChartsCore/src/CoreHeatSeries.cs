@@ -84,8 +84,8 @@ public abstract class CoreHeatSeries<TModel, TVisual, TLabel> : CartesianSeries<
         foreach (var point in points) weights.AppendValue(point.Coordinate.TertiaryValue);
         WeightBounds = new Bounds(MinValue ?? (weights.IsEmpty ? 0 : weights.Min), MaxValue ?? (weights.IsEmpty ? 0 : weights.Max));
 
-        var cellWidth = xScaler.MeasureInPixels(Step(points.Select(p => p.SecondaryValue)));
-        var cellHeight = yScaler.MeasureInPixels(Step(points.Select(p => p.PrimaryValue)));
+        var cellWidth = xScaler.MeasureInPixels(SmallestStep(points.Select(p => p.SecondaryValue)));
+        var cellHeight = yScaler.MeasureInPixels(SmallestStep(points.Select(p => p.PrimaryValue)));
         var pad = PointPadding;
         var drawn = new HashSet<ChartPoint>();
 
@@ -177,7 +177,7 @@ public abstract class CoreHeatSeries<TModel, TVisual, TLabel> : CartesianSeries<
     /// <inheritdoc/>
     protected internal override Paint?[] GetPaintTasks() => [.. base.GetPaintTasks(), _paint];
 
-    private static double Step(IEnumerable<double> values)
+    private static double SmallestStep(IEnumerable<double> values)
     {
         var sorted = values.Distinct().OrderBy(v => v).ToArray();
         var step = double.MaxValue;

@@ -26,7 +26,7 @@ public abstract class CorePolarAxis<TText, TLine, TPath> : ChartElement, IPolarA
     where TPath : BaseVectorGeometry, new()
 {
     private readonly Dictionary<double, SeparatorVisuals> _separators = [];
-    private double[] _values = [];
+    private double[] _separatorValues = [];
     private TText? _nameGeometry;
     private string? _name;
     private double _nameTextSize = 20;
@@ -154,7 +154,7 @@ public abstract class CorePolarAxis<TText, TLine, TPath> : ChartElement, IPolarA
     /// <summary>Gets the step between separators at the last measure.</summary>
     public double Step { get; private set; } = 1;
 
-    IReadOnlyList<double> IPolarAxisLayout.SeparatorValues => _values;
+    IReadOnlyList<double> IPolarAxisLayout.SeparatorValues => _separatorValues;
 
     /// <summary>Raised when the chart initializes the axis at the start of a measure.</summary>
     public event Action<IPolarAxis>? Initialized;
@@ -180,7 +180,7 @@ public abstract class CorePolarAxis<TText, TLine, TPath> : ChartElement, IPolarA
     {
         if (LabelsPaint is null) return new LvcSize(0, 0);
         float w = 0, h = 0;
-        foreach (var v in _values)
+        foreach (var v in _separatorValues)
         {
             var size = CreateLabel(v).Measure();
             w = Math.Max(w, size.Width);
@@ -232,7 +232,7 @@ public abstract class CorePolarAxis<TText, TLine, TPath> : ChartElement, IPolarA
 
         Step = step;
         VisibleDataBounds = new Bounds(Math.Min(min, max), Math.Max(min, max));
-        _values = GetSeparatorValues(VisibleDataBounds.Min, VisibleDataBounds.Max, step, isFullCircle);
+        _separatorValues = GetSeparatorValues(VisibleDataBounds.Min, VisibleDataBounds.Max, step, isFullCircle);
     }
 
     /// <summary>Draws the separators, the labels and the name on the polar chart.</summary>
@@ -254,7 +254,7 @@ public abstract class CorePolarAxis<TText, TLine, TPath> : ChartElement, IPolarA
         Register(chart, namePaint, 1000);
 
         var drawn = new HashSet<double>();
-        foreach (var value in _values)
+        foreach (var value in _separatorValues)
         {
             _ = drawn.Add(value);
             if (!_separators.TryGetValue(value, out var visuals)) _separators[value] = visuals = new SeparatorVisuals();
@@ -399,7 +399,7 @@ public abstract class CorePolarAxis<TText, TLine, TPath> : ChartElement, IPolarA
         }
 
         var sweep = total / pieces * Math.PI / 180d;
-        var k = 4d / 3d * Math.Tan(sweep / 4d) * radius;
+        var handleLength = 4d / 3d * Math.Tan(sweep / 4d) * radius;
         var index = 0;
         var a0 = scaler.InitialRotation * Math.PI / 180d;
         var c = scaler.Center;
@@ -411,12 +411,12 @@ public abstract class CorePolarAxis<TText, TLine, TPath> : ChartElement, IPolarA
             var y0 = c.Y + Math.Sin(start) * radius;
             var x3 = c.X + Math.Cos(a1) * radius;
             var y3 = c.Y + Math.Sin(a1) * radius;
-            var kk = index == 0 ? 0 : k;
+            var handle = index == 0 ? 0 : handleLength;
             segment.SetTransition(animation);
-            segment.Xi = (float)(x0 - Math.Sin(start) * kk);
-            segment.Yi = (float)(y0 + Math.Cos(start) * kk);
-            segment.Xm = (float)(x3 + Math.Sin(a1) * kk);
-            segment.Ym = (float)(y3 - Math.Cos(a1) * kk);
+            segment.Xi = (float)(x0 - Math.Sin(start) * handle);
+            segment.Yi = (float)(y0 + Math.Cos(start) * handle);
+            segment.Xm = (float)(x3 + Math.Sin(a1) * handle);
+            segment.Ym = (float)(y3 - Math.Cos(a1) * handle);
             segment.Xj = (float)x3;
             segment.Yj = (float)y3;
             if (isNew[index]) segment.CompleteTransition();

@@ -9,7 +9,7 @@ public class Scaler
 {
     private readonly double _minPx;
     private readonly double _minValue;
-    private readonly double _m;
+    private readonly double _pixelsPerValue;
     private readonly double? _logBase;
 
     /// <summary>
@@ -32,7 +32,7 @@ public class Scaler
         }
         _minPx = minPixel;
         _minValue = minValue;
-        _m = (maxPixel - minPixel) / (maxValue - minValue);
+        _pixelsPerValue = (maxPixel - minPixel) / (maxValue - minValue);
         MinPixel = (float)minPixel;
         MaxPixel = (float)maxPixel;
     }
@@ -47,16 +47,16 @@ public class Scaler
     public float ToPixels(double value)
     {
         if (_logBase is double b) value = Math.Log(value, b);
-        return (float)(_minPx + (value - _minValue) * _m);
+        return (float)(_minPx + (value - _minValue) * _pixelsPerValue);
     }
 
     /// <summary>Gets the value at a pixel.</summary>
     public double ToChartValues(double pixels)
     {
-        var v = _minValue + (pixels - _minPx) / _m;
+        var v = _minValue + (pixels - _minPx) / _pixelsPerValue;
         return _logBase is double b ? Math.Pow(b, v) : v;
     }
 
     /// <summary>Gets how many pixels a distance in chart values takes (linear scale).</summary>
-    public float MeasureInPixels(double distance) => (float)Math.Abs(distance * _m);
+    public float MeasureInPixels(double distance) => (float)Math.Abs(distance * _pixelsPerValue);
 }

@@ -26,14 +26,14 @@ internal static class SankeyLayout
             if (nodes[i] is not null) _ = index.TryAdd(nodes[i], i);
 
         var edges = new List<SankeyEdge>();
-        var linkIndex = 0;
+        var nextLinkIndex = 0;
         foreach (var link in links ?? [])
         {
-            var li = linkIndex++;
+            var linkIndex = nextLinkIndex++;
             if (link?.Source is null || link.Target is null) continue;
             if (!index.TryGetValue(link.Source, out var s) || !index.TryGetValue(link.Target, out var t)) continue;
             if (s == t || !(link.Value > 0) || double.IsInfinity(link.Value)) continue;
-            edges.Add(new SankeyEdge(s, t, link.Value, li));
+            edges.Add(new SankeyEdge(s, t, link.Value, linkIndex));
         }
 
         if (dropCycles) edges = DropCycleEdges(nodes.Count, edges);
@@ -83,19 +83,19 @@ internal static class SankeyLayout
         var maxCount = columns.Max(c => c.Count);
         var padding = Math.Max(0, nodePadding);
         if (maxCount > 1) padding = Math.Min(padding, height * 0.5 / (maxCount - 1));
-        var ky = columns.Where(c => c.Count > 0)
+        var pixelsPerFlow = columns.Where(c => c.Count > 0)
             .Min(c => (height - (c.Count - 1) * padding) / c.Sum(i => nodes[i].Flow));
-        ky = Math.Max(0, ky);
+        pixelsPerFlow = Math.Max(0, pixelsPerFlow);
 
         foreach (var column in columns)
         {
-            var total = column.Sum(i => nodes[i].Flow * ky) + (column.Count - 1) * padding;
+            var total = column.Sum(i => nodes[i].Flow * pixelsPerFlow) + (column.Count - 1) * padding;
             var y = top + (height - total) / 2;
             foreach (var i in column)
             {
                 var node = nodes[i];
                 node.Width = nodeWidth;
-                node.Height = node.Flow * ky;
+                node.Height = node.Flow * pixelsPerFlow;
                 node.X = columnCount == 1
                     ? left + (width - nodeWidth) / 2
                     : left + node.Depth * (width - nodeWidth) / (columnCount - 1);
@@ -116,7 +116,7 @@ internal static class SankeyLayout
         var byEdge = new Dictionary<SankeyEdge, SankeyColumnLink>();
         foreach (var e in graph.Edges)
         {
-            var l = new SankeyColumnLink { Source = e.Source, Target = e.Target, LinkIndex = e.LinkIndex, Value = e.Value, Thickness = e.Value * ky };
+            var l = new SankeyColumnLink { Source = e.Source, Target = e.Target, LinkIndex = e.LinkIndex, Value = e.Value, Thickness = e.Value * pixelsPerFlow };
             links.Add(l);
             byEdge[e] = l;
         }
@@ -153,13 +153,13 @@ internal static class SankeyLayout
 
         var gaps = span >= 360 ? active.Length : active.Length - 1;
         var padding = gaps == 0 ? 0 : Math.Clamp(paddingDegrees, 0, span * 0.5 / gaps);
-        var k = (span - gaps * padding) / active.Sum(i => arcs[i].Flow);
+        var degreesPerFlow = (span - gaps * padding) / active.Sum(i => arcs[i].Flow);
 
         var angle = startAngle;
         foreach (var i in active)
         {
             arcs[i].StartAngle = angle;
-            arcs[i].SweepAngle = arcs[i].Flow * k;
+            arcs[i].SweepAngle = arcs[i].Flow * degreesPerFlow;
             angle += arcs[i].SweepAngle + padding;
         }
 
@@ -170,9 +170,9 @@ internal static class SankeyLayout
         foreach (var i in active)
         {
             foreach (var l in links.Where(l => l.Source == i).OrderBy(l => l.Target))
-            { l.SourceStart = cursor[i]; l.SourceSweep = l.Value * k; cursor[i] += l.SourceSweep; }
+            { l.SourceStart = cursor[i]; l.SourceSweep = l.Value * degreesPerFlow; cursor[i] += l.SourceSweep; }
             foreach (var l in links.Where(l => l.Target == i).OrderBy(l => l.Source))
-            { l.TargetStart = cursor[i]; l.TargetSweep = l.Value * k; cursor[i] += l.TargetSweep; }
+            { l.TargetStart = cursor[i]; l.TargetSweep = l.Value * degreesPerFlow; cursor[i] += l.TargetSweep; }
         }
 
         return new SankeyCircularLayout(arcs, links, padding);

@@ -115,8 +115,8 @@ public abstract class CoreTreemapSeries<TModel, TVisual, TLabel> : Series<TModel
         var stroke = ThemedPaint.Resolve(chart, _stroke, ref _themeStroke, new LvcColor(255, 255, 255), PaintStyle.Stroke);
         var labelsPaint = ResolveDataLabelsPaint();
         var clip = new LvcRectangle(chart.DrawMarginLocation, chart.DrawMarginSize);
-        var depth = entries.Count == 0 ? 0 : entries.Max(t => t.Entry.Depth);
-        var fills = PaintsByDepth(chart, fill, stroke, depth, clip);
+        var maxDepth = entries.Count == 0 ? 0 : entries.Max(t => t.Entry.Depth);
+        var depthPaints = PaintsByDepth(chart, fill, stroke, maxDepth, clip);
         RegisterPaint(chart, labelsPaint, ZIndex + 1000, clip);
 
         var header = labelsPaint is null ? 0 : DataLabelsSize * 1.5;
@@ -144,8 +144,8 @@ public abstract class CoreTreemapSeries<TModel, TVisual, TLabel> : Series<TModel
             if (visual is IColoredGeometry colored)
                 colored.Color = themed ? Lighten(LiveCharts.GetSeriesColor(roots.IndexOf(RootOf(entry))), entry.Depth) : LvcColor.Empty;
             SetCornerRadius(visual, (float)CornerRadius);
-            AddToPaint(chart, fills[entry.Depth].Fill, visual);
-            AddToPaint(chart, fills[entry.Depth].Stroke, visual);
+            AddToPaint(chart, depthPaints[entry.Depth].Fill, visual);
+            AddToPaint(chart, depthPaints[entry.Depth].Stroke, visual);
             point.Context.Visual = visual;
             point.Context.HoverArea = (point.Context.HoverArea as RectangleHoverArea ?? new RectangleHoverArea()).SetDimensions(x, y, w, h);
 
@@ -260,7 +260,7 @@ public abstract class CoreTreemapSeries<TModel, TVisual, TLabel> : Series<TModel
 
     // children draw over their parents: below the top level each depth draws with its own clone of
     // the fill and the stroke, in depth order
-    private List<(Paint? Fill, Paint? Stroke)> PaintsByDepth(Chart chart, Paint? fill, Paint? stroke, int depth, LvcRectangle clip)
+    private List<(Paint? Fill, Paint? Stroke)> PaintsByDepth(Chart chart, Paint? fill, Paint? stroke, int maxDepth, LvcRectangle clip)
     {
         if (!ReferenceEquals(fill, _depthPaintsFill) || !ReferenceEquals(stroke, _depthPaintsStroke))
         {
@@ -270,7 +270,7 @@ public abstract class CoreTreemapSeries<TModel, TVisual, TLabel> : Series<TModel
             (_depthPaintsFill, _depthPaintsStroke) = (fill, stroke);
         }
         var result = new List<(Paint?, Paint?)>();
-        for (var d = 0; d <= depth; d++)
+        for (var d = 0; d <= maxDepth; d++)
         {
             var f = ForDepth(fill, _depthFills, d);
             var s = ForDepth(stroke, _depthStrokes, d);
