@@ -110,7 +110,7 @@ public class CartesianChartEngine : Chart
             }
         }
 
-        LayOut();
+        Layout();
 
         if (canDraw)
         {
@@ -150,7 +150,7 @@ public class CartesianChartEngine : Chart
     // The draw margin: each side given by the view's DrawMargin, or (Auto) the bands of the axes
     // standing there, stacked outwards (labels, then name), and at least half the widest label of
     // the axes running along it, so edge labels are not cut. Then each axis learns where it stands.
-    private void LayOut()
+    private void Layout()
     {
         var visibleX = XAxes.Where(a => a.IsVisible).ToArray();
         var visibleY = YAxes.Where(a => a.IsVisible).ToArray();

@@ -148,7 +148,7 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
         var labels = new TLabel?[points.Length];
         if (labelsPaint is not null)
             for (var i = 0; i < points.Length; i++)
-                if (models[i] is not null) labels[i] = GetLabel(points[i], models[i]!);
+                if (models[i] is not null) labels[i] = GetLabel(points[i]);
 
         var drawn = new HashSet<ChartPoint>();
         var shapes = GetLinkShapes(chart.View);
@@ -220,24 +220,24 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
                 _ = drawn.Add(point);
             }
 
-            foreach (var l in layout.Links)
+            foreach (var placed in layout.Links)
             {
-                var link = links[l.LinkIndex];
+                var link = links[placed.LinkIndex];
                 _ = keptLinks.Add(link);
-                var source = layout.Nodes[l.Source];
-                var target = layout.Nodes[l.Target];
+                var source = layout.Nodes[placed.Source];
+                var target = layout.Nodes[placed.Target];
                 var sx = (float)(source.X + source.Width);
                 var tx = (float)target.X;
                 var ribbon = GetLinkShape(chart, shapes, link, () => CreateLinkRibbon(), r =>
                 {
-                    r.X = sx; r.Y = (float)l.SourceY; r.X1 = tx; r.Y1 = (float)l.TargetY; r.Thickness = 0;
+                    r.X = sx; r.Y = (float)placed.SourceY; r.X1 = tx; r.Y1 = (float)placed.TargetY; r.Thickness = 0;
                 });
                 ribbon.X = sx;
-                ribbon.Y = (float)l.SourceY;
+                ribbon.Y = (float)placed.SourceY;
                 ribbon.X1 = tx;
-                ribbon.Y1 = (float)l.TargetY;
-                ribbon.Thickness = (float)l.Thickness;
-                ribbon.Color = LinkColor(link, l.Source);
+                ribbon.Y1 = (float)placed.TargetY;
+                ribbon.Thickness = (float)placed.Thickness;
+                ribbon.Color = LinkColor(link, placed.Source);
                 AddToPaint(chart, linkFill, ribbon);
             }
         }
@@ -316,14 +316,14 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
 
             static LvcPoint At(float cx, float cy, float r, double degrees) =>
                 new(cx + r * (float)Math.Cos(degrees * Math.PI / 180), cy + r * (float)Math.Sin(degrees * Math.PI / 180));
-            foreach (var l in layout.Links)
+            foreach (var placed in layout.Links)
             {
-                var link = links[l.LinkIndex];
+                var link = links[placed.LinkIndex];
                 _ = keptLinks.Add(link);
-                var s0 = At(cx, cy, inner, l.SourceStart);
-                var s1 = At(cx, cy, inner, l.SourceStart + l.SourceSweep);
-                var t0 = At(cx, cy, inner, l.TargetStart);
-                var t1 = At(cx, cy, inner, l.TargetStart + l.TargetSweep);
+                var s0 = At(cx, cy, inner, placed.SourceStart);
+                var s1 = At(cx, cy, inner, placed.SourceStart + placed.SourceSweep);
+                var t0 = At(cx, cy, inner, placed.TargetStart);
+                var t1 = At(cx, cy, inner, placed.TargetStart + placed.TargetSweep);
                 var chord = GetLinkShape(chart, shapes, link, () => CreateChordRibbon(), c =>
                 {
                     // it grows from its source slot
@@ -337,7 +337,7 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
                 chord.TargetP1X = t1.X; chord.TargetP1Y = t1.Y;
                 chord.CenterX = cx;
                 chord.CenterY = cy;
-                chord.Color = LinkColor(link, l.Source);
+                chord.Color = LinkColor(link, placed.Source);
                 AddToPaint(chart, linkFill, chord);
             }
         }
@@ -395,7 +395,7 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
     private string GetNodeText(ChartPoint point) =>
         point.Context.DataSource is TModel model ? LabelMapper?.Invoke(model) ?? model.ToString() ?? string.Empty : string.Empty;
 
-    private TLabel GetLabel(ChartPoint point, TModel model)
+    private TLabel GetLabel(ChartPoint point)
     {
         var label = point.Context.Label as TLabel ?? new TLabel();
         label.Text = DataLabelsFormatter is not null ? DataLabelsFormatter(ConvertToTypedChartPoint(point)) : GetNodeText(point);
