@@ -48,7 +48,7 @@ public class CartesianChartEngine : Chart
         foreach (var s in Series)
         {
             if (kind == 0 || BarKind(s.SeriesProperties) != kind || s is IBarSeries { IgnoresBarPosition: true }) continue;
-            object slot = s.SeriesProperties.HasFlag(SeriesProperties.Stacked) ? (object)s.GetStackGroup() : s;
+            object slot = s.SeriesProperties.HasFlag(SeriesProperties.Stacked) ? s.GetStackGroup() : s;
             var index = slots.IndexOf(slot);
             if (index < 0) { slots.Add(slot); index = slots.Count - 1; }
             if (ReferenceEquals(s, series)) position = index;

@@ -81,7 +81,7 @@ public abstract class Chart
             MeasureCount++;
             var measured = new HashSet<ChartElement>();
             Measure();
-            foreach (var e in Series.Cast<IChartElement>().Select(s => s.ChartElementSource)) measured.Add(e);
+            foreach (var e in Series.Select(s => s.ChartElementSource)) measured.Add(e);
             foreach (var e in GetMeasuredElements()) measured.Add(e);
             foreach (var e in VisualElements) measured.Add(e);
             foreach (var old in _everMeasuredElements.Where(e => !measured.Contains(e)).ToArray())

@@ -28,7 +28,7 @@ public abstract class CoreSankeySeries<TModel, TVisual, TLabel> : Series<TModel,
 {
     private const float LabelGap = 6f;
     private readonly Dictionary<IChartView, Dictionary<SankeyLink<TModel>, DrawnGeometry>> _linkShapes = [];
-    private readonly Dictionary<TModel, double> _flows = new(ReferenceEqualityComparer.Instance as IEqualityComparer<TModel>);
+    private readonly Dictionary<TModel, double> _flows = new(ReferenceEqualityComparer.Instance);
     private Paint? _fill = Paint.Default;
     private Paint? _stroke;
     private Paint? _linkFill = Paint.Default;

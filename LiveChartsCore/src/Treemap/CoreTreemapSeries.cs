@@ -240,10 +240,10 @@ public abstract class CoreTreemapSeries<TModel, TVisual, TLabel> : Series<TModel
     private List<(TreemapEntry<TModel> Entry, ChartPoint Point)> FetchEntries(Chart chart)
     {
         if (!_points.TryGetValue(chart.View, out var points))
-            _points[chart.View] = points = new(ReferenceEqualityComparer.Instance as IEqualityComparer<TModel>);
+            _points[chart.View] = points = new(ReferenceEqualityComparer.Instance);
         var entries = BuildTree();
         var result = new List<(TreemapEntry<TModel>, ChartPoint)>();
-        var seen = new HashSet<TModel>(ReferenceEqualityComparer.Instance as IEqualityComparer<TModel>);
+        var seen = new HashSet<TModel>(ReferenceEqualityComparer.Instance);
         for (var i = 0; i < entries.Count; i++)
         {
             var entry = entries[i];

@@ -22,7 +22,7 @@ internal static class TreemapLayout
         where TModel : class
     {
         var all = new List<TreemapEntry<TModel>>();
-        var path = new HashSet<TModel>(ReferenceEqualityComparer.Instance as IEqualityComparer<TModel>);
+        var path = new HashSet<TModel>(ReferenceEqualityComparer.Instance);
         foreach (var root in roots)
         {
             var entry = Build(root, null, 0, value, children, path);
