@@ -71,12 +71,11 @@ public abstract class CoreLineSeries<TModel, TVisual, TLabel, TPathGeometry, TLi
         var points = Fetch(chart).ToArray();
         var (xScaler, yScaler) = GetScalers(chart);
         var clip = GetClipRectangle(chart);
-        var color = SeriesColor;
 
         var fill = ResolveFill(50);
         var stroke = ResolveStroke(4);
         var geometryFill = ResolvePaint(ref _geometryFill, new LvcColor(255, 255, 255), PaintStyle.Fill);
-        var geometryStroke = ResolvePaint(ref _geometryStroke, color, PaintStyle.Stroke, 4);
+        var geometryStroke = ResolvePaint(ref _geometryStroke, SeriesColor, PaintStyle.Stroke, 4);
         var errorPaint = ShowError ? ResolvePaint(ref _errorPaint, LiveCharts.DefaultTextColor, PaintStyle.Stroke) : null;
         var labelsPaint = ShowDataLabels ? ResolveDataLabelsPaint() : null;
 

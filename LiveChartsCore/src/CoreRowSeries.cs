@@ -70,7 +70,6 @@ public abstract class CoreRowSeries<TModel, TVisual, TLabel, TErrorGeometry>
 
         var band = yScaler.MeasureInPixels(GetIndexStep(points));
         var (offset, thickness) = GetBarPlacement(chart, band);
-        var pivot = xScaler.ToPixels(Pivot);
         var animation = chart.GetAnimation(AnimationsSpeed, EasingFunction);
         var drawn = new HashSet<ChartPoint>();
 
