@@ -784,11 +784,11 @@ public abstract class CoreAxis<TTextGeometry, TLineGeometry> : ChartElement, ICa
         if (MinLimit is double l) min = l;
         if (MaxLimit is double u) max = u;
         if (max < min) (min, max) = (max, min);
-        if (_logBase is double lb0 && min <= 0)
+        if (_logBase is double logBase && min <= 0)
         {
             // a logarithm needs positive values: keep the visible decades above zero
-            if (max <= 0) max = lb0;
-            min = Math.Min(1, max / lb0);
+            if (max <= 0) max = logBase;
+            min = Math.Min(1, max / logBase);
         }
         if (max == min)
         {

@@ -134,8 +134,8 @@ public class ColorMotionProperty(LvcColor defaultValue = default) : MotionProper
     {
         var from = FromValue.IsEmpty ? new LvcColor(ToValue.R, ToValue.G, ToValue.B, 0) : FromValue;
         var to = ToValue.IsEmpty ? new LvcColor(FromValue.R, FromValue.G, FromValue.B, 0) : ToValue;
-        static byte M(byte a, byte b, float p) => (byte)(a + p * (b - a));
-        return new LvcColor(M(from.R, to.R, progress), M(from.G, to.G, progress), M(from.B, to.B, progress), M(from.A, to.A, progress));
+        static byte Lerp(byte a, byte b, float p) => (byte)(a + p * (b - a));
+        return new LvcColor(Lerp(from.R, to.R, progress), Lerp(from.G, to.G, progress), Lerp(from.B, to.B, progress), Lerp(from.A, to.A, progress));
     }
 }
 
@@ -153,10 +153,10 @@ public class PaddingMotionProperty(Padding defaultValue) : MotionProperty<Paddin
     /// <inheritdoc/>
     protected override Padding OnGetMovement(float progress)
     {
-        static double M(float a, float b, float p) => a + p * (b - a);
+        static double Lerp(float a, float b, float p) => a + p * (b - a);
         return new Padding(
-            M(FromValue.Left, ToValue.Left, progress), M(FromValue.Top, ToValue.Top, progress),
-            M(FromValue.Right, ToValue.Right, progress), M(FromValue.Bottom, ToValue.Bottom, progress));
+            Lerp(FromValue.Left, ToValue.Left, progress), Lerp(FromValue.Top, ToValue.Top, progress),
+            Lerp(FromValue.Right, ToValue.Right, progress), Lerp(FromValue.Bottom, ToValue.Bottom, progress));
     }
 }
 
