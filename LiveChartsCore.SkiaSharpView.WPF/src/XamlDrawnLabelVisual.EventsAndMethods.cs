@@ -49,82 +49,82 @@ public partial class XamlDrawnLabelVisual
         switch (propertyName)
         {
             case nameof(Easing):
-                _baseType.Easing = (Func<float, float>)GetValue(EasingProperty);;
+                _baseType.Easing = (Func<float, float>)GetValue(EasingProperty);
                 break;
             case nameof(AnimationSpeed):
-                _baseType.AnimationSpeed = (TimeSpan)GetValue(AnimationSpeedProperty);;
+                _baseType.AnimationSpeed = (TimeSpan)GetValue(AnimationSpeedProperty);
                 break;
             case nameof(ZIndex):
-                _baseType.ZIndex = (int)GetValue(ZIndexProperty);;
+                _baseType.ZIndex = (int)GetValue(ZIndexProperty);
                 break;
             case nameof(Tag):
-                _baseType.Tag = GetValue(TagProperty);;
+                _baseType.Tag = GetValue(TagProperty);
                 break;
             case nameof(IsVisible):
-                _baseType.IsVisible = (bool)GetValue(IsVisibleProperty);;
+                _baseType.IsVisible = (bool)GetValue(IsVisibleProperty);
                 break;
             // Matching is by name only. A change to the inherited UIElement.Opacity also lands
             // here and copies this class's own OpacityProperty value, not the inherited one. Tag
             // and MaxWidth behave the same way.
             case nameof(Opacity):
-                DrawnLabel.Opacity = (float)GetValue(OpacityProperty);;
+                DrawnLabel.Opacity = (float)GetValue(OpacityProperty);
                 break;
             case nameof(TransformOrigin):
-                DrawnLabel.TransformOrigin = (LiveChartsCore.Drawing.LvcPoint)GetValue(TransformOriginProperty);;
+                DrawnLabel.TransformOrigin = (LiveChartsCore.Drawing.LvcPoint)GetValue(TransformOriginProperty);
                 break;
             case nameof(TranslateTransform):
-                DrawnLabel.TranslateTransform = (LiveChartsCore.Drawing.LvcPoint)GetValue(TranslateTransformProperty);;
+                DrawnLabel.TranslateTransform = (LiveChartsCore.Drawing.LvcPoint)GetValue(TranslateTransformProperty);
                 break;
             case nameof(RotateTransform):
-                DrawnLabel.RotateTransform = (float)GetValue(RotateTransformProperty);;
+                DrawnLabel.RotateTransform = (float)GetValue(RotateTransformProperty);
                 break;
             case nameof(ScaleTransform):
-                DrawnLabel.ScaleTransform = (LiveChartsCore.Drawing.LvcPoint)GetValue(ScaleTransformProperty);;
+                DrawnLabel.ScaleTransform = (LiveChartsCore.Drawing.LvcPoint)GetValue(ScaleTransformProperty);
                 break;
             case nameof(SkewTransform):
-                DrawnLabel.SkewTransform = (LiveChartsCore.Drawing.LvcPoint)GetValue(SkewTransformProperty);;
+                DrawnLabel.SkewTransform = (LiveChartsCore.Drawing.LvcPoint)GetValue(SkewTransformProperty);
                 break;
             case nameof(DropShadow):
-                DrawnLabel.DropShadow = (LiveChartsCore.Drawing.LvcDropShadow)GetValue(DropShadowProperty);;
+                DrawnLabel.DropShadow = (LiveChartsCore.Drawing.LvcDropShadow)GetValue(DropShadowProperty);
                 break;
             case nameof(TextSize):
-                DrawnLabel.TextSize = (float)GetValue(TextSizeProperty);;
+                DrawnLabel.TextSize = (float)GetValue(TextSizeProperty);
                 break;
             case nameof(Background):
-                DrawnLabel.Background = (LiveChartsCore.Drawing.LvcColor)GetValue(BackgroundProperty);;
+                DrawnLabel.Background = (LiveChartsCore.Drawing.LvcColor)GetValue(BackgroundProperty);
                 break;
             case nameof(Padding):
-                DrawnLabel.Padding = (LiveChartsCore.Drawing.Padding)GetValue(PaddingProperty);;
+                DrawnLabel.Padding = (LiveChartsCore.Drawing.Padding)GetValue(PaddingProperty);
                 break;
             case nameof(MaxWidth):
-                DrawnLabel.MaxWidth = (float)GetValue(MaxWidthProperty);;
+                DrawnLabel.MaxWidth = (float)GetValue(MaxWidthProperty);
                 break;
             case nameof(ClippingBounds):
-                DrawnLabel.ClippingBounds = (LiveChartsCore.Drawing.LvcRectangle)GetValue(ClippingBoundsProperty);;
+                DrawnLabel.ClippingBounds = (LiveChartsCore.Drawing.LvcRectangle)GetValue(ClippingBoundsProperty);
                 break;
             case nameof(VerticalAlign):
-                DrawnLabel.VerticalAlign = (LiveChartsCore.Drawing.Align)GetValue(VerticalAlignProperty);;
+                DrawnLabel.VerticalAlign = (LiveChartsCore.Drawing.Align)GetValue(VerticalAlignProperty);
                 break;
             case nameof(HorizontalAlign):
-                DrawnLabel.HorizontalAlign = (LiveChartsCore.Drawing.Align)GetValue(HorizontalAlignProperty);;
+                DrawnLabel.HorizontalAlign = (LiveChartsCore.Drawing.Align)GetValue(HorizontalAlignProperty);
                 break;
             case nameof(Text):
-                DrawnLabel.Text = (string)GetValue(TextProperty);;
+                DrawnLabel.Text = (string)GetValue(TextProperty);
                 break;
             case nameof(X):
-                DrawnLabel.X = (float)GetValue(XProperty);;
+                DrawnLabel.X = (float)GetValue(XProperty);
                 break;
             case nameof(Y):
-                DrawnLabel.Y = (float)GetValue(YProperty);;
+                DrawnLabel.Y = (float)GetValue(YProperty);
                 break;
             case nameof(Paint):
-                DrawnLabel.Paint = (LiveChartsCore.Painting.Paint)GetValue(PaintProperty);;
+                DrawnLabel.Paint = (LiveChartsCore.Painting.Paint)GetValue(PaintProperty);
                 break;
             case nameof(IsValid):
-                DrawnLabel.IsValid = (bool)GetValue(IsValidProperty);;
+                DrawnLabel.IsValid = (bool)GetValue(IsValidProperty);
                 break;
             case nameof(RemoveOnCompleted):
-                DrawnLabel.RemoveOnCompleted = (bool)GetValue(RemoveOnCompletedProperty);;
+                DrawnLabel.RemoveOnCompleted = (bool)GetValue(RemoveOnCompletedProperty);
                 break;
             case nameof(PointerDownCommand):
                 // Setting the command again, or clearing it, must not attach a second handler,
