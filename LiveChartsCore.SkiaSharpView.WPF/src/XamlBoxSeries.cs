@@ -816,7 +816,7 @@ public class XamlBoxSeries<TModel, TVisual, TLabel> : XamlSeries, IBoxSeries, II
             case nameof(Values):
                 // Values is not assigned directly. It is handed to ValuesMap, which receives
                 // whatever object the binding or type converter produced, including null.
-                ValuesMap((object)GetValue(ValuesProperty));
+                ValuesMap(GetValue(ValuesProperty));
                 break;
             case nameof(Pivot):
                 var pivot = (double)GetValue(PivotProperty);
@@ -920,7 +920,7 @@ public class XamlBoxSeries<TModel, TVisual, TLabel> : XamlSeries, IBoxSeries, II
                 break;
             case nameof(Tag):
                 // Any object, including null, is stored on the wrapped series without conversion.
-                var tag = (object?)GetValue(TagProperty);
+                var tag = GetValue(TagProperty);
 
                 _baseType.Tag = tag;
                 break;

@@ -630,59 +630,59 @@ namespace LiveChartsCore.SkiaSharpView.WPF
         {
             switch(propertyName)
             {
-                // GetValue returns object, so every case casts. The step through object does
-                // nothing for reference types and is an unboxing for value types. The unboxing
-                // cannot fail here because WPF only stores values of the registered property type.
-                case nameof(HeatMap): ((LiveChartsCore.CoreHeatSeries<TModel,TVisual,TLabel>)this._baseType).HeatMap = (LiveChartsCore.Drawing.LvcColor[])(object)GetValue(HeatMapProperty); break;
-                case nameof(ColorStops): ((LiveChartsCore.CoreHeatSeries<TModel,TVisual,TLabel>)this._baseType).ColorStops = (double[])(object)GetValue(ColorStopsProperty); break;
-                case nameof(PointPadding): ((LiveChartsCore.CoreHeatSeries<TModel,TVisual,TLabel>)this._baseType).PointPadding = (LiveChartsCore.Drawing.Padding)(object)GetValue(PointPaddingProperty); break;
+                // GetValue returns object, so every case casts: a reference cast for reference
+                // types and an unboxing for value types. The unboxing cannot fail here because
+                // WPF only stores values of the registered property type.
+                case nameof(HeatMap): ((LiveChartsCore.CoreHeatSeries<TModel,TVisual,TLabel>)this._baseType).HeatMap = (LiveChartsCore.Drawing.LvcColor[])GetValue(HeatMapProperty); break;
+                case nameof(ColorStops): ((LiveChartsCore.CoreHeatSeries<TModel,TVisual,TLabel>)this._baseType).ColorStops = (double[])GetValue(ColorStopsProperty); break;
+                case nameof(PointPadding): ((LiveChartsCore.CoreHeatSeries<TModel,TVisual,TLabel>)this._baseType).PointPadding = (LiveChartsCore.Drawing.Padding)GetValue(PointPaddingProperty); break;
                 // A null MinValue stays null through the cast to double?, so clearing the bound
                 // reaches the wrapped series as null.
-                case nameof(MinValue): ((LiveChartsCore.CoreHeatSeries<TModel,TVisual,TLabel>)this._baseType).MinValue = (double?)(object)GetValue(MinValueProperty); break;
-                case nameof(MaxValue): ((LiveChartsCore.CoreHeatSeries<TModel,TVisual,TLabel>)this._baseType).MaxValue = (double?)(object)GetValue(MaxValueProperty); break;
+                case nameof(MinValue): ((LiveChartsCore.CoreHeatSeries<TModel,TVisual,TLabel>)this._baseType).MinValue = (double?)GetValue(MinValueProperty); break;
+                case nameof(MaxValue): ((LiveChartsCore.CoreHeatSeries<TModel,TVisual,TLabel>)this._baseType).MaxValue = (double?)GetValue(MaxValueProperty); break;
                 // This and the other value-type properties are unboxed here. Their registrations
                 // have non-null defaults taken from the default series, so GetValue never returns
                 // null for them.
-                case nameof(ScalesXAt): ((LiveChartsCore.CartesianSeries<TModel,TVisual,TLabel>)this._baseType).ScalesXAt = (int)(object)GetValue(ScalesXAtProperty); break;
-                case nameof(ScalesYAt): ((LiveChartsCore.CartesianSeries<TModel,TVisual,TLabel>)this._baseType).ScalesYAt = (int)(object)GetValue(ScalesYAtProperty); break;
-                case nameof(DataLabelsPosition): ((LiveChartsCore.CartesianSeries<TModel,TVisual,TLabel>)this._baseType).DataLabelsPosition = (LiveChartsCore.Measure.DataLabelsPosition)(object)GetValue(DataLabelsPositionProperty); break;
-                case nameof(DataLabelsTranslate): ((LiveChartsCore.CartesianSeries<TModel,TVisual,TLabel>)this._baseType).DataLabelsTranslate = (LiveChartsCore.Drawing.LvcPoint?)(object)GetValue(DataLabelsTranslateProperty); break;
+                case nameof(ScalesXAt): ((LiveChartsCore.CartesianSeries<TModel,TVisual,TLabel>)this._baseType).ScalesXAt = (int)GetValue(ScalesXAtProperty); break;
+                case nameof(ScalesYAt): ((LiveChartsCore.CartesianSeries<TModel,TVisual,TLabel>)this._baseType).ScalesYAt = (int)GetValue(ScalesYAtProperty); break;
+                case nameof(DataLabelsPosition): ((LiveChartsCore.CartesianSeries<TModel,TVisual,TLabel>)this._baseType).DataLabelsPosition = (LiveChartsCore.Measure.DataLabelsPosition)GetValue(DataLabelsPositionProperty); break;
+                case nameof(DataLabelsTranslate): ((LiveChartsCore.CartesianSeries<TModel,TVisual,TLabel>)this._baseType).DataLabelsTranslate = (LiveChartsCore.Drawing.LvcPoint?)GetValue(DataLabelsTranslateProperty); break;
                 // The cast goes through object because the property stores a Func of ChartPoint,
                 // while the wrapped series takes a Func of the typed point. It is checked only at
                 // run time: a Func of ChartPoint is accepted through Func's contravariant input
                 // when the typed point converts to ChartPoint, and otherwise InvalidCastException
                 // is thrown. A null formatter passes through as null.
-                case nameof(XToolTipLabelFormatter): ((LiveChartsCore.CartesianSeries<TModel,TVisual,TLabel>)this._baseType).XToolTipLabelFormatter = (Func<LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel>, string>)(object)GetValue(XToolTipLabelFormatterProperty); break;
-                case nameof(YToolTipLabelFormatter): ((LiveChartsCore.CartesianSeries<TModel,TVisual,TLabel>)this._baseType).YToolTipLabelFormatter = (Func<LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel>, string>)(object)GetValue(YToolTipLabelFormatterProperty); break;
-                case nameof(ClippingMode): ((LiveChartsCore.CartesianSeries<TModel,TVisual,TLabel>)this._baseType).ClippingMode = (LiveChartsCore.Measure.ClipMode)(object)GetValue(ClippingModeProperty); break;
+                case nameof(XToolTipLabelFormatter): ((LiveChartsCore.CartesianSeries<TModel,TVisual,TLabel>)this._baseType).XToolTipLabelFormatter = (Func<LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel>, string>)GetValue(XToolTipLabelFormatterProperty); break;
+                case nameof(YToolTipLabelFormatter): ((LiveChartsCore.CartesianSeries<TModel,TVisual,TLabel>)this._baseType).YToolTipLabelFormatter = (Func<LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel>, string>)GetValue(YToolTipLabelFormatterProperty); break;
+                case nameof(ClippingMode): ((LiveChartsCore.CartesianSeries<TModel,TVisual,TLabel>)this._baseType).ClippingMode = (LiveChartsCore.Measure.ClipMode)GetValue(ClippingModeProperty); break;
                 // The dependency property is named SeriesName while the wrapped member is Name.
                 case nameof(SeriesProperties): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).SeriesProperties = (LiveChartsCore.Kernel.SeriesProperties)GetValue(SeriesPropertiesProperty); break;
                 // The case label must follow the registered name, SeriesName, or changes never
                 // reach the wrapped series.
-                case nameof(SeriesName): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).Name = (string)(object)GetValue(SeriesNameProperty); break;
+                case nameof(SeriesName): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).Name = (string)GetValue(SeriesNameProperty); break;
                 // Values is the only property not assigned directly. The raw object is handed to
                 // ValuesMap.
                 case nameof(Values): ValuesMap(GetValue(ValuesProperty)); break;
-                case nameof(Pivot): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).Pivot = (double)(object)GetValue(PivotProperty); break;
-                case nameof(Mapping): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).Mapping = (Func<TModel, int, LiveChartsCore.Kernel.Coordinate>)(object)GetValue(MappingProperty); break;
-                case nameof(GeometrySvg): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).GeometrySvg = (string)(object)GetValue(GeometrySvgProperty); break;
-                case nameof(ZIndex): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).ZIndex = (int)(object)GetValue(ZIndexProperty); break;
-                case nameof(DataLabelsFormatter): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).DataLabelsFormatter = (Func<LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel>, string>)(object)GetValue(DataLabelsFormatterProperty); break;
-                case nameof(IsHoverable): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).IsHoverable = (bool)(object)GetValue(IsHoverableProperty); break;
-                case nameof(IsVisibleAtLegend): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).IsVisibleAtLegend = (bool)(object)GetValue(IsVisibleAtLegendProperty); break;
-                case nameof(DataPadding): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).DataPadding = (LiveChartsCore.Drawing.LvcPoint)(object)GetValue(DataPaddingProperty); break;
-                case nameof(AnimationsSpeed): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).AnimationsSpeed = (TimeSpan?)(object)GetValue(AnimationsSpeedProperty); break;
-                case nameof(EasingFunction): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).EasingFunction = (Func<float, float>)(object)GetValue(EasingFunctionProperty); break;
-                case nameof(MiniatureShapeSize): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).MiniatureShapeSize = (double)(object)GetValue(MiniatureShapeSizeProperty); break;
-                case nameof(MiniatureStrokeThickness): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).MiniatureStrokeThickness = (double)(object)GetValue(MiniatureStrokeThicknessProperty); break;
-                case nameof(ShowDataLabels): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).ShowDataLabels = (bool)(object)GetValue(ShowDataLabelsProperty); break;
-                case nameof(DataLabelsPaint): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).DataLabelsPaint = (LiveChartsCore.Painting.Paint)(object)GetValue(DataLabelsPaintProperty); break;
-                case nameof(DataLabelsSize): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).DataLabelsSize = (double)(object)GetValue(DataLabelsSizeProperty); break;
-                case nameof(DataLabelsRotation): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).DataLabelsRotation = (double)(object)GetValue(DataLabelsRotationProperty); break;
-                case nameof(DataLabelsPadding): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).DataLabelsPadding = (LiveChartsCore.Drawing.Padding)(object)GetValue(DataLabelsPaddingProperty); break;
-                case nameof(DataLabelsMaxWidth): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).DataLabelsMaxWidth = (double)(object)GetValue(DataLabelsMaxWidthProperty); break;
-                case nameof(Tag): ((LiveChartsCore.Kernel.ChartElement)this._baseType).Tag = (object)GetValue(TagProperty); break;
-                case nameof(IsVisible): ((LiveChartsCore.Kernel.ChartElement)this._baseType).IsVisible = (bool)(object)GetValue(IsVisibleProperty); break;
+                case nameof(Pivot): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).Pivot = (double)GetValue(PivotProperty); break;
+                case nameof(Mapping): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).Mapping = (Func<TModel, int, LiveChartsCore.Kernel.Coordinate>)GetValue(MappingProperty); break;
+                case nameof(GeometrySvg): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).GeometrySvg = (string)GetValue(GeometrySvgProperty); break;
+                case nameof(ZIndex): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).ZIndex = (int)GetValue(ZIndexProperty); break;
+                case nameof(DataLabelsFormatter): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).DataLabelsFormatter = (Func<LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel>, string>)GetValue(DataLabelsFormatterProperty); break;
+                case nameof(IsHoverable): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).IsHoverable = (bool)GetValue(IsHoverableProperty); break;
+                case nameof(IsVisibleAtLegend): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).IsVisibleAtLegend = (bool)GetValue(IsVisibleAtLegendProperty); break;
+                case nameof(DataPadding): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).DataPadding = (LiveChartsCore.Drawing.LvcPoint)GetValue(DataPaddingProperty); break;
+                case nameof(AnimationsSpeed): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).AnimationsSpeed = (TimeSpan?)GetValue(AnimationsSpeedProperty); break;
+                case nameof(EasingFunction): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).EasingFunction = (Func<float, float>)GetValue(EasingFunctionProperty); break;
+                case nameof(MiniatureShapeSize): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).MiniatureShapeSize = (double)GetValue(MiniatureShapeSizeProperty); break;
+                case nameof(MiniatureStrokeThickness): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).MiniatureStrokeThickness = (double)GetValue(MiniatureStrokeThicknessProperty); break;
+                case nameof(ShowDataLabels): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).ShowDataLabels = (bool)GetValue(ShowDataLabelsProperty); break;
+                case nameof(DataLabelsPaint): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).DataLabelsPaint = (LiveChartsCore.Painting.Paint)GetValue(DataLabelsPaintProperty); break;
+                case nameof(DataLabelsSize): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).DataLabelsSize = (double)GetValue(DataLabelsSizeProperty); break;
+                case nameof(DataLabelsRotation): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).DataLabelsRotation = (double)GetValue(DataLabelsRotationProperty); break;
+                case nameof(DataLabelsPadding): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).DataLabelsPadding = (LiveChartsCore.Drawing.Padding)GetValue(DataLabelsPaddingProperty); break;
+                case nameof(DataLabelsMaxWidth): ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).DataLabelsMaxWidth = (double)GetValue(DataLabelsMaxWidthProperty); break;
+                case nameof(Tag): ((LiveChartsCore.Kernel.ChartElement)this._baseType).Tag = GetValue(TagProperty); break;
+                case nameof(IsVisible): ((LiveChartsCore.Kernel.ChartElement)this._baseType).IsVisible = (bool)GetValue(IsVisibleProperty); break;
                 // Command properties are not copied to the wrapped series. The first change
                 // attaches one relay to the matching event of the wrapped series, and later
                 // changes stop at the _setCommands check. Nothing is attached until a command is

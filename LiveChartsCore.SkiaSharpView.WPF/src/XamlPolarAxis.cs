@@ -547,10 +547,10 @@ public class XamlPolarAxis : FrameworkElement, IPolarAxis, IPlane, IChartElement
             case "MinLimit":
                 // Routed through the map method rather than a direct assignment, so the dependency
                 // property path and the attribute's change map set the limit the same way.
-                MinLimitMap((object)GetValue(MinLimitProperty));
+                MinLimitMap(GetValue(MinLimitProperty));
                 break;
             case "MaxLimit":
-                MaxLimitMap((object)GetValue(MaxLimitProperty));
+                MaxLimitMap(GetValue(MaxLimitProperty));
                 break;
             case "UnitWidth":
                 _baseType.UnitWidth = (double)GetValue(UnitWidthProperty);

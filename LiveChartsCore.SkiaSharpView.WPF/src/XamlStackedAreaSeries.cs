@@ -905,10 +905,10 @@ namespace LiveChartsCore.SkiaSharpView.WPF
                 // moves the type check to run time. A delegate of another type throws
                 // InvalidCastException there, and null passes through as null.
                 case (nameof(XToolTipLabelFormatter)):
-                    ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).XToolTipLabelFormatter = (System.Func<ChartPoint<TModel, TVisual, TLabel>, string>?)(object?)GetValue(XToolTipLabelFormatterProperty);
+                    ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).XToolTipLabelFormatter = (System.Func<ChartPoint<TModel, TVisual, TLabel>, string>?)GetValue(XToolTipLabelFormatterProperty);
                     break;
                 case (nameof(YToolTipLabelFormatter)):
-                    ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).YToolTipLabelFormatter = (System.Func<ChartPoint<TModel, TVisual, TLabel>, string>?)(object?)GetValue(YToolTipLabelFormatterProperty);
+                    ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).YToolTipLabelFormatter = (System.Func<ChartPoint<TModel, TVisual, TLabel>, string>?)GetValue(YToolTipLabelFormatterProperty);
                     break;
                 case (nameof(ClippingMode)):
                     ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).ClippingMode = (LiveChartsCore.Measure.ClipMode)GetValue(ClippingModeProperty);
@@ -938,7 +938,7 @@ namespace LiveChartsCore.SkiaSharpView.WPF
                     ((Series<TModel, TVisual, TLabel>)_baseType).ZIndex = (int)GetValue(ZIndexProperty);
                     break;
                 case (nameof(DataLabelsFormatter)):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsFormatter = (System.Func<ChartPoint<TModel, TVisual, TLabel>, string>?)(object?)GetValue(DataLabelsFormatterProperty);
+                    ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsFormatter = (System.Func<ChartPoint<TModel, TVisual, TLabel>, string>?)GetValue(DataLabelsFormatterProperty);
                     break;
                 case (nameof(IsHoverable)):
                     ((Series<TModel, TVisual, TLabel>)_baseType).IsHoverable = (bool)GetValue(IsHoverableProperty);
@@ -953,7 +953,7 @@ namespace LiveChartsCore.SkiaSharpView.WPF
                     ((Series<TModel, TVisual, TLabel>)_baseType).AnimationsSpeed = (System.TimeSpan?)GetValue(AnimationsSpeedProperty);
                     break;
                 case (nameof(EasingFunction)):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).EasingFunction = (System.Func<float, float>?)(object?)GetValue(EasingFunctionProperty);
+                    ((Series<TModel, TVisual, TLabel>)_baseType).EasingFunction = (System.Func<float, float>?)GetValue(EasingFunctionProperty);
                     break;
                 case (nameof(MiniatureShapeSize)):
                     ((Series<TModel, TVisual, TLabel>)_baseType).MiniatureShapeSize = (double)GetValue(MiniatureShapeSizeProperty);
@@ -980,7 +980,7 @@ namespace LiveChartsCore.SkiaSharpView.WPF
                     ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsMaxWidth = (double)GetValue(DataLabelsMaxWidthProperty);
                     break;
                 case (nameof(Tag)):
-                    ((ChartElement)_baseType).Tag = (object?)GetValue(TagProperty);
+                    ((ChartElement)_baseType).Tag = GetValue(TagProperty);
                     break;
                 case (nameof(IsVisible)):
                     ((ChartElement)_baseType).IsVisible = (bool)GetValue(IsVisibleProperty);

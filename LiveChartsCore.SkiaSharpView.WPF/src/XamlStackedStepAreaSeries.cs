@@ -973,7 +973,7 @@ public class XamlStackedStepAreaSeries<TModel, TVisual, TLabel> : XamlSeries, IS
 				_baseType.DataLabelsMaxWidth = (double) GetValue(DataLabelsMaxWidthProperty);
 				break;
 			case nameof(Tag): 
-				_baseType.Tag = (object?) GetValue(TagProperty);
+				_baseType.Tag = GetValue(TagProperty);
 				break;
 			case nameof(IsVisible): 
 				_baseType.IsVisible = (bool) GetValue(IsVisibleProperty);
