@@ -668,17 +668,16 @@ namespace LiveChartsCore.SkiaSharpView.WPF
                     // command makes it do nothing. The handler is never detached.
                     if (_setCommands.Contains("PointMeasuredCommand")) break;
                     _setCommands.Add("PointMeasuredCommand");
-                    // The untyped argument is cast to the typed chart point before CanExecute and
-                    // Execute, so the command always receives ChartPoint<ObservableValue, TVisual,
-                    // TLabel>.
-                    _baseType.PointMeasured += (arg) => { if (PointMeasuredCommand is not null && PointMeasuredCommand.CanExecute((Kernel.ChartPoint<Defaults.ObservableValue, TVisual, TLabel>)arg)) PointMeasuredCommand.Execute((Kernel.ChartPoint<Defaults.ObservableValue, TVisual, TLabel>)arg); };
+                    // The argument is already the typed chart point, so the command always
+                    // receives ChartPoint<ObservableValue, TVisual, TLabel>.
+                    _baseType.PointMeasured += (point) => { if (PointMeasuredCommand is not null && PointMeasuredCommand.CanExecute(point)) PointMeasuredCommand.Execute(point); };
                     break;
                 case "PointCreatedCommand":
                     if (_setCommands.Contains("PointCreatedCommand")) break;
                     _setCommands.Add("PointCreatedCommand");
-                    // Same one-time wiring and typed-point cast as PointMeasuredCommand, for
+                    // Same one-time wiring and typed point as PointMeasuredCommand, for
                     // PointCreated.
-                    _baseType.PointCreated += (arg) => { if (PointCreatedCommand is not null && PointCreatedCommand.CanExecute((Kernel.ChartPoint<Defaults.ObservableValue, TVisual, TLabel>)arg)) PointCreatedCommand.Execute((Kernel.ChartPoint<Defaults.ObservableValue, TVisual, TLabel>)arg); };
+                    _baseType.PointCreated += (point) => { if (PointCreatedCommand is not null && PointCreatedCommand.CanExecute(point)) PointCreatedCommand.Execute(point); };
                     break;
                 case "DataPointerDownCommand":
                     if (_setCommands.Contains("DataPointerDownCommand")) break;
