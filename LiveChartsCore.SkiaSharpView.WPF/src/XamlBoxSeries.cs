@@ -945,16 +945,14 @@ public class XamlBoxSeries<TModel, TVisual, TLabel> : XamlSeries, IBoxSeries, II
                 {
                     // The same parameter object goes to both CanExecute and Execute, so the
                     // command sees one consistent argument for a given event.
-                    var p = chartPoint;
-
                     // If the command is cleared to null, the handler stays attached and returns
                     // here without doing anything. A command whose CanExecute returns false is
                     // skipped the same way, with no error raised.
-                    if (PointMeasuredCommand is null || !PointMeasuredCommand.CanExecute(p)) return;
+                    if (PointMeasuredCommand is null || !PointMeasuredCommand.CanExecute(chartPoint)) return;
 
                     // Execute is reached only after a non-null command has returned true from
                     // CanExecute for this same point.
-                    PointMeasuredCommand.Execute(p);
+                    PointMeasuredCommand.Execute(chartPoint);
                 };
 
                 break;
@@ -968,12 +966,10 @@ public class XamlBoxSeries<TModel, TVisual, TLabel> : XamlSeries, IBoxSeries, II
 
                 _baseType.PointCreated += (ChartPoint<TModel, TVisual, TLabel> chartPoint) =>
                 {
-                    var p = chartPoint;
-
-                    if (PointCreatedCommand is null || !PointCreatedCommand.CanExecute(p)) return;
+                    if (PointCreatedCommand is null || !PointCreatedCommand.CanExecute(chartPoint)) return;
 
                     // Runs only when PointCreatedCommand is set and accepts the created point.
-                    PointCreatedCommand.Execute(p);
+                    PointCreatedCommand.Execute(chartPoint);
                 };
 
                 break;

@@ -692,26 +692,24 @@ namespace LiveChartsCore.SkiaSharpView.WPF
                     // relay. The command would then run once per relay for a single event.
                     if (_setCommands.Contains(nameof(PointMeasuredCommand))) break;
                     _setCommands.Add(nameof(PointMeasuredCommand));
-                    ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).PointMeasured += arg0 =>
+                    ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).PointMeasured += point =>
                     {
                         // For the one-argument events, the point itself is the command parameter.
-                        var parameter = arg0;
                         // The command is read again at every event, so rebinding it needs no new
                         // subscription. The != true test skips both a null command and a
                         // CanExecute of false. This is how clearing the command silences the
                         // relay, which stays attached.
-                        if (PointMeasuredCommand?.CanExecute(parameter) != true) return;
-                        PointMeasuredCommand.Execute(parameter);
+                        if (PointMeasuredCommand?.CanExecute(point) != true) return;
+                        PointMeasuredCommand.Execute(point);
                     };
                     break;
                 case nameof(PointCreatedCommand):
                     if (_setCommands.Contains(nameof(PointCreatedCommand))) break;
                     _setCommands.Add(nameof(PointCreatedCommand));
-                    ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).PointCreated += arg0 =>
+                    ((LiveChartsCore.Series<TModel,TVisual,TLabel>)this._baseType).PointCreated += point =>
                     {
-                        var parameter = arg0;
-                        if (PointCreatedCommand?.CanExecute(parameter) != true) return;
-                        PointCreatedCommand.Execute(parameter);
+                        if (PointCreatedCommand?.CanExecute(point) != true) return;
+                        PointCreatedCommand.Execute(point);
                     };
                     break;
                 case nameof(DataPointerDownCommand):

@@ -620,12 +620,11 @@ public class XamlPolarAxis : FrameworkElement, IPolarAxis, IPlane, IChartElement
                 _ = _setCommands.Add("InitializedCommand");
                 // The relay subscribes on the wrapped axis itself, the same event the public
                 // Initialized forwards to.
-                _baseType.Initialized += (arg0) =>
+                _baseType.Initialized += (axis) =>
                 {
-                    IPolarAxis arg = arg0;
                     // The command runs only when it is set and its CanExecute returns true for
                     // this argument.
-                    if (InitializedCommand is not null && InitializedCommand.CanExecute(arg)) InitializedCommand.Execute(arg);
+                    if (InitializedCommand is not null && InitializedCommand.CanExecute(axis)) InitializedCommand.Execute(axis);
                 };
                 break;
             case "PropertyChangedCommand":

@@ -992,29 +992,27 @@ namespace LiveChartsCore.SkiaSharpView.WPF
                 case (nameof(PointMeasuredCommand)):
                     if (_setCommands.Contains(nameof(PointMeasuredCommand))) break;
                     _setCommands.Add(nameof(PointMeasuredCommand));
-                    ((Series<TModel, TVisual, TLabel>)_baseType).PointMeasured += (ChartPoint<TModel, TVisual, TLabel> arg0)
+                    ((Series<TModel, TVisual, TLabel>)_baseType).PointMeasured += (ChartPoint<TModel, TVisual, TLabel> point)
                         =>
                     {
                         // PointMeasured supplies a single point, and that point is passed to the
                         // command unchanged.
-                        var parameter = arg0;
                         // The command is read when the event fires, so replacing it needs no
                         // resubscription, and null makes the handler do nothing. CanExecute
                         // receives the same parameter as Execute, and a false result skips the
                         // call.
-                        if (PointMeasuredCommand is null || !PointMeasuredCommand.CanExecute(parameter)) return;
-                        PointMeasuredCommand.Execute(parameter);
+                        if (PointMeasuredCommand is null || !PointMeasuredCommand.CanExecute(point)) return;
+                        PointMeasuredCommand.Execute(point);
                     };
                     break;
                 case (nameof(PointCreatedCommand)):
                     if (_setCommands.Contains(nameof(PointCreatedCommand))) break;
                     _setCommands.Add(nameof(PointCreatedCommand));
-                    ((Series<TModel, TVisual, TLabel>)_baseType).PointCreated += (ChartPoint<TModel, TVisual, TLabel> arg0)
+                    ((Series<TModel, TVisual, TLabel>)_baseType).PointCreated += (ChartPoint<TModel, TVisual, TLabel> point)
                         =>
                     {
-                        var parameter = arg0;
-                        if (PointCreatedCommand is null || !PointCreatedCommand.CanExecute(parameter)) return;
-                        PointCreatedCommand.Execute(parameter);
+                        if (PointCreatedCommand is null || !PointCreatedCommand.CanExecute(point)) return;
+                        PointCreatedCommand.Execute(point);
                     };
                     break;
                 case (nameof(DataPointerDownCommand)):

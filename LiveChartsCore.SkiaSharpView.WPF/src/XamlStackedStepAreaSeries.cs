@@ -989,13 +989,12 @@ public class XamlStackedStepAreaSeries<TModel, TVisual, TLabel> : XamlSeries, IS
 					// again. If the command is null, the null-coalescing turns the check into
 					// false, and nothing runs. A CanExecute that returns false is skipped the same
 					// way.
-					_baseType.PointMeasured += p =>
+					_baseType.PointMeasured += point =>
 					{
 						// Point events pass the typed ChartPoint itself as the command parameter.
 						// The pointer and property events below instead bundle their two arguments
 						// into one object.
-						var parameter = p;
-						if (PointMeasuredCommand?.CanExecute(parameter) ?? false) PointMeasuredCommand.Execute(parameter);
+						if (PointMeasuredCommand?.CanExecute(point) ?? false) PointMeasuredCommand.Execute(point);
 					};
 				}
 				break;
@@ -1003,10 +1002,9 @@ public class XamlStackedStepAreaSeries<TModel, TVisual, TLabel> : XamlSeries, IS
 				if (!_setCommands.Contains(nameof(PointCreatedCommand)))
 				{
 					_setCommands.Add(nameof(PointCreatedCommand));
-					_baseType.PointCreated += p =>
+					_baseType.PointCreated += point =>
 					{
-						var parameter = p;
-						if (PointCreatedCommand?.CanExecute(parameter) ?? false) PointCreatedCommand.Execute(parameter);
+						if (PointCreatedCommand?.CanExecute(point) ?? false) PointCreatedCommand.Execute(point);
 					};
 				}
 				break;
