@@ -451,7 +451,7 @@ public class XamlBoxSeries<TModel, TVisual, TLabel>
     /// </value>
     public LvcPoint? DataLabelsTranslate
     {
-        get => (LvcPoint?)_baseType.DataLabelsTranslate; set => SetValue(DataLabelsTranslateProperty, value);
+        get => _baseType.DataLabelsTranslate; set => SetValue(DataLabelsTranslateProperty, value);
     }
 
     /// <summary>
