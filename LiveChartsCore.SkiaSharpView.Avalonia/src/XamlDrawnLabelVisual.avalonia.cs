@@ -13,7 +13,6 @@ using LiveChartsCore.Painting;
 using LiveChartsCore.VisualElements;
 using LiveChartsCore.Kernel;
 using LiveChartsCore.Kernel.Events;
-using Visual = LiveChartsCore.VisualElements.Visual;
 
 namespace LiveChartsCore.SkiaSharpView.Avalonia;
 
@@ -94,50 +93,50 @@ public class XamlDrawnLabelVisual : Control, IChartElement, INotifyPropertyChang
     /// label-level case in the switch goes through this, so they all fail the same way in that
     /// state.
     /// </summary>
-    LabelGeometry DrawnLabel => (LabelGeometry)(((Visual)_baseType).DrawnElement
+    LabelGeometry DrawnLabel => (LabelGeometry)(_baseType.DrawnElement
         ?? throw new Exception("Drawn element not found"));
 
     DrawnLabelVisual IXamlWrapper<DrawnLabelVisual>.WrappedObject => _baseType;
     public LabelGeometry Label => _baseType.Label;
-    public IDrawnElement DrawnElement => ((Visual)_baseType).DrawnElement;
+    public IDrawnElement DrawnElement => _baseType.DrawnElement;
     ChartElement IChartElement.ChartElementSource => ((IChartElement)_baseType).ChartElementSource;
     /// <summary>
     /// Getters read live from the wrapped object, but setters only write the Avalonia property. The
     /// value reaches the wrapped object later, through OnPropertyChanged. A getter can therefore
     /// differ from GetValue if the wrapped object is changed directly.
     /// </summary>
-    public Func<float, float>? Easing { get => ((Visual)_baseType).Easing; set => SetValue(EasingProperty, value); }
-    public TimeSpan AnimationSpeed { get => ((Visual)_baseType).AnimationSpeed; set => SetValue(AnimationSpeedProperty, value); }
-    public int ZIndex { get => ((Visual)_baseType).ZIndex; set => SetValue(ZIndexProperty, value); }
-    public object? Tag { get => ((ChartElement)_baseType).Tag; set => SetValue(TagProperty, value); }
-    public bool IsVisible { get => ((ChartElement)_baseType).IsVisible; set => SetValue(IsVisibleProperty, value); }
-    public float Opacity { get => ((BaseLabelGeometry)DrawnLabel).Opacity; set => SetValue(OpacityProperty, value); }
-    public LvcPoint TransformOrigin { get => ((BaseLabelGeometry)DrawnLabel).TransformOrigin; set => SetValue(TransformOriginProperty, value); }
-    public LvcPoint TranslateTransform { get => ((BaseLabelGeometry)DrawnLabel).TranslateTransform; set => SetValue(TranslateTransformProperty, value); }
-    public float RotateTransform { get => ((BaseLabelGeometry)DrawnLabel).RotateTransform; set => SetValue(RotateTransformProperty, value); }
-    public LvcPoint ScaleTransform { get => ((BaseLabelGeometry)DrawnLabel).ScaleTransform; set => SetValue(ScaleTransformProperty, value); }
-    public LvcPoint SkewTransform { get => ((BaseLabelGeometry)DrawnLabel).SkewTransform; set => SetValue(SkewTransformProperty, value); }
-    public LvcDropShadow DropShadow { get => ((BaseLabelGeometry)DrawnLabel).DropShadow; set => SetValue(DropShadowProperty, value); }
-    public float TextSize { get => ((BaseLabelGeometry)DrawnLabel).TextSize; set => SetValue(TextSizeProperty, value); }
-    public LvcColor Background { get => ((BaseLabelGeometry)DrawnLabel).Background; set => SetValue(BackgroundProperty, value); }
-    public Padding Padding { get => ((BaseLabelGeometry)DrawnLabel).Padding; set => SetValue(PaddingProperty, value); }
-    public float MaxWidth { get => ((BaseLabelGeometry)DrawnLabel).MaxWidth; set => SetValue(MaxWidthProperty, value); }
-    public bool HasTransform { get => ((BaseLabelGeometry)DrawnLabel).HasTransform; set => SetValue(HasTransformProperty, value); }
-    public LvcRectangle ClippingBounds { get => ((BaseLabelGeometry)DrawnLabel).ClippingBounds; set => SetValue(ClippingBoundsProperty, value); }
-    public Align VerticalAlign { get => ((BaseLabelGeometry)DrawnLabel).VerticalAlign; set => SetValue(VerticalAlignProperty, value); }
-    public Align HorizontalAlign { get => ((BaseLabelGeometry)DrawnLabel).HorizontalAlign; set => SetValue(HorizontalAlignProperty, value); }
-    public string? Text { get => ((BaseLabelGeometry)DrawnLabel).Text; set => SetValue(TextProperty, value); }
-    public float X { get => ((BaseLabelGeometry)DrawnLabel).X; set => SetValue(XProperty, value); }
-    public float Y { get => ((BaseLabelGeometry)DrawnLabel).Y; set => SetValue(YProperty, value); }
-    public Paint? Paint { get => ((BaseLabelGeometry)DrawnLabel).Paint; set => SetValue(PaintProperty, value); }
-    public bool IsValid { get => ((Animatable)DrawnLabel).IsValid; set => SetValue(IsValidProperty, value); }
-    public bool RemoveOnCompleted { get => ((Animatable)DrawnLabel).RemoveOnCompleted; set => SetValue(RemoveOnCompletedProperty, value); }
+    public Func<float, float>? Easing { get => _baseType.Easing; set => SetValue(EasingProperty, value); }
+    public TimeSpan AnimationSpeed { get => _baseType.AnimationSpeed; set => SetValue(AnimationSpeedProperty, value); }
+    public int ZIndex { get => _baseType.ZIndex; set => SetValue(ZIndexProperty, value); }
+    public object? Tag { get => _baseType.Tag; set => SetValue(TagProperty, value); }
+    public bool IsVisible { get => _baseType.IsVisible; set => SetValue(IsVisibleProperty, value); }
+    public float Opacity { get => DrawnLabel.Opacity; set => SetValue(OpacityProperty, value); }
+    public LvcPoint TransformOrigin { get => DrawnLabel.TransformOrigin; set => SetValue(TransformOriginProperty, value); }
+    public LvcPoint TranslateTransform { get => DrawnLabel.TranslateTransform; set => SetValue(TranslateTransformProperty, value); }
+    public float RotateTransform { get => DrawnLabel.RotateTransform; set => SetValue(RotateTransformProperty, value); }
+    public LvcPoint ScaleTransform { get => DrawnLabel.ScaleTransform; set => SetValue(ScaleTransformProperty, value); }
+    public LvcPoint SkewTransform { get => DrawnLabel.SkewTransform; set => SetValue(SkewTransformProperty, value); }
+    public LvcDropShadow DropShadow { get => DrawnLabel.DropShadow; set => SetValue(DropShadowProperty, value); }
+    public float TextSize { get => DrawnLabel.TextSize; set => SetValue(TextSizeProperty, value); }
+    public LvcColor Background { get => DrawnLabel.Background; set => SetValue(BackgroundProperty, value); }
+    public Padding Padding { get => DrawnLabel.Padding; set => SetValue(PaddingProperty, value); }
+    public float MaxWidth { get => DrawnLabel.MaxWidth; set => SetValue(MaxWidthProperty, value); }
+    public bool HasTransform { get => DrawnLabel.HasTransform; set => SetValue(HasTransformProperty, value); }
+    public LvcRectangle ClippingBounds { get => DrawnLabel.ClippingBounds; set => SetValue(ClippingBoundsProperty, value); }
+    public Align VerticalAlign { get => DrawnLabel.VerticalAlign; set => SetValue(VerticalAlignProperty, value); }
+    public Align HorizontalAlign { get => DrawnLabel.HorizontalAlign; set => SetValue(HorizontalAlignProperty, value); }
+    public string? Text { get => DrawnLabel.Text; set => SetValue(TextProperty, value); }
+    public float X { get => DrawnLabel.X; set => SetValue(XProperty, value); }
+    public float Y { get => DrawnLabel.Y; set => SetValue(YProperty, value); }
+    public Paint? Paint { get => DrawnLabel.Paint; set => SetValue(PaintProperty, value); }
+    public bool IsValid { get => DrawnLabel.IsValid; set => SetValue(IsValidProperty, value); }
+    public bool RemoveOnCompleted { get => DrawnLabel.RemoveOnCompleted; set => SetValue(RemoveOnCompletedProperty, value); }
 
     /// <summary>
     /// Subscriptions go straight to the wrapped visual, so handlers receive that visual's sender
     /// and arguments, not this control.
     /// </summary>
-    public event VisualElementHandler PointerDown { add => ((Visual)_baseType).PointerDown += value; remove => ((Visual)_baseType).PointerDown -= value; }
+    public event VisualElementHandler PointerDown { add => _baseType.PointerDown += value; remove => _baseType.PointerDown -= value; }
     /// <summary>
     /// The command is stored only as an Avalonia property. The forwarding handler is attached the
     /// first time this property changes.
@@ -148,13 +147,13 @@ public class XamlDrawnLabelVisual : Control, IChartElement, INotifyPropertyChang
     /// Subscriptions go straight to the wrapped element, so only its property changes are raised
     /// here. Changes to this control's Avalonia properties are not raised through this event.
     /// </summary>
-    public event PropertyChangedEventHandler? PropertyChanged { add => ((ChartElement)_baseType).PropertyChanged += value; remove => ((ChartElement)_baseType).PropertyChanged -= value; }
+    public event PropertyChangedEventHandler? PropertyChanged { add => _baseType.PropertyChanged += value; remove => _baseType.PropertyChanged -= value; }
     public ICommand? PropertyChangedCommand { get => (ICommand?)GetValue(PropertyChangedCommandProperty); set => SetValue(PropertyChangedCommandProperty, value); }
 
-    public void Invalidate(Chart chart) => ((ChartElement)_baseType).Invalidate(chart);
-    public LvcRectangle GetHitBox() => ((Visual)_baseType).GetHitBox();
-    public void RemoveOldPaints(Kernel.Sketches.IChartView chart) => ((ChartElement)_baseType).RemoveOldPaints(chart);
-    public void RemoveFromUI(Chart chart) => ((ChartElement)_baseType).RemoveFromUI(chart);
+    public void Invalidate(Chart chart) => _baseType.Invalidate(chart);
+    public LvcRectangle GetHitBox() => _baseType.GetHitBox();
+    public void RemoveOldPaints(Kernel.Sketches.IChartView chart) => _baseType.RemoveOldPaints(chart);
+    public void RemoveFromUI(Chart chart) => _baseType.RemoveFromUI(chart);
 
     /// <summary>
     /// Lets the chart raise pointer-down on the wrapped visual through this wrapper. That raises
@@ -183,39 +182,39 @@ public class XamlDrawnLabelVisual : Control, IChartElement, INotifyPropertyChang
         {
             // Each case reads the value from GetValue, not from the event arguments, so the
             // wrapped object always gets the property's current effective value.
-            case nameof(Easing): ((Visual)_baseType).Easing = (Func<float, float>?)GetValue(EasingProperty)!; break;
-            case nameof(AnimationSpeed): ((Visual)_baseType).AnimationSpeed = (TimeSpan)GetValue(AnimationSpeedProperty)!; break;
-            case nameof(ZIndex): ((Visual)_baseType).ZIndex = (int)GetValue(ZIndexProperty)!; break;
-            case nameof(Tag): ((ChartElement)_baseType).Tag = GetValue(TagProperty)!; break;
-            case nameof(IsVisible): ((ChartElement)_baseType).IsVisible = (bool)GetValue(IsVisibleProperty)!; break;
-            case nameof(Opacity): ((BaseLabelGeometry)DrawnLabel).Opacity = (float)GetValue(OpacityProperty)!; break;
-            case nameof(TransformOrigin): ((BaseLabelGeometry)DrawnLabel).TransformOrigin = (LvcPoint)GetValue(TransformOriginProperty)!; break;
-            case nameof(TranslateTransform): ((BaseLabelGeometry)DrawnLabel).TranslateTransform = (LvcPoint)GetValue(TranslateTransformProperty)!; break;
-            case nameof(RotateTransform): ((BaseLabelGeometry)DrawnLabel).RotateTransform = (float)GetValue(RotateTransformProperty)!; break;
-            case nameof(ScaleTransform): ((BaseLabelGeometry)DrawnLabel).ScaleTransform = (LvcPoint)GetValue(ScaleTransformProperty)!; break;
-            case nameof(SkewTransform): ((BaseLabelGeometry)DrawnLabel).SkewTransform = (LvcPoint)GetValue(SkewTransformProperty)!; break;
-            case nameof(DropShadow): ((BaseLabelGeometry)DrawnLabel).DropShadow = (LvcDropShadow)GetValue(DropShadowProperty)!; break;
-            case nameof(TextSize): ((BaseLabelGeometry)DrawnLabel).TextSize = (float)GetValue(TextSizeProperty)!; break;
-            case nameof(Background): ((BaseLabelGeometry)DrawnLabel).Background = (LvcColor)GetValue(BackgroundProperty)!; break;
-            case nameof(Padding): ((BaseLabelGeometry)DrawnLabel).Padding = (Padding)GetValue(PaddingProperty)!; break;
-            case nameof(MaxWidth): ((BaseLabelGeometry)DrawnLabel).MaxWidth = (float)GetValue(MaxWidthProperty)!; break;
-            case nameof(ClippingBounds): ((BaseLabelGeometry)DrawnLabel).ClippingBounds = (LvcRectangle)GetValue(ClippingBoundsProperty)!; break;
-            case nameof(VerticalAlign): ((BaseLabelGeometry)DrawnLabel).VerticalAlign = (Align)GetValue(VerticalAlignProperty)!; break;
-            case nameof(HorizontalAlign): ((BaseLabelGeometry)DrawnLabel).HorizontalAlign = (Align)GetValue(HorizontalAlignProperty)!; break;
+            case nameof(Easing): _baseType.Easing = (Func<float, float>?)GetValue(EasingProperty)!; break;
+            case nameof(AnimationSpeed): _baseType.AnimationSpeed = (TimeSpan)GetValue(AnimationSpeedProperty)!; break;
+            case nameof(ZIndex): _baseType.ZIndex = (int)GetValue(ZIndexProperty)!; break;
+            case nameof(Tag): _baseType.Tag = GetValue(TagProperty)!; break;
+            case nameof(IsVisible): _baseType.IsVisible = (bool)GetValue(IsVisibleProperty)!; break;
+            case nameof(Opacity): DrawnLabel.Opacity = (float)GetValue(OpacityProperty)!; break;
+            case nameof(TransformOrigin): DrawnLabel.TransformOrigin = (LvcPoint)GetValue(TransformOriginProperty)!; break;
+            case nameof(TranslateTransform): DrawnLabel.TranslateTransform = (LvcPoint)GetValue(TranslateTransformProperty)!; break;
+            case nameof(RotateTransform): DrawnLabel.RotateTransform = (float)GetValue(RotateTransformProperty)!; break;
+            case nameof(ScaleTransform): DrawnLabel.ScaleTransform = (LvcPoint)GetValue(ScaleTransformProperty)!; break;
+            case nameof(SkewTransform): DrawnLabel.SkewTransform = (LvcPoint)GetValue(SkewTransformProperty)!; break;
+            case nameof(DropShadow): DrawnLabel.DropShadow = (LvcDropShadow)GetValue(DropShadowProperty)!; break;
+            case nameof(TextSize): DrawnLabel.TextSize = (float)GetValue(TextSizeProperty)!; break;
+            case nameof(Background): DrawnLabel.Background = (LvcColor)GetValue(BackgroundProperty)!; break;
+            case nameof(Padding): DrawnLabel.Padding = (Padding)GetValue(PaddingProperty)!; break;
+            case nameof(MaxWidth): DrawnLabel.MaxWidth = (float)GetValue(MaxWidthProperty)!; break;
+            case nameof(ClippingBounds): DrawnLabel.ClippingBounds = (LvcRectangle)GetValue(ClippingBoundsProperty)!; break;
+            case nameof(VerticalAlign): DrawnLabel.VerticalAlign = (Align)GetValue(VerticalAlignProperty)!; break;
+            case nameof(HorizontalAlign): DrawnLabel.HorizontalAlign = (Align)GetValue(HorizontalAlignProperty)!; break;
             // A null Text is passed through unchanged.
-            case nameof(Text): ((BaseLabelGeometry)DrawnLabel).Text = (string?)GetValue(TextProperty)!; break;
-            case nameof(X): ((BaseLabelGeometry)DrawnLabel).X = (float)GetValue(XProperty)!; break;
-            case nameof(Y): ((BaseLabelGeometry)DrawnLabel).Y = (float)GetValue(YProperty)!; break;
-            case nameof(Paint): ((BaseLabelGeometry)DrawnLabel).Paint = (Paint?)GetValue(PaintProperty)!; break;
-            case nameof(IsValid): ((Animatable)DrawnLabel).IsValid = (bool)GetValue(IsValidProperty)!; break;
-            case nameof(RemoveOnCompleted): ((Animatable)DrawnLabel).RemoveOnCompleted = (bool)GetValue(RemoveOnCompletedProperty)!; break;
+            case nameof(Text): DrawnLabel.Text = (string?)GetValue(TextProperty)!; break;
+            case nameof(X): DrawnLabel.X = (float)GetValue(XProperty)!; break;
+            case nameof(Y): DrawnLabel.Y = (float)GetValue(YProperty)!; break;
+            case nameof(Paint): DrawnLabel.Paint = (Paint?)GetValue(PaintProperty)!; break;
+            case nameof(IsValid): DrawnLabel.IsValid = (bool)GetValue(IsValidProperty)!; break;
+            case nameof(RemoveOnCompleted): DrawnLabel.RemoveOnCompleted = (bool)GetValue(RemoveOnCompletedProperty)!; break;
             case nameof(PointerDownCommand):
                 // The handler is attached once and looks up PointerDownCommand each time it runs.
                 // Rebinding or clearing the command therefore needs no re-subscription. When the
                 // command is null, the event does nothing.
                 if (_setCommands.Contains(nameof(PointerDownCommand))) break;
                 _setCommands.Add(nameof(PointerDownCommand));
-                ((Visual)_baseType).PointerDown += (arg0, arg1) =>
+                _baseType.PointerDown += (arg0, arg1) =>
                 {
                     // The command receives the sender and the event arguments bundled into one
                     // parameter object. The same object is used for CanExecute and Execute.
@@ -230,7 +229,7 @@ public class XamlDrawnLabelVisual : Control, IChartElement, INotifyPropertyChang
                 // wrapped element's PropertyChanged and reads PropertyChangedCommand when it runs.
                 if (_setCommands.Contains(nameof(PropertyChangedCommand))) break;
                 _setCommands.Add(nameof(PropertyChangedCommand));
-                ((ChartElement)_baseType).PropertyChanged += (arg0, arg1) =>
+                _baseType.PropertyChanged += (arg0, arg1) =>
                 {
                     // The sender is typed as object here because PropertyChanged provides no
                     // narrower sender type.
