@@ -131,107 +131,105 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
         /// This member is read-only, so it is forwarded without a bindable property.
         /// </summary>
         bool ISeries.RequiresFindClosestOnPointerDown => ((ISeries)_baseType).RequiresFindClosestOnPointerDown;
-        Func<LiveChartsCore.Kernel.ChartPoint, string> ISeries.DataLabelsFormatter { get => (Func<LiveChartsCore.Kernel.ChartPoint, string>)((ISeries)_baseType).DataLabelsFormatter; set => ((ISeries)_baseType).DataLabelsFormatter = value; }
+        Func<LiveChartsCore.Kernel.ChartPoint, string> ISeries.DataLabelsFormatter { get => ((ISeries)_baseType).DataLabelsFormatter; set => ((ISeries)_baseType).DataLabelsFormatter = value; }
         /// <summary>
         /// DataFactory and VisualStates are read straight from the wrapped series. They have no
         /// bindable property, so markup cannot set them.
         /// </summary>
-        public DataFactory<TModel> DataFactory => ((Series<TModel, TVisual, TLabel>)_baseType).DataFactory;
+        public DataFactory<TModel> DataFactory => _baseType.DataFactory;
 
-        public VisualStates.VisualStatesDictionary VisualStates => ((Series<TModel, TVisual, TLabel>)_baseType).VisualStates;
+        public VisualStates.VisualStatesDictionary VisualStates => _baseType.VisualStates;
 
         ChartElement IChartElement.ChartElementSource => ((IChartElement)_baseType).ChartElementSource;
 
         /// <summary>
         /// Getters read back from the wrapped series, not from the Avalonia property, and setters
         /// only call SetValue. The wrapped series is updated in OnPropertyChanged. Setting a value
-        /// equal to the property's current value raises no change, so nothing is copied again. The
-        /// line-specific settings are declared on this CoreLineSeries base, which is why the cast
-        /// is needed.
+        /// equal to the property's current value raises no change, so nothing is copied again.
         /// </summary>
-        public double GeometrySize { get => ((CoreLineSeries<TModel, TVisual, TLabel, CubicBezierAreaGeometry, LineGeometry>)_baseType).GeometrySize; set => SetValue(GeometrySizeProperty, value); }
-        public double LineSmoothness { get => ((CoreLineSeries<TModel, TVisual, TLabel, CubicBezierAreaGeometry, LineGeometry>)_baseType).LineSmoothness; set => SetValue(LineSmoothnessProperty, value); }
-        public bool EnableNullSplitting { get => ((CoreLineSeries<TModel, TVisual, TLabel, CubicBezierAreaGeometry, LineGeometry>)_baseType).EnableNullSplitting; set => SetValue(EnableNullSplittingProperty, value); }
-        public LiveChartsCore.Painting.Paint GeometryFill { get => ((CoreLineSeries<TModel, TVisual, TLabel, CubicBezierAreaGeometry, LineGeometry>)_baseType).GeometryFill; set => SetValue(GeometryFillProperty, value); }
-        public LiveChartsCore.Painting.Paint GeometryStroke { get => ((CoreLineSeries<TModel, TVisual, TLabel, CubicBezierAreaGeometry, LineGeometry>)_baseType).GeometryStroke; set => SetValue(GeometryStrokeProperty, value); }
-        public bool ShowError { get => ((CoreLineSeries<TModel, TVisual, TLabel, CubicBezierAreaGeometry, LineGeometry>)_baseType).ShowError; set => SetValue(ShowErrorProperty, value); }
-        public LiveChartsCore.Painting.Paint ErrorPaint { get => ((CoreLineSeries<TModel, TVisual, TLabel, CubicBezierAreaGeometry, LineGeometry>)_baseType).ErrorPaint; set => SetValue(ErrorPaintProperty, value); }
-        public LiveChartsCore.Painting.Paint Stroke { get => ((StrokeAndFillCartesianSeries<TModel, TVisual, TLabel>)_baseType).Stroke; set => SetValue(StrokeProperty, value); }
-        public LiveChartsCore.Painting.Paint Fill { get => ((StrokeAndFillCartesianSeries<TModel, TVisual, TLabel>)_baseType).Fill; set => SetValue(FillProperty, value); }
-        public int ScalesXAt { get => ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).ScalesXAt; set => SetValue(ScalesXAtProperty, value); }
-        public int ScalesYAt { get => ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).ScalesYAt; set => SetValue(ScalesYAtProperty, value); }
-        public LiveChartsCore.Measure.DataLabelsPosition DataLabelsPosition { get => ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).DataLabelsPosition; set => SetValue(DataLabelsPositionProperty, value); }
-        public LiveChartsCore.Drawing.LvcPoint? DataLabelsTranslate { get => ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).DataLabelsTranslate; set => SetValue(DataLabelsTranslateProperty, value); }
-        public Func<LiveChartsCore.Kernel.ChartPoint, string> XToolTipLabelFormatter { get => (Func<LiveChartsCore.Kernel.ChartPoint, string>)((CartesianSeries<TModel, TVisual, TLabel>)_baseType).XToolTipLabelFormatter; set => SetValue(XToolTipLabelFormatterProperty, value); }
-        public Func<LiveChartsCore.Kernel.ChartPoint, string> YToolTipLabelFormatter { get => (Func<LiveChartsCore.Kernel.ChartPoint, string>)((CartesianSeries<TModel, TVisual, TLabel>)_baseType).YToolTipLabelFormatter; set => SetValue(YToolTipLabelFormatterProperty, value); }
-        public LiveChartsCore.Measure.ClipMode ClippingMode { get => ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).ClippingMode; set => SetValue(ClippingModeProperty, value); }
-        public SeriesProperties SeriesProperties { get => ((Series<TModel, TVisual, TLabel>)_baseType).SeriesProperties; set => SetValue(SeriesPropertiesProperty, value); }
-        public string SeriesName { get => ((Series<TModel, TVisual, TLabel>)_baseType).Name; set => SetValue(SeriesNameProperty, value); }
-        public object Values { get => ((Series<TModel, TVisual, TLabel>)_baseType).Values; set => SetValue(ValuesProperty, value); }
-        public double Pivot { get => ((Series<TModel, TVisual, TLabel>)_baseType).Pivot; set => SetValue(PivotProperty, value); }
-        public Func<TModel, int, LiveChartsCore.Kernel.Coordinate> Mapping { get => ((Series<TModel, TVisual, TLabel>)_baseType).Mapping; set => SetValue(MappingProperty, value); }
-        public string GeometrySvg { get => ((Series<TModel, TVisual, TLabel>)_baseType).GeometrySvg; set => SetValue(GeometrySvgProperty, value); }
-        public int ZIndex { get => ((Series<TModel, TVisual, TLabel>)_baseType).ZIndex; set => SetValue(ZIndexProperty, value); }
-        public Func<LiveChartsCore.Kernel.ChartPoint, string> DataLabelsFormatter { get => (Func<LiveChartsCore.Kernel.ChartPoint, string>)((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsFormatter; set => SetValue(DataLabelsFormatterProperty, value); }
-        public bool IsHoverable { get => ((Series<TModel, TVisual, TLabel>)_baseType).IsHoverable; set => SetValue(IsHoverableProperty, value); }
-        public bool IsVisibleAtLegend { get => ((Series<TModel, TVisual, TLabel>)_baseType).IsVisibleAtLegend; set => SetValue(IsVisibleAtLegendProperty, value); }
-        public LiveChartsCore.Drawing.LvcPoint DataPadding { get => ((Series<TModel, TVisual, TLabel>)_baseType).DataPadding; set => SetValue(DataPaddingProperty, value); }
-        public TimeSpan? AnimationsSpeed { get => ((Series<TModel, TVisual, TLabel>)_baseType).AnimationsSpeed; set => SetValue(AnimationsSpeedProperty, value); }
-        public Func<float, float> EasingFunction { get => ((Series<TModel, TVisual, TLabel>)_baseType).EasingFunction; set => SetValue(EasingFunctionProperty, value); }
-        public double MiniatureShapeSize { get => ((Series<TModel, TVisual, TLabel>)_baseType).MiniatureShapeSize; set => SetValue(MiniatureShapeSizeProperty, value); }
-        public double MiniatureStrokeThickness { get => ((Series<TModel, TVisual, TLabel>)_baseType).MiniatureStrokeThickness; set => SetValue(MiniatureStrokeThicknessProperty, value); }
-        public bool ShowDataLabels { get => ((Series<TModel, TVisual, TLabel>)_baseType).ShowDataLabels; set => SetValue(ShowDataLabelsProperty, value); }
-        public LiveChartsCore.Painting.Paint DataLabelsPaint { get => ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsPaint; set => SetValue(DataLabelsPaintProperty, value); }
-        public double DataLabelsSize { get => ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsSize; set => SetValue(DataLabelsSizeProperty, value); }
-        public double DataLabelsRotation { get => ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsRotation; set => SetValue(DataLabelsRotationProperty, value); }
-        public LiveChartsCore.Drawing.Padding DataLabelsPadding { get => ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsPadding; set => SetValue(DataLabelsPaddingProperty, value); }
-        public double DataLabelsMaxWidth { get => ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsMaxWidth; set => SetValue(DataLabelsMaxWidthProperty, value); }
-        public object Tag { get => ((ChartElement)_baseType).Tag; set => SetValue(TagProperty, value); }
-        public bool IsVisible { get => ((ChartElement)_baseType).IsVisible; set => SetValue(IsVisibleProperty, value); }
+        public double GeometrySize { get => _baseType.GeometrySize; set => SetValue(GeometrySizeProperty, value); }
+        public double LineSmoothness { get => _baseType.LineSmoothness; set => SetValue(LineSmoothnessProperty, value); }
+        public bool EnableNullSplitting { get => _baseType.EnableNullSplitting; set => SetValue(EnableNullSplittingProperty, value); }
+        public LiveChartsCore.Painting.Paint GeometryFill { get => _baseType.GeometryFill; set => SetValue(GeometryFillProperty, value); }
+        public LiveChartsCore.Painting.Paint GeometryStroke { get => _baseType.GeometryStroke; set => SetValue(GeometryStrokeProperty, value); }
+        public bool ShowError { get => _baseType.ShowError; set => SetValue(ShowErrorProperty, value); }
+        public LiveChartsCore.Painting.Paint ErrorPaint { get => _baseType.ErrorPaint; set => SetValue(ErrorPaintProperty, value); }
+        public LiveChartsCore.Painting.Paint Stroke { get => _baseType.Stroke; set => SetValue(StrokeProperty, value); }
+        public LiveChartsCore.Painting.Paint Fill { get => _baseType.Fill; set => SetValue(FillProperty, value); }
+        public int ScalesXAt { get => _baseType.ScalesXAt; set => SetValue(ScalesXAtProperty, value); }
+        public int ScalesYAt { get => _baseType.ScalesYAt; set => SetValue(ScalesYAtProperty, value); }
+        public LiveChartsCore.Measure.DataLabelsPosition DataLabelsPosition { get => _baseType.DataLabelsPosition; set => SetValue(DataLabelsPositionProperty, value); }
+        public LiveChartsCore.Drawing.LvcPoint? DataLabelsTranslate { get => _baseType.DataLabelsTranslate; set => SetValue(DataLabelsTranslateProperty, value); }
+        public Func<LiveChartsCore.Kernel.ChartPoint, string> XToolTipLabelFormatter { get => (Func<LiveChartsCore.Kernel.ChartPoint, string>)_baseType.XToolTipLabelFormatter; set => SetValue(XToolTipLabelFormatterProperty, value); }
+        public Func<LiveChartsCore.Kernel.ChartPoint, string> YToolTipLabelFormatter { get => (Func<LiveChartsCore.Kernel.ChartPoint, string>)_baseType.YToolTipLabelFormatter; set => SetValue(YToolTipLabelFormatterProperty, value); }
+        public LiveChartsCore.Measure.ClipMode ClippingMode { get => _baseType.ClippingMode; set => SetValue(ClippingModeProperty, value); }
+        public SeriesProperties SeriesProperties { get => _baseType.SeriesProperties; set => SetValue(SeriesPropertiesProperty, value); }
+        public string SeriesName { get => _baseType.Name; set => SetValue(SeriesNameProperty, value); }
+        public object Values { get => _baseType.Values; set => SetValue(ValuesProperty, value); }
+        public double Pivot { get => _baseType.Pivot; set => SetValue(PivotProperty, value); }
+        public Func<TModel, int, LiveChartsCore.Kernel.Coordinate> Mapping { get => _baseType.Mapping; set => SetValue(MappingProperty, value); }
+        public string GeometrySvg { get => _baseType.GeometrySvg; set => SetValue(GeometrySvgProperty, value); }
+        public int ZIndex { get => _baseType.ZIndex; set => SetValue(ZIndexProperty, value); }
+        public Func<LiveChartsCore.Kernel.ChartPoint, string> DataLabelsFormatter { get => (Func<LiveChartsCore.Kernel.ChartPoint, string>)_baseType.DataLabelsFormatter; set => SetValue(DataLabelsFormatterProperty, value); }
+        public bool IsHoverable { get => _baseType.IsHoverable; set => SetValue(IsHoverableProperty, value); }
+        public bool IsVisibleAtLegend { get => _baseType.IsVisibleAtLegend; set => SetValue(IsVisibleAtLegendProperty, value); }
+        public LiveChartsCore.Drawing.LvcPoint DataPadding { get => _baseType.DataPadding; set => SetValue(DataPaddingProperty, value); }
+        public TimeSpan? AnimationsSpeed { get => _baseType.AnimationsSpeed; set => SetValue(AnimationsSpeedProperty, value); }
+        public Func<float, float> EasingFunction { get => _baseType.EasingFunction; set => SetValue(EasingFunctionProperty, value); }
+        public double MiniatureShapeSize { get => _baseType.MiniatureShapeSize; set => SetValue(MiniatureShapeSizeProperty, value); }
+        public double MiniatureStrokeThickness { get => _baseType.MiniatureStrokeThickness; set => SetValue(MiniatureStrokeThicknessProperty, value); }
+        public bool ShowDataLabels { get => _baseType.ShowDataLabels; set => SetValue(ShowDataLabelsProperty, value); }
+        public LiveChartsCore.Painting.Paint DataLabelsPaint { get => _baseType.DataLabelsPaint; set => SetValue(DataLabelsPaintProperty, value); }
+        public double DataLabelsSize { get => _baseType.DataLabelsSize; set => SetValue(DataLabelsSizeProperty, value); }
+        public double DataLabelsRotation { get => _baseType.DataLabelsRotation; set => SetValue(DataLabelsRotationProperty, value); }
+        public LiveChartsCore.Drawing.Padding DataLabelsPadding { get => _baseType.DataLabelsPadding; set => SetValue(DataLabelsPaddingProperty, value); }
+        public double DataLabelsMaxWidth { get => _baseType.DataLabelsMaxWidth; set => SetValue(DataLabelsMaxWidthProperty, value); }
+        public object Tag { get => _baseType.Tag; set => SetValue(TagProperty, value); }
+        public bool IsVisible { get => _baseType.IsVisible; set => SetValue(IsVisibleProperty, value); }
         /// <summary>
         /// Add and remove pass the same delegate to the wrapped series, so removing a handler
         /// detaches exactly the one that was added. A handler added here and the matching command
         /// handler both run from the same wrapped event.
         /// </summary>
-        public event Action<ChartPoint<TModel,TVisual,TLabel>> PointMeasured { add => ((Series<TModel,TVisual,TLabel>)_baseType).PointMeasured += value; remove => ((Series<TModel,TVisual,TLabel>)_baseType).PointMeasured -= value; }
+        public event Action<ChartPoint<TModel,TVisual,TLabel>> PointMeasured { add => _baseType.PointMeasured += value; remove => _baseType.PointMeasured -= value; }
         /// <summary>
         /// Command getters read the Avalonia property, because the wrapped series has no member to
         /// read back.
         /// </summary>
         public ICommand PointMeasuredCommand { get => (ICommand)GetValue(PointMeasuredCommandProperty); set => SetValue(PointMeasuredCommandProperty, value); }
-        public event Action<ChartPoint<TModel,TVisual,TLabel>> PointCreated { add => ((Series<TModel,TVisual,TLabel>)_baseType).PointCreated += value; remove => ((Series<TModel,TVisual,TLabel>)_baseType).PointCreated -= value; }
+        public event Action<ChartPoint<TModel,TVisual,TLabel>> PointCreated { add => _baseType.PointCreated += value; remove => _baseType.PointCreated -= value; }
         public ICommand PointCreatedCommand { get => (ICommand)GetValue(PointCreatedCommandProperty); set => SetValue(PointCreatedCommandProperty, value); }
-        public event ChartPointsHandler<TModel,TVisual,TLabel> DataPointerDown { add => ((Series<TModel,TVisual,TLabel>)_baseType).DataPointerDown += value; remove => ((Series<TModel,TVisual,TLabel>)_baseType).DataPointerDown -= value; }
+        public event ChartPointsHandler<TModel,TVisual,TLabel> DataPointerDown { add => _baseType.DataPointerDown += value; remove => _baseType.DataPointerDown -= value; }
         public ICommand DataPointerDownCommand { get => (ICommand)GetValue(DataPointerDownCommandProperty); set => SetValue(DataPointerDownCommandProperty, value); }
-        public event ChartPointHandler<TModel,TVisual,TLabel> ChartPointPointerHover { add => ((Series<TModel,TVisual,TLabel>)_baseType).ChartPointPointerHover += value; remove => ((Series<TModel,TVisual,TLabel>)_baseType).ChartPointPointerHover -= value; }
+        public event ChartPointHandler<TModel,TVisual,TLabel> ChartPointPointerHover { add => _baseType.ChartPointPointerHover += value; remove => _baseType.ChartPointPointerHover -= value; }
         public ICommand ChartPointPointerHoverCommand { get => (ICommand)GetValue(ChartPointPointerHoverCommandProperty); set => SetValue(ChartPointPointerHoverCommandProperty, value); }
-        public event ChartPointHandler<TModel,TVisual,TLabel> ChartPointPointerHoverLost { add => ((Series<TModel,TVisual,TLabel>)_baseType).ChartPointPointerHoverLost += value; remove => ((Series<TModel,TVisual,TLabel>)_baseType).ChartPointPointerHoverLost -= value; }
+        public event ChartPointHandler<TModel,TVisual,TLabel> ChartPointPointerHoverLost { add => _baseType.ChartPointPointerHoverLost += value; remove => _baseType.ChartPointPointerHoverLost -= value; }
         public ICommand ChartPointPointerHoverLostCommand { get => (ICommand)GetValue(ChartPointPointerHoverLostCommandProperty); set => SetValue(ChartPointPointerHoverLostCommandProperty, value); }
-        public event ChartPointHandler<TModel,TVisual,TLabel> ChartPointPointerDown { add => ((Series<TModel,TVisual,TLabel>)_baseType).ChartPointPointerDown += value; remove => ((Series<TModel,TVisual,TLabel>)_baseType).ChartPointPointerDown -= value; }
+        public event ChartPointHandler<TModel,TVisual,TLabel> ChartPointPointerDown { add => _baseType.ChartPointPointerDown += value; remove => _baseType.ChartPointPointerDown -= value; }
         public ICommand ChartPointPointerDownCommand { get => (ICommand)GetValue(ChartPointPointerDownCommandProperty); set => SetValue(ChartPointPointerDownCommandProperty, value); }
         /// <summary>
         /// Subscribers attach to the wrapped series' event, so they hear that series' own property
         /// changes. Avalonia property changes on this element arrive through OnPropertyChanged
         /// instead.
         /// </summary>
-        public event PropertyChangedEventHandler PropertyChanged { add => ((ChartElement)_baseType).PropertyChanged += value; remove => ((ChartElement)_baseType).PropertyChanged -= value; }
+        public event PropertyChangedEventHandler PropertyChanged { add => _baseType.PropertyChanged += value; remove => _baseType.PropertyChanged -= value; }
         public ICommand PropertyChangedCommand { get => (ICommand)GetValue(PropertyChangedCommandProperty); set => SetValue(PropertyChangedCommandProperty, value); }
         /// <summary>
         /// These methods forward unchanged, so the chart can drive this element exactly as it would
         /// the wrapped series.
         /// </summary>
-        public void Invalidate(Chart chart) => ((ChartElement)_baseType).Invalidate(chart);
-        public IDrawnElement GetMiniatureGeometry(ChartPoint point) => ((Series<TModel, TVisual, TLabel>)_baseType).GetMiniatureGeometry(point);
-        public void SoftDeleteOrDispose(IChartView chart) => ((Series<TModel, TVisual, TLabel>)_baseType).SoftDeleteOrDispose(chart);
-        public void RemoveFromUI(Chart chart) => ((ChartElement)_baseType).RemoveFromUI(chart);
-        public SeriesBounds GetBounds(LiveChartsCore.Chart chart, ICartesianAxis secondaryAxis, ICartesianAxis primaryAxis) => ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).GetBounds(chart, secondaryAxis, primaryAxis);
-        public string GetPrimaryToolTipText(ChartPoint point) => ((Series<TModel, TVisual, TLabel>)_baseType).GetPrimaryToolTipText(point);
-        public string GetSecondaryToolTipText(ChartPoint point) => ((Series<TModel, TVisual, TLabel>)_baseType).GetSecondaryToolTipText(point);
-        public int GetStackGroup() => ((Series<TModel, TVisual, TLabel>)_baseType).GetStackGroup();
-        public void RestartAnimations() => ((Series<TModel, TVisual, TLabel>)_baseType).RestartAnimations();
-        public string GetDataLabelText(ChartPoint point) => ((Series<TModel, TVisual, TLabel>)_baseType).GetDataLabelText(point);
-        public ChartPoint<TModel, TVisual, TLabel> ConvertToTypedChartPoint(ChartPoint point) => ((Series<TModel, TVisual, TLabel>)_baseType).ConvertToTypedChartPoint(point);
-        public void RemoveOldPaints(IChartView chart) => ((ChartElement)_baseType).RemoveOldPaints(chart);
+        public void Invalidate(Chart chart) => _baseType.Invalidate(chart);
+        public IDrawnElement GetMiniatureGeometry(ChartPoint point) => _baseType.GetMiniatureGeometry(point);
+        public void SoftDeleteOrDispose(IChartView chart) => _baseType.SoftDeleteOrDispose(chart);
+        public void RemoveFromUI(Chart chart) => _baseType.RemoveFromUI(chart);
+        public SeriesBounds GetBounds(LiveChartsCore.Chart chart, ICartesianAxis secondaryAxis, ICartesianAxis primaryAxis) => _baseType.GetBounds(chart, secondaryAxis, primaryAxis);
+        public string GetPrimaryToolTipText(ChartPoint point) => _baseType.GetPrimaryToolTipText(point);
+        public string GetSecondaryToolTipText(ChartPoint point) => _baseType.GetSecondaryToolTipText(point);
+        public int GetStackGroup() => _baseType.GetStackGroup();
+        public void RestartAnimations() => _baseType.RestartAnimations();
+        public string GetDataLabelText(ChartPoint point) => _baseType.GetDataLabelText(point);
+        public ChartPoint<TModel, TVisual, TLabel> ConvertToTypedChartPoint(ChartPoint point) => _baseType.ConvertToTypedChartPoint(point);
+        public void RemoveOldPaints(IChartView chart) => _baseType.RemoveOldPaints(chart);
         IEnumerable<ChartPoint> ISeries.Fetch(Chart chart) => ((ISeries)_baseType).Fetch(chart);
         IEnumerable<ChartPoint> ISeries.FindHitPoints(Chart chart, LvcPoint pointerPosition, FindingStrategy strategy, FindPointFor findPointFor) => ((ISeries)_baseType).FindHitPoints(chart, pointerPosition, strategy, findPointFor);
         void ISeries.OnPointerEnter(ChartPoint point) => ((ISeries)_baseType).OnPointerEnter(point);
@@ -258,64 +256,64 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
             switch (propertyName)
             {
                 // Each case copies the current Avalonia value into the matching member of the
-                // wrapped series, through the base type that declares that member.
+                // wrapped series.
                 case nameof(GeometrySize):
-                    ((CoreLineSeries<TModel, TVisual, TLabel, CubicBezierAreaGeometry, LineGeometry>)_baseType).GeometrySize = (double)GetValue(GeometrySizeProperty);
+                    _baseType.GeometrySize = (double)GetValue(GeometrySizeProperty);
                     break;
                 case nameof(LineSmoothness):
-                    ((CoreLineSeries<TModel, TVisual, TLabel, CubicBezierAreaGeometry, LineGeometry>)_baseType).LineSmoothness = (double)GetValue(LineSmoothnessProperty);
+                    _baseType.LineSmoothness = (double)GetValue(LineSmoothnessProperty);
                     break;
                 case nameof(EnableNullSplitting):
-                    ((CoreLineSeries<TModel, TVisual, TLabel, CubicBezierAreaGeometry, LineGeometry>)_baseType).EnableNullSplitting = (bool)GetValue(EnableNullSplittingProperty);
+                    _baseType.EnableNullSplitting = (bool)GetValue(EnableNullSplittingProperty);
                     break;
                 case nameof(GeometryFill):
-                    ((CoreLineSeries<TModel, TVisual, TLabel, CubicBezierAreaGeometry, LineGeometry>)_baseType).GeometryFill = (LiveChartsCore.Painting.Paint)GetValue(GeometryFillProperty);
+                    _baseType.GeometryFill = (LiveChartsCore.Painting.Paint)GetValue(GeometryFillProperty);
                     break;
                 case nameof(GeometryStroke):
-                    ((CoreLineSeries<TModel, TVisual, TLabel, CubicBezierAreaGeometry, LineGeometry>)_baseType).GeometryStroke = (LiveChartsCore.Painting.Paint)GetValue(GeometryStrokeProperty);
+                    _baseType.GeometryStroke = (LiveChartsCore.Painting.Paint)GetValue(GeometryStrokeProperty);
                     break;
                 case nameof(ShowError):
-                    ((CoreLineSeries<TModel, TVisual, TLabel, CubicBezierAreaGeometry, LineGeometry>)_baseType).ShowError = (bool)GetValue(ShowErrorProperty);
+                    _baseType.ShowError = (bool)GetValue(ShowErrorProperty);
                     break;
                 case nameof(ErrorPaint):
-                    ((CoreLineSeries<TModel, TVisual, TLabel, CubicBezierAreaGeometry, LineGeometry>)_baseType).ErrorPaint = (LiveChartsCore.Painting.Paint)GetValue(ErrorPaintProperty);
+                    _baseType.ErrorPaint = (LiveChartsCore.Painting.Paint)GetValue(ErrorPaintProperty);
                     break;
                 case nameof(Stroke):
-                    ((StrokeAndFillCartesianSeries<TModel, TVisual, TLabel>)_baseType).Stroke = (LiveChartsCore.Painting.Paint)GetValue(StrokeProperty);
+                    _baseType.Stroke = (LiveChartsCore.Painting.Paint)GetValue(StrokeProperty);
                     break;
                 case nameof(Fill):
-                    ((StrokeAndFillCartesianSeries<TModel, TVisual, TLabel>)_baseType).Fill = (LiveChartsCore.Painting.Paint)GetValue(FillProperty);
+                    _baseType.Fill = (LiveChartsCore.Painting.Paint)GetValue(FillProperty);
                     break;
                 case nameof(ScalesXAt):
-                    ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).ScalesXAt = (int)GetValue(ScalesXAtProperty);
+                    _baseType.ScalesXAt = (int)GetValue(ScalesXAtProperty);
                     break;
                 case nameof(ScalesYAt):
-                    ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).ScalesYAt = (int)GetValue(ScalesYAtProperty);
+                    _baseType.ScalesYAt = (int)GetValue(ScalesYAtProperty);
                     break;
                 case nameof(DataLabelsPosition):
-                    ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).DataLabelsPosition = (LiveChartsCore.Measure.DataLabelsPosition)GetValue(DataLabelsPositionProperty);
+                    _baseType.DataLabelsPosition = (LiveChartsCore.Measure.DataLabelsPosition)GetValue(DataLabelsPositionProperty);
                     break;
                 case nameof(DataLabelsTranslate):
-                    ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).DataLabelsTranslate = (LiveChartsCore.Drawing.LvcPoint?)GetValue(DataLabelsTranslateProperty);
+                    _baseType.DataLabelsTranslate = (LiveChartsCore.Drawing.LvcPoint?)GetValue(DataLabelsTranslateProperty);
                     break;
-                // Casting through object moves the delegate conversion to run time. Null passes
+                // The cast from object is checked at run time. Null passes
                 // through as null. A delegate whose type cannot be converted to the typed
                 // formatter throws InvalidCastException here, inside the property-change
                 // notification.
                 case nameof(XToolTipLabelFormatter):
-                    ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).XToolTipLabelFormatter = (Func<ChartPoint<TModel,TVisual,TLabel>, string>)(object)GetValue(XToolTipLabelFormatterProperty);
+                    _baseType.XToolTipLabelFormatter = (Func<ChartPoint<TModel,TVisual,TLabel>, string>)GetValue(XToolTipLabelFormatterProperty);
                     break;
                 case nameof(YToolTipLabelFormatter):
-                    ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).YToolTipLabelFormatter = (Func<ChartPoint<TModel,TVisual,TLabel>, string>)(object)GetValue(YToolTipLabelFormatterProperty);
+                    _baseType.YToolTipLabelFormatter = (Func<ChartPoint<TModel,TVisual,TLabel>, string>)GetValue(YToolTipLabelFormatterProperty);
                     break;
                 case nameof(ClippingMode):
-                    ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).ClippingMode = (LiveChartsCore.Measure.ClipMode)GetValue(ClippingModeProperty);
+                    _baseType.ClippingMode = (LiveChartsCore.Measure.ClipMode)GetValue(ClippingModeProperty);
                     break;
                 case nameof(SeriesProperties):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).SeriesProperties = (SeriesProperties)GetValue(SeriesPropertiesProperty);
+                    _baseType.SeriesProperties = (SeriesProperties)GetValue(SeriesPropertiesProperty);
                     break;
                 case nameof(SeriesName):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).Name = (string)GetValue(SeriesNameProperty);
+                    _baseType.Name = (string)GetValue(SeriesNameProperty);
                     break;
                 case nameof(Values):
                     // Values is the only setting that is not assigned directly. The raw bound
@@ -323,71 +321,71 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
                     ValuesMap(GetValue(ValuesProperty));
                     break;
                 case nameof(Pivot):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).Pivot = (double)GetValue(PivotProperty);
+                    _baseType.Pivot = (double)GetValue(PivotProperty);
                     break;
                 case nameof(Mapping):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).Mapping = (Func<TModel, int, LiveChartsCore.Kernel.Coordinate>)(object)GetValue(MappingProperty);
+                    _baseType.Mapping = (Func<TModel, int, LiveChartsCore.Kernel.Coordinate>)GetValue(MappingProperty);
                     break;
                 case nameof(GeometrySvg):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).GeometrySvg = (string)GetValue(GeometrySvgProperty);
+                    _baseType.GeometrySvg = (string)GetValue(GeometrySvgProperty);
                     break;
                 case nameof(ZIndex):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).ZIndex = (int)GetValue(ZIndexProperty);
+                    _baseType.ZIndex = (int)GetValue(ZIndexProperty);
                     break;
                 case nameof(DataLabelsFormatter):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsFormatter = (Func<ChartPoint<TModel,TVisual,TLabel>, string>)(object)GetValue(DataLabelsFormatterProperty);
+                    _baseType.DataLabelsFormatter = (Func<ChartPoint<TModel,TVisual,TLabel>, string>)GetValue(DataLabelsFormatterProperty);
                     break;
                 case nameof(IsHoverable):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).IsHoverable = (bool)GetValue(IsHoverableProperty);
+                    _baseType.IsHoverable = (bool)GetValue(IsHoverableProperty);
                     break;
                 case nameof(IsVisibleAtLegend):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).IsVisibleAtLegend = (bool)GetValue(IsVisibleAtLegendProperty);
+                    _baseType.IsVisibleAtLegend = (bool)GetValue(IsVisibleAtLegendProperty);
                     break;
                 case nameof(DataPadding):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).DataPadding = (LiveChartsCore.Drawing.LvcPoint)GetValue(DataPaddingProperty);
+                    _baseType.DataPadding = (LiveChartsCore.Drawing.LvcPoint)GetValue(DataPaddingProperty);
                     break;
                 case nameof(AnimationsSpeed):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).AnimationsSpeed = (TimeSpan?)GetValue(AnimationsSpeedProperty);
+                    _baseType.AnimationsSpeed = (TimeSpan?)GetValue(AnimationsSpeedProperty);
                     break;
                 case nameof(EasingFunction):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).EasingFunction = (Func<float, float>)GetValue(EasingFunctionProperty);
+                    _baseType.EasingFunction = (Func<float, float>)GetValue(EasingFunctionProperty);
                     break;
                 case nameof(MiniatureShapeSize):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).MiniatureShapeSize = (double)GetValue(MiniatureShapeSizeProperty);
+                    _baseType.MiniatureShapeSize = (double)GetValue(MiniatureShapeSizeProperty);
                     break;
                 case nameof(MiniatureStrokeThickness):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).MiniatureStrokeThickness = (double)GetValue(MiniatureStrokeThicknessProperty);
+                    _baseType.MiniatureStrokeThickness = (double)GetValue(MiniatureStrokeThicknessProperty);
                     break;
                 case nameof(ShowDataLabels):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).ShowDataLabels = (bool)GetValue(ShowDataLabelsProperty);
+                    _baseType.ShowDataLabels = (bool)GetValue(ShowDataLabelsProperty);
                     break;
                 case nameof(DataLabelsPaint):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsPaint = (LiveChartsCore.Painting.Paint)GetValue(DataLabelsPaintProperty);
+                    _baseType.DataLabelsPaint = (LiveChartsCore.Painting.Paint)GetValue(DataLabelsPaintProperty);
                     break;
                 case nameof(DataLabelsSize):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsSize = (double)GetValue(DataLabelsSizeProperty);
+                    _baseType.DataLabelsSize = (double)GetValue(DataLabelsSizeProperty);
                     break;
                 case nameof(DataLabelsRotation):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsRotation = (double)GetValue(DataLabelsRotationProperty);
+                    _baseType.DataLabelsRotation = (double)GetValue(DataLabelsRotationProperty);
                     break;
                 case nameof(DataLabelsPadding):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsPadding = (LiveChartsCore.Drawing.Padding)GetValue(DataLabelsPaddingProperty);
+                    _baseType.DataLabelsPadding = (LiveChartsCore.Drawing.Padding)GetValue(DataLabelsPaddingProperty);
                     break;
                 case nameof(DataLabelsMaxWidth):
-                    ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsMaxWidth = (double)GetValue(DataLabelsMaxWidthProperty);
+                    _baseType.DataLabelsMaxWidth = (double)GetValue(DataLabelsMaxWidthProperty);
                     break;
                 case nameof(Tag):
-                    ((ChartElement)_baseType).Tag = (object)GetValue(TagProperty);
+                    _baseType.Tag = GetValue(TagProperty);
                     break;
                 case nameof(IsVisible):
-                    ((ChartElement)_baseType).IsVisible = (bool)GetValue(IsVisibleProperty);
+                    _baseType.IsVisible = (bool)GetValue(IsVisibleProperty);
                     break;
                 case nameof(PointMeasuredCommand):
                     // The first change of this command property attaches one handler. Later
                     // changes, including setting the command to null and back, only swap the
                     // command that handler reads.
                     if (_setCommands.Contains(nameof(PointMeasuredCommand))) break; _setCommands.Add(nameof(PointMeasuredCommand));
-                    ((Series<TModel,TVisual,TLabel>)_baseType).PointMeasured += p =>
+                    _baseType.PointMeasured += p =>
                     {
                         // The command may be cleared after the handler is attached. A null command
                         // turns the event into a no-op.
@@ -402,7 +400,7 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
                     break;
                 case nameof(PointCreatedCommand):
                     if (_setCommands.Contains(nameof(PointCreatedCommand))) break; _setCommands.Add(nameof(PointCreatedCommand));
-                    ((Series<TModel,TVisual,TLabel>)_baseType).PointCreated += p =>
+                    _baseType.PointCreated += p =>
                     {
                         if (PointCreatedCommand is null) return;
                         var param = p;
@@ -412,7 +410,7 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
                     break;
                 case nameof(DataPointerDownCommand):
                     if (_setCommands.Contains(nameof(DataPointerDownCommand))) break; _setCommands.Add(nameof(DataPointerDownCommand));
-                    ((Series<TModel,TVisual,TLabel>)_baseType).DataPointerDown += (p, points) =>
+                    _baseType.DataPointerDown += (p, points) =>
                     {
                         if (DataPointerDownCommand is null) return;
                         // Pointer commands receive one value built from both handler arguments.
@@ -424,7 +422,7 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
                     break;
                 case nameof(ChartPointPointerHoverCommand):
                     if (_setCommands.Contains(nameof(ChartPointPointerHoverCommand))) break; _setCommands.Add(nameof(ChartPointPointerHoverCommand));
-                    ((Series<TModel,TVisual,TLabel>)_baseType).ChartPointPointerHover += (p, point) =>
+                    _baseType.ChartPointPointerHover += (p, point) =>
                     {
                         if (ChartPointPointerHoverCommand is null) return;
                         var param = LiveChartsCore.Generators.CommandParameters.Create(p, point);
@@ -434,7 +432,7 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
                     break;
                 case nameof(ChartPointPointerHoverLostCommand):
                     if (_setCommands.Contains(nameof(ChartPointPointerHoverLostCommand))) break; _setCommands.Add(nameof(ChartPointPointerHoverLostCommand));
-                    ((Series<TModel,TVisual,TLabel>)_baseType).ChartPointPointerHoverLost += (p, point) =>
+                    _baseType.ChartPointPointerHoverLost += (p, point) =>
                     {
                         if (ChartPointPointerHoverLostCommand is null) return;
                         var param = LiveChartsCore.Generators.CommandParameters.Create(p, point);
@@ -444,7 +442,7 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
                     break;
                 case nameof(ChartPointPointerDownCommand):
                     if (_setCommands.Contains(nameof(ChartPointPointerDownCommand))) break; _setCommands.Add(nameof(ChartPointPointerDownCommand));
-                    ((Series<TModel,TVisual,TLabel>)_baseType).ChartPointPointerDown += (p, point) =>
+                    _baseType.ChartPointPointerDown += (p, point) =>
                     {
                         if (ChartPointPointerDownCommand is null) return;
                         var param = LiveChartsCore.Generators.CommandParameters.Create(p, point);
@@ -457,7 +455,7 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
                     if (!_setCommands.Contains(nameof(PropertyChangedCommand)))
                     {
                         _setCommands.Add(nameof(PropertyChangedCommand));
-                        ((ChartElement)_baseType).PropertyChanged += (s, e) =>
+                        _baseType.PropertyChanged += (s, e) =>
                         {
                             if (PropertyChangedCommand is null) return;
                             // The parameter is built from the wrapped series' sender and event
