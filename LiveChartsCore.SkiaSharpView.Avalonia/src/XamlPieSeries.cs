@@ -553,7 +553,7 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
     /// <inheritdoc/>
     public void Invalidate(LiveChartsCore.Chart chart)
     {
-        ((LiveChartsCore.Kernel.ChartElement)_baseType).Invalidate(chart);
+        _baseType.Invalidate(chart);
     }
 
     /// <summary>
@@ -561,11 +561,7 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
     /// </summary>
     public LiveChartsCore.Measure.DimensionalBounds GetBounds(LiveChartsCore.Chart chart)
     {
-        // The cast names the base class that declares the pie-specific members. Its fourth type
-        // argument, CircleGeometry, must match the base class of PieSeries<TModel, TVisual,
-        // TLabel>. Every CorePieSeries cast in this class repeats it, so all of them change
-        // together.
-        return ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).GetBounds(chart);
+        return _baseType.GetBounds(chart);
     }
 
     /// <inheritdoc cref="LiveChartsCore.CorePieSeries{TModel, TVisualElement, TSeries, TLabel}.Stroke"/>
@@ -573,105 +569,105 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
     {
         // SetValue raises OnPropertyChanged before it returns, so this getter sees a new value as
         // soon as the setter completes. The same holds for every getter that reads _baseType.
-        get { return ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).Stroke;}
+        get { return _baseType.Stroke;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.StrokeProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.CorePieSeries{TModel, TVisualElement, TSeries, TLabel}.Fill"/>
     public LiveChartsCore.Painting.Paint? Fill
     {
-        get { return ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).Fill;}
+        get { return _baseType.Fill;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.FillProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.CorePieSeries{TModel, TVisualElement, TSeries, TLabel}.Pushout"/>
     public double Pushout
     {
-        get { return ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).Pushout;}
+        get { return _baseType.Pushout;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.PushoutProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.CorePieSeries{TModel, TVisualElement, TSeries, TLabel}.InnerRadius"/>
     public double InnerRadius
     {
-        get { return ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).InnerRadius;}
+        get { return _baseType.InnerRadius;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.InnerRadiusProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.CorePieSeries{TModel, TVisualElement, TSeries, TLabel}.OuterRadiusOffset"/>
     public double OuterRadiusOffset
     {
-        get { return ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).OuterRadiusOffset;}
+        get { return _baseType.OuterRadiusOffset;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.OuterRadiusOffsetProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.CorePieSeries{TModel, TVisualElement, TSeries, TLabel}.HoverPushout"/>
     public double HoverPushout
     {
-        get { return ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).HoverPushout;}
+        get { return _baseType.HoverPushout;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.HoverPushoutProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.CorePieSeries{TModel, TVisualElement, TSeries, TLabel}.RelativeInnerRadius"/>
     public double RelativeInnerRadius
     {
-        get { return ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).RelativeInnerRadius;}
+        get { return _baseType.RelativeInnerRadius;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.RelativeInnerRadiusProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.CorePieSeries{TModel, TVisualElement, TSeries, TLabel}.RelativeOuterRadius"/>
     public double RelativeOuterRadius
     {
-        get { return ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).RelativeOuterRadius;}
+        get { return _baseType.RelativeOuterRadius;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.RelativeOuterRadiusProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.CorePieSeries{TModel, TVisualElement, TSeries, TLabel}.MaxRadialColumnWidth"/>
     public double MaxRadialColumnWidth
     {
-        get { return ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).MaxRadialColumnWidth;}
+        get { return _baseType.MaxRadialColumnWidth;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.MaxRadialColumnWidthProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.CorePieSeries{TModel, TVisualElement, TSeries, TLabel}.RadialAlign"/>
     public LiveChartsCore.Measure.RadialAlignment RadialAlign
     {
-        get { return ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).RadialAlign;}
+        get { return _baseType.RadialAlign;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.RadialAlignProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.CorePieSeries{TModel, TVisualElement, TSeries, TLabel}.CornerRadius"/>
     public double CornerRadius
     {
-        get { return ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).CornerRadius;}
+        get { return _baseType.CornerRadius;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.CornerRadiusProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.CorePieSeries{TModel, TVisualElement, TSeries, TLabel}.InvertedCornerRadius"/>
     public bool InvertedCornerRadius
     {
-        get { return ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).InvertedCornerRadius;}
+        get { return _baseType.InvertedCornerRadius;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.InvertedCornerRadiusProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.CorePieSeries{TModel, TVisualElement, TSeries, TLabel}.IsFillSeries"/>
     public bool IsFillSeries
     {
-        get { return ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).IsFillSeries;}
+        get { return _baseType.IsFillSeries;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.IsFillSeriesProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.CorePieSeries{TModel, TVisualElement, TSeries, TLabel}.IsRelativeToMinValue"/>
     public bool IsRelativeToMinValue
     {
-        get { return ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).IsRelativeToMinValue;}
+        get { return _baseType.IsRelativeToMinValue;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.IsRelativeToMinValueProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.CorePieSeries{TModel, TVisualElement, TSeries, TLabel}.DataLabelsPosition"/>
     public LiveChartsCore.Measure.PolarLabelsPosition DataLabelsPosition
     {
-        get { return ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).DataLabelsPosition;}
+        get { return _baseType.DataLabelsPosition;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsPositionProperty, value); }
     }
 
@@ -681,7 +677,7 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
         // The delegate read here is normally the one handed to the core series in
         // MapChangeToBaseType, so the cast back to Func<ChartPoint, string> restores its own
         // runtime type. A null passes through as null.
-        get { return (System.Func<LiveChartsCore.Kernel.ChartPoint, string>)((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).ToolTipLabelFormatter;}
+        get { return (System.Func<LiveChartsCore.Kernel.ChartPoint, string>)_baseType.ToolTipLabelFormatter;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.ToolTipLabelFormatterProperty, value); }
     }
 
@@ -699,68 +695,68 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.SeriesProperties"/>
     public LiveChartsCore.Kernel.SeriesProperties SeriesProperties
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).SeriesProperties;}
+        get { return _baseType.SeriesProperties;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.SeriesPropertiesProperty, value); }
     }
 
     /// <inheritdoc/>
     public LiveChartsCore.Drawing.IDrawnElement GetMiniatureGeometry(LiveChartsCore.Kernel.ChartPoint point)
     {
-        return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).GetMiniatureGeometry(point);
+        return _baseType.GetMiniatureGeometry(point);
     }
 
     /// <inheritdoc/>
     public string? GetPrimaryToolTipText(LiveChartsCore.Kernel.ChartPoint point)
     {
-        return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).GetPrimaryToolTipText(point);
+        return _baseType.GetPrimaryToolTipText(point);
     }
 
     /// <inheritdoc/>
     public string? GetSecondaryToolTipText(LiveChartsCore.Kernel.ChartPoint point)
     {
-        return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).GetSecondaryToolTipText(point);
+        return _baseType.GetSecondaryToolTipText(point);
     }
 
     /// <inheritdoc/>
     public int GetStackGroup()
     {
-        return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).GetStackGroup();
+        return _baseType.GetStackGroup();
     }
 
     /// <inheritdoc/>
     public void SoftDeleteOrDispose(LiveChartsCore.Kernel.Sketches.IChartView chart)
     {
-        ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).SoftDeleteOrDispose(chart);
+        _baseType.SoftDeleteOrDispose(chart);
     }
 
     /// <inheritdoc/>
     public void RestartAnimations()
     {
-        ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).RestartAnimations();
+        _baseType.RestartAnimations();
     }
 
     /// <inheritdoc/>
     public string? GetDataLabelText(LiveChartsCore.Kernel.ChartPoint point)
     {
-        return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).GetDataLabelText(point);
+        return _baseType.GetDataLabelText(point);
     }
 
     /// <inheritdoc/>
     public void RemoveFromUI(LiveChartsCore.Chart chart)
     {
-        ((LiveChartsCore.Kernel.ChartElement)_baseType).RemoveFromUI(chart);
+        _baseType.RemoveFromUI(chart);
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.ConvertToTypedChartPoint(LiveChartsCore.Kernel.ChartPoint)"/>
     public LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel>? ConvertToTypedChartPoint(LiveChartsCore.Kernel.ChartPoint point)
     {
-        return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).ConvertToTypedChartPoint(point);
+        return _baseType.ConvertToTypedChartPoint(point);
     }
 
     /// <inheritdoc/>
     public void RemoveOldPaints(LiveChartsCore.Kernel.Sketches.IChartView chart)
     {
-        ((LiveChartsCore.Kernel.ChartElement)_baseType).RemoveOldPaints(chart);
+        _baseType.RemoveOldPaints(chart);
     }
 
     /// <summary>
@@ -774,7 +770,7 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.DataFactory"/>
     public LiveChartsCore.Kernel.Providers.DataFactory<TModel> DataFactory
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).DataFactory;}
+        get { return _baseType.DataFactory;}
     }
 
     /// <summary>
@@ -810,42 +806,42 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.Name"/>
     public string? SeriesName
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).Name;}
+        get { return _baseType.Name;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.SeriesNameProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.Values"/>
     public object? Values
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).Values;}
+        get { return _baseType.Values;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.ValuesProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.Pivot"/>
     public double Pivot
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).Pivot;}
+        get { return _baseType.Pivot;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.PivotProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.Mapping"/>
     public global::System.Func<TModel, int, LiveChartsCore.Kernel.Coordinate>? Mapping
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).Mapping;}
+        get { return _baseType.Mapping;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.MappingProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.GeometrySvg"/>
     public string? GeometrySvg
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).GeometrySvg;}
+        get { return _baseType.GeometrySvg;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.GeometrySvgProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.ZIndex"/>
     public int ZIndex
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).ZIndex;}
+        get { return _baseType.ZIndex;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.ZIndexProperty, value); }
     }
 
@@ -864,42 +860,42 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
         // The same round trip as ToolTipLabelFormatter: the delegate comes from the
         // DataLabelsFormatter case of MapChangeToBaseType and is cast back to the type it was
         // stored with.
-        get { return (System.Func<LiveChartsCore.Kernel.ChartPoint, string>)((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).DataLabelsFormatter;}
+        get { return (System.Func<LiveChartsCore.Kernel.ChartPoint, string>)_baseType.DataLabelsFormatter;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsFormatterProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.IsHoverable"/>
     public bool IsHoverable
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).IsHoverable;}
+        get { return _baseType.IsHoverable;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.IsHoverableProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.IsVisibleAtLegend"/>
     public bool IsVisibleAtLegend
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).IsVisibleAtLegend;}
+        get { return _baseType.IsVisibleAtLegend;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.IsVisibleAtLegendProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.DataPadding"/>
     public LiveChartsCore.Drawing.LvcPoint DataPadding
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).DataPadding;}
+        get { return _baseType.DataPadding;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataPaddingProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.AnimationsSpeed"/>
     public global::System.TimeSpan? AnimationsSpeed
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).AnimationsSpeed;}
+        get { return _baseType.AnimationsSpeed;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.AnimationsSpeedProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.EasingFunction"/>
     public global::System.Func<float, float>? EasingFunction
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).EasingFunction;}
+        get { return _baseType.EasingFunction;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.EasingFunctionProperty, value); }
     }
 
@@ -914,76 +910,76 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.VisualStates"/>
     public LiveChartsCore.VisualStates.VisualStatesDictionary VisualStates
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).VisualStates;}
+        get { return _baseType.VisualStates;}
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.MiniatureShapeSize"/>
     public double MiniatureShapeSize
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).MiniatureShapeSize;}
+        get { return _baseType.MiniatureShapeSize;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.MiniatureShapeSizeProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.MiniatureStrokeThickness"/>
     public double MiniatureStrokeThickness
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).MiniatureStrokeThickness;}
+        get { return _baseType.MiniatureStrokeThickness;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.MiniatureStrokeThicknessProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.ShowDataLabels"/>
     public bool ShowDataLabels
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).ShowDataLabels;}
+        get { return _baseType.ShowDataLabels;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.ShowDataLabelsProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.DataLabelsPaint"/>
     public LiveChartsCore.Painting.Paint? DataLabelsPaint
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).DataLabelsPaint;}
+        get { return _baseType.DataLabelsPaint;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsPaintProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.DataLabelsSize"/>
     public double DataLabelsSize
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).DataLabelsSize;}
+        get { return _baseType.DataLabelsSize;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsSizeProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.DataLabelsRotation"/>
     public double DataLabelsRotation
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).DataLabelsRotation;}
+        get { return _baseType.DataLabelsRotation;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsRotationProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.DataLabelsPadding"/>
     public LiveChartsCore.Drawing.Padding DataLabelsPadding
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).DataLabelsPadding;}
+        get { return _baseType.DataLabelsPadding;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsPaddingProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.DataLabelsMaxWidth"/>
     public double DataLabelsMaxWidth
     {
-        get { return ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).DataLabelsMaxWidth;}
+        get { return _baseType.DataLabelsMaxWidth;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsMaxWidthProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Kernel.IChartElement.Tag"/>
     public object? Tag
     {
-        get { return ((LiveChartsCore.Kernel.ChartElement)_baseType).Tag;}
+        get { return _baseType.Tag;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.TagProperty, value); }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Kernel.IChartElement.IsVisible"/>
     public bool IsVisible
     {
-        get { return ((LiveChartsCore.Kernel.ChartElement)_baseType).IsVisible;}
+        get { return _baseType.IsVisible;}
         set { SetValue(XamlPieSeries<TModel, TVisual, TLabel>.IsVisibleProperty, value); }
     }
 
@@ -993,8 +989,8 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
         // The handler is attached to the core event, and this wrapper keeps no list of its own.
         // Subscribing here or on WrappedObject is equivalent, and remove must be given the same
         // delegate that was added.
-        add { ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).PointMeasured += value;}
-        remove { ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).PointMeasured -= value; }
+        add { _baseType.PointMeasured += value;}
+        remove { _baseType.PointMeasured -= value; }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.PointMeasured"/>
@@ -1010,8 +1006,8 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.PointCreated"/>
     public event Action<LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel>>? PointCreated
     {
-        add { ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).PointCreated += value;}
-        remove { ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).PointCreated -= value; }
+        add { _baseType.PointCreated += value;}
+        remove { _baseType.PointCreated -= value; }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.PointCreated"/>
@@ -1024,8 +1020,8 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.DataPointerDown"/>
     public event ChartPointsHandler<TModel, TVisual, TLabel>? DataPointerDown
     {
-        add { ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).DataPointerDown += value;}
-        remove { ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).DataPointerDown -= value; }
+        add { _baseType.DataPointerDown += value;}
+        remove { _baseType.DataPointerDown -= value; }
     }
 
     /// <inheritdoc cref="LiveChartsCore.Series{TModel, TVisual, TLabel}.DataPointerDown"/>
@@ -1040,8 +1036,8 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
     /// </summary>
     public event ChartPointHandler<TModel, TVisual, TLabel>? ChartPointPointerHover
     {
-        add { ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHover += value;}
-        remove { ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHover -= value; }
+        add { _baseType.ChartPointPointerHover += value;}
+        remove { _baseType.ChartPointPointerHover -= value; }
     }
 
     /// <summary>
@@ -1058,8 +1054,8 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
     /// </summary>
     public event ChartPointHandler<TModel, TVisual, TLabel>? ChartPointPointerHoverLost
     {
-        add { ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHoverLost += value;}
-        remove { ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHoverLost -= value; }
+        add { _baseType.ChartPointPointerHoverLost += value;}
+        remove { _baseType.ChartPointPointerHoverLost -= value; }
     }
 
     /// <summary>
@@ -1076,8 +1072,8 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
     /// </summary>
     public event ChartPointHandler<TModel, TVisual, TLabel>? ChartPointPointerDown
     {
-        add { ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerDown += value;}
-        remove { ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerDown -= value; }
+        add { _baseType.ChartPointPointerDown += value;}
+        remove { _baseType.ChartPointPointerDown -= value; }
     }
 
     /// <summary>
@@ -1095,8 +1091,8 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
         // Handlers are attached to the core series, so they see property changes raised there.
         // Changes to Avalonia properties on this element surface through OnPropertyChanged
         // instead.
-        add { ((LiveChartsCore.Kernel.ChartElement)_baseType).PropertyChanged += value;}
-        remove { ((LiveChartsCore.Kernel.ChartElement)_baseType).PropertyChanged -= value; }
+        add { _baseType.PropertyChanged += value;}
+        remove { _baseType.PropertyChanged -= value; }
     }
 
     /// <summary>
@@ -1229,59 +1225,59 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
             // core series always receives the value the property holds now. When a local value is
             // cleared, that is the registered default taken from _defaultPieSeries.
             case "Stroke":
-                ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).Stroke = (LiveChartsCore.Painting.Paint?)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.StrokeProperty);
+                _baseType.Stroke = (LiveChartsCore.Painting.Paint?)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.StrokeProperty);
                 break;
             case "Fill":
-                ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).Fill = (LiveChartsCore.Painting.Paint?)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.FillProperty);
+                _baseType.Fill = (LiveChartsCore.Painting.Paint?)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.FillProperty);
                 break;
             case "Pushout":
-                ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).Pushout = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.PushoutProperty);
+                _baseType.Pushout = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.PushoutProperty);
                 break;
             case "InnerRadius":
-                ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).InnerRadius = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.InnerRadiusProperty);
+                _baseType.InnerRadius = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.InnerRadiusProperty);
                 break;
             case "OuterRadiusOffset":
-                ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).OuterRadiusOffset = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.OuterRadiusOffsetProperty);
+                _baseType.OuterRadiusOffset = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.OuterRadiusOffsetProperty);
                 break;
             case "HoverPushout":
-                ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).HoverPushout = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.HoverPushoutProperty);
+                _baseType.HoverPushout = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.HoverPushoutProperty);
                 break;
             case "RelativeInnerRadius":
-                ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).RelativeInnerRadius = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.RelativeInnerRadiusProperty);
+                _baseType.RelativeInnerRadius = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.RelativeInnerRadiusProperty);
                 break;
             case "RelativeOuterRadius":
-                ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).RelativeOuterRadius = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.RelativeOuterRadiusProperty);
+                _baseType.RelativeOuterRadius = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.RelativeOuterRadiusProperty);
                 break;
             case "MaxRadialColumnWidth":
-                ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).MaxRadialColumnWidth = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.MaxRadialColumnWidthProperty);
+                _baseType.MaxRadialColumnWidth = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.MaxRadialColumnWidthProperty);
                 break;
             case "RadialAlign":
-                ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).RadialAlign = (LiveChartsCore.Measure.RadialAlignment)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.RadialAlignProperty);
+                _baseType.RadialAlign = (LiveChartsCore.Measure.RadialAlignment)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.RadialAlignProperty);
                 break;
             case "CornerRadius":
-                ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).CornerRadius = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.CornerRadiusProperty);
+                _baseType.CornerRadius = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.CornerRadiusProperty);
                 break;
             case "InvertedCornerRadius":
-                ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).InvertedCornerRadius = (bool)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.InvertedCornerRadiusProperty);
+                _baseType.InvertedCornerRadius = (bool)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.InvertedCornerRadiusProperty);
                 break;
             case "IsFillSeries":
-                ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).IsFillSeries = (bool)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.IsFillSeriesProperty);
+                _baseType.IsFillSeries = (bool)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.IsFillSeriesProperty);
                 break;
             case "IsRelativeToMinValue":
-                ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).IsRelativeToMinValue = (bool)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.IsRelativeToMinValueProperty);
+                _baseType.IsRelativeToMinValue = (bool)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.IsRelativeToMinValueProperty);
                 break;
             case "DataLabelsPosition":
-                ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).DataLabelsPosition = (LiveChartsCore.Measure.PolarLabelsPosition)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsPositionProperty);
+                _baseType.DataLabelsPosition = (LiveChartsCore.Measure.PolarLabelsPosition)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsPositionProperty);
                 break;
             case "ToolTipLabelFormatter":
-                ((LiveChartsCore.CorePieSeries<TModel, TVisual, TLabel, LiveChartsCore.SkiaSharpView.Drawing.Geometries.CircleGeometry>)_baseType).ToolTipLabelFormatter = (System.Func<LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel>, System.String>)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.ToolTipLabelFormatterProperty);
+                _baseType.ToolTipLabelFormatter = (System.Func<LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel>, System.String>)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.ToolTipLabelFormatterProperty);
                 break;
             // The Avalonia property is SeriesName, but the value lands on the core series Name.
             case "SeriesProperties":
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).SeriesProperties = (LiveChartsCore.Kernel.SeriesProperties)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.SeriesPropertiesProperty);
+                _baseType.SeriesProperties = (LiveChartsCore.Kernel.SeriesProperties)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.SeriesPropertiesProperty);
                 break;
             case "SeriesName":
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).Name = (string?)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.SeriesNameProperty);
+                _baseType.Name = (string?)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.SeriesNameProperty);
                 break;
             // This is the only case that does not assign the core series directly. The raw object
             // goes to ValuesMap, which is how the untyped public Values property reaches the core
@@ -1290,65 +1286,65 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
                 ValuesMap(GetValue(XamlPieSeries<TModel, TVisual, TLabel>.ValuesProperty));
                 break;
             case "Pivot":
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).Pivot = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.PivotProperty);
+                _baseType.Pivot = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.PivotProperty);
                 break;
             case "Mapping":
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).Mapping = (System.Func<TModel, System.Int32, LiveChartsCore.Kernel.Coordinate>?)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.MappingProperty);
+                _baseType.Mapping = (System.Func<TModel, System.Int32, LiveChartsCore.Kernel.Coordinate>?)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.MappingProperty);
                 break;
             case "GeometrySvg":
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).GeometrySvg = (string?)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.GeometrySvgProperty);
+                _baseType.GeometrySvg = (string?)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.GeometrySvgProperty);
                 break;
             case "ZIndex":
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).ZIndex = (int)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.ZIndexProperty);
+                _baseType.ZIndex = (int)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.ZIndexProperty);
                 break;
             case "DataLabelsFormatter":
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).DataLabelsFormatter = (System.Func<LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel>, System.String>)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsFormatterProperty);
+                _baseType.DataLabelsFormatter = (System.Func<LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel>, System.String>)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsFormatterProperty);
                 break;
             case "IsHoverable":
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).IsHoverable = (bool)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.IsHoverableProperty);
+                _baseType.IsHoverable = (bool)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.IsHoverableProperty);
                 break;
             case "IsVisibleAtLegend":
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).IsVisibleAtLegend = (bool)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.IsVisibleAtLegendProperty);
+                _baseType.IsVisibleAtLegend = (bool)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.IsVisibleAtLegendProperty);
                 break;
             case "DataPadding":
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).DataPadding = (LiveChartsCore.Drawing.LvcPoint)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataPaddingProperty);
+                _baseType.DataPadding = (LiveChartsCore.Drawing.LvcPoint)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataPaddingProperty);
                 break;
             case "AnimationsSpeed":
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).AnimationsSpeed = (System.Nullable<System.TimeSpan>)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.AnimationsSpeedProperty);
+                _baseType.AnimationsSpeed = (System.Nullable<System.TimeSpan>)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.AnimationsSpeedProperty);
                 break;
             case "EasingFunction":
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).EasingFunction = (System.Func<System.Single, System.Single>?)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.EasingFunctionProperty);
+                _baseType.EasingFunction = (System.Func<System.Single, System.Single>?)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.EasingFunctionProperty);
                 break;
             case "MiniatureShapeSize":
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).MiniatureShapeSize = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.MiniatureShapeSizeProperty);
+                _baseType.MiniatureShapeSize = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.MiniatureShapeSizeProperty);
                 break;
             case "MiniatureStrokeThickness":
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).MiniatureStrokeThickness = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.MiniatureStrokeThicknessProperty);
+                _baseType.MiniatureStrokeThickness = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.MiniatureStrokeThicknessProperty);
                 break;
             case "ShowDataLabels":
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).ShowDataLabels = (bool)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.ShowDataLabelsProperty);
+                _baseType.ShowDataLabels = (bool)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.ShowDataLabelsProperty);
                 break;
             case "DataLabelsPaint":
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).DataLabelsPaint = (LiveChartsCore.Painting.Paint?)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsPaintProperty);
+                _baseType.DataLabelsPaint = (LiveChartsCore.Painting.Paint?)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsPaintProperty);
                 break;
             case "DataLabelsSize":
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).DataLabelsSize = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsSizeProperty);
+                _baseType.DataLabelsSize = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsSizeProperty);
                 break;
             case "DataLabelsRotation":
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).DataLabelsRotation = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsRotationProperty);
+                _baseType.DataLabelsRotation = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsRotationProperty);
                 break;
             case "DataLabelsPadding":
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).DataLabelsPadding = (LiveChartsCore.Drawing.Padding)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsPaddingProperty);
+                _baseType.DataLabelsPadding = (LiveChartsCore.Drawing.Padding)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsPaddingProperty);
                 break;
             case "DataLabelsMaxWidth":
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).DataLabelsMaxWidth = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsMaxWidthProperty);
+                _baseType.DataLabelsMaxWidth = (double)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.DataLabelsMaxWidthProperty);
                 break;
             // Tag is typed object?, so the value is forwarded without a cast.
             case "Tag":
-                ((LiveChartsCore.Kernel.ChartElement)_baseType).Tag = GetValue(XamlPieSeries<TModel, TVisual, TLabel>.TagProperty);
+                _baseType.Tag = GetValue(XamlPieSeries<TModel, TVisual, TLabel>.TagProperty);
                 break;
             case "IsVisible":
-                ((LiveChartsCore.Kernel.ChartElement)_baseType).IsVisible = (bool)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.IsVisibleProperty);
+                _baseType.IsVisible = (bool)GetValue(XamlPieSeries<TModel, TVisual, TLabel>.IsVisibleProperty);
                 break;
             // This guard holds only for the first change of this command. Later changes, including
             // setting it back to null, match no case and do nothing. That is what keeps the core
@@ -1356,34 +1352,34 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
             // case below.
             case "PointMeasuredCommand" when!_setCommands.Contains(nameof(PointMeasuredCommand)):
                 _setCommands.Add(nameof(PointMeasuredCommand));
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).PointMeasured += new Action<LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel>>(ExecutePointMeasuredCommand);
+                _baseType.PointMeasured += new Action<LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel>>(ExecutePointMeasuredCommand);
                 break;
             case "PointCreatedCommand" when!_setCommands.Contains(nameof(PointCreatedCommand)):
                 _setCommands.Add(nameof(PointCreatedCommand));
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).PointCreated += new Action<LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel>>(ExecutePointCreatedCommand);
+                _baseType.PointCreated += new Action<LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel>>(ExecutePointCreatedCommand);
                 break;
             case "DataPointerDownCommand" when!_setCommands.Contains(nameof(DataPointerDownCommand)):
                 _setCommands.Add(nameof(DataPointerDownCommand));
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).DataPointerDown += new LiveChartsCore.Kernel.Events.ChartPointsHandler<TModel, TVisual, TLabel>(ExecuteDataPointerDownCommand);
+                _baseType.DataPointerDown += new LiveChartsCore.Kernel.Events.ChartPointsHandler<TModel, TVisual, TLabel>(ExecuteDataPointerDownCommand);
                 break;
             case "ChartPointPointerHoverCommand" when!_setCommands.Contains(nameof(ChartPointPointerHoverCommand)):
                 _setCommands.Add(nameof(ChartPointPointerHoverCommand));
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHover += new LiveChartsCore.Kernel.Events.ChartPointHandler<TModel, TVisual, TLabel>(ExecuteChartPointPointerHoverCommand);
+                _baseType.ChartPointPointerHover += new LiveChartsCore.Kernel.Events.ChartPointHandler<TModel, TVisual, TLabel>(ExecuteChartPointPointerHoverCommand);
                 break;
             case "ChartPointPointerHoverLostCommand" when!_setCommands.Contains(nameof(ChartPointPointerHoverLostCommand)):
                 _setCommands.Add(nameof(ChartPointPointerHoverLostCommand));
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHoverLost += new LiveChartsCore.Kernel.Events.ChartPointHandler<TModel, TVisual, TLabel>(ExecuteChartPointPointerHoverLostCommand);
+                _baseType.ChartPointPointerHoverLost += new LiveChartsCore.Kernel.Events.ChartPointHandler<TModel, TVisual, TLabel>(ExecuteChartPointPointerHoverLostCommand);
                 break;
             case "ChartPointPointerDownCommand" when!_setCommands.Contains(nameof(ChartPointPointerDownCommand)):
                 _setCommands.Add(nameof(ChartPointPointerDownCommand));
-                ((LiveChartsCore.Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerDown += new LiveChartsCore.Kernel.Events.ChartPointHandler<TModel, TVisual, TLabel>(ExecuteChartPointPointerDownCommand);
+                _baseType.ChartPointPointerDown += new LiveChartsCore.Kernel.Events.ChartPointHandler<TModel, TVisual, TLabel>(ExecuteChartPointPointerDownCommand);
                 break;
             // Attaches to the same core PropertyChanged event that the public PropertyChanged
             // accessors forward to. Handlers added there and this command therefore see the same
             // notifications.
             case "PropertyChangedCommand" when!_setCommands.Contains(nameof(PropertyChangedCommand)):
                 _setCommands.Add(nameof(PropertyChangedCommand));
-                ((LiveChartsCore.Kernel.ChartElement)_baseType).PropertyChanged += new global::System.ComponentModel.PropertyChangedEventHandler(ExecutePropertyChangedCommand);
+                _baseType.PropertyChanged += new global::System.ComponentModel.PropertyChangedEventHandler(ExecutePropertyChangedCommand);
                 break;
         }
     }
