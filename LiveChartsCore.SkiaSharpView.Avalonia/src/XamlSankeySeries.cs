@@ -56,196 +56,196 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     /// <summary>Identifies the <see cref="Fill"/> property.</summary>
     public static readonly AvaloniaProperty<Paint?> FillProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, Paint?>(
-            nameof(Fill), ((CoreSankeySeries<TModel, TVisual, TLabel>)_defaultSankeySeries).Fill, inherits: true);
+            nameof(Fill), _defaultSankeySeries.Fill, inherits: true);
 
     /// <summary>Identifies the <see cref="Stroke"/> property.</summary>
     public static readonly AvaloniaProperty<Paint?> StrokeProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, Paint?>(
-            nameof(Stroke), ((CoreSankeySeries<TModel, TVisual, TLabel>)_defaultSankeySeries).Stroke, inherits: true);
+            nameof(Stroke), _defaultSankeySeries.Stroke, inherits: true);
 
     /// <summary>Identifies the <see cref="LinkFill"/> property.</summary>
     public static readonly AvaloniaProperty<Paint?> LinkFillProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, Paint?>(
-            nameof(LinkFill), ((CoreSankeySeries<TModel, TVisual, TLabel>)_defaultSankeySeries).LinkFill, inherits: true);
+            nameof(LinkFill), _defaultSankeySeries.LinkFill, inherits: true);
 
     /// <summary>Identifies the <see cref="NodeWidth"/> property.</summary>
     public static readonly AvaloniaProperty<double> NodeWidthProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, double>(
-            nameof(NodeWidth), ((CoreSankeySeries<TModel, TVisual, TLabel>)_defaultSankeySeries).NodeWidth, inherits: true);
+            nameof(NodeWidth), _defaultSankeySeries.NodeWidth, inherits: true);
 
     /// <summary>Identifies the <see cref="NodePadding"/> property.</summary>
     public static readonly AvaloniaProperty<double> NodePaddingProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, double>(
-            nameof(NodePadding), ((CoreSankeySeries<TModel, TVisual, TLabel>)_defaultSankeySeries).NodePadding, inherits: true);
+            nameof(NodePadding), _defaultSankeySeries.NodePadding, inherits: true);
 
     /// <summary>Identifies the <see cref="NodeCornerRadius"/> property.</summary>
     public static readonly AvaloniaProperty<double> NodeCornerRadiusProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, double>(
-            nameof(NodeCornerRadius), ((CoreSankeySeries<TModel, TVisual, TLabel>)_defaultSankeySeries).NodeCornerRadius, inherits: true);
+            nameof(NodeCornerRadius), _defaultSankeySeries.NodeCornerRadius, inherits: true);
 
     /// <summary>Identifies the <see cref="LayoutIterations"/> property.</summary>
     public static readonly AvaloniaProperty<int> LayoutIterationsProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, int>(
-            nameof(LayoutIterations), ((CoreSankeySeries<TModel, TVisual, TLabel>)_defaultSankeySeries).LayoutIterations, inherits: true);
+            nameof(LayoutIterations), _defaultSankeySeries.LayoutIterations, inherits: true);
 
     /// <summary>Identifies the <see cref="NodeLabelPosition"/> property.</summary>
     public static readonly AvaloniaProperty<SankeyLabelPosition> NodeLabelPositionProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, SankeyLabelPosition>(
-            nameof(NodeLabelPosition), ((CoreSankeySeries<TModel, TVisual, TLabel>)_defaultSankeySeries).NodeLabelPosition, inherits: true);
+            nameof(NodeLabelPosition), _defaultSankeySeries.NodeLabelPosition, inherits: true);
 
     /// <summary>Identifies the <see cref="Layout"/> property.</summary>
     public static readonly AvaloniaProperty<SankeyLayoutKind> LayoutProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, SankeyLayoutKind>(
-            nameof(Layout), ((CoreSankeySeries<TModel, TVisual, TLabel>)_defaultSankeySeries).Layout, inherits: true);
+            nameof(Layout), _defaultSankeySeries.Layout, inherits: true);
 
     /// <summary>Identifies the <see cref="ArcSpanDegrees"/> property.</summary>
     public static readonly AvaloniaProperty<double> ArcSpanDegreesProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, double>(
-            nameof(ArcSpanDegrees), ((CoreSankeySeries<TModel, TVisual, TLabel>)_defaultSankeySeries).ArcSpanDegrees, inherits: true);
+            nameof(ArcSpanDegrees), _defaultSankeySeries.ArcSpanDegrees, inherits: true);
 
     /// <summary>Identifies the <see cref="NodeColorMapper"/> property.</summary>
     public static readonly AvaloniaProperty<Func<TModel, LvcColor>?> NodeColorMapperProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, Func<TModel, LvcColor>?>(
-            nameof(NodeColorMapper), ((CoreSankeySeries<TModel, TVisual, TLabel>)_defaultSankeySeries).NodeColorMapper, inherits: true);
+            nameof(NodeColorMapper), _defaultSankeySeries.NodeColorMapper, inherits: true);
 
     /// <summary>Identifies the <see cref="LinkColorMapper"/> property.</summary>
     public static readonly AvaloniaProperty<Func<SankeyLink<TModel>, LvcColor>?> LinkColorMapperProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, Func<SankeyLink<TModel>, LvcColor>?>(
-            nameof(LinkColorMapper), ((CoreSankeySeries<TModel, TVisual, TLabel>)_defaultSankeySeries).LinkColorMapper, inherits: true);
+            nameof(LinkColorMapper), _defaultSankeySeries.LinkColorMapper, inherits: true);
 
     /// <summary>Identifies the <see cref="Links"/> property.</summary>
     public static readonly AvaloniaProperty<IEnumerable<SankeyLink<TModel>>?> LinksProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, IEnumerable<SankeyLink<TModel>>?>(
-            nameof(Links), ((CoreSankeySeries<TModel, TVisual, TLabel>)_defaultSankeySeries).Links, inherits: true);
+            nameof(Links), _defaultSankeySeries.Links, inherits: true);
 
     /// <summary>Identifies the <see cref="LabelMapper"/> property.</summary>
     public static readonly AvaloniaProperty<Func<TModel, string>?> LabelMapperProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, Func<TModel, string>?>(
-            nameof(LabelMapper), ((CoreSankeySeries<TModel, TVisual, TLabel>)_defaultSankeySeries).LabelMapper, inherits: true);
+            nameof(LabelMapper), _defaultSankeySeries.LabelMapper, inherits: true);
 
     /// <summary>Identifies the <see cref="ToolTipLabelFormatter"/> property.</summary>
     public static readonly AvaloniaProperty<Func<ChartPoint, string>?> ToolTipLabelFormatterProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, Func<ChartPoint, string>?>(
             nameof(ToolTipLabelFormatter),
-            (Func<ChartPoint, string>?)(object?)((CoreSankeySeries<TModel, TVisual, TLabel>)_defaultSankeySeries).ToolTipLabelFormatter,
+            (Func<ChartPoint, string>?)(object?)_defaultSankeySeries.ToolTipLabelFormatter,
             inherits: true);
 
     /// <summary>Identifies the <see cref="SeriesProperties"/> property.</summary>
     public static readonly AvaloniaProperty<SeriesProperties> SeriesPropertiesProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, SeriesProperties>(
-            nameof(SeriesProperties), ((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).SeriesProperties, inherits: true);
+            nameof(SeriesProperties), _defaultSankeySeries.SeriesProperties, inherits: true);
 
     /// <summary>Identifies the <see cref="SeriesName"/> property.</summary>
     public static readonly AvaloniaProperty<string?> SeriesNameProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, string?>(
-            nameof(SeriesName), ((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).Name, inherits: true);
+            nameof(SeriesName), _defaultSankeySeries.Name, inherits: true);
 
     /// <summary>Identifies the <see cref="Values"/> property.</summary>
     public static readonly AvaloniaProperty<object?> ValuesProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, object?>(
-            nameof(Values), ((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).Values, inherits: true);
+            nameof(Values), _defaultSankeySeries.Values, inherits: true);
 
     /// <summary>Identifies the <see cref="Pivot"/> property.</summary>
     public static readonly AvaloniaProperty<double> PivotProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, double>(
-            nameof(Pivot), ((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).Pivot, inherits: true);
+            nameof(Pivot), _defaultSankeySeries.Pivot, inherits: true);
 
     /// <summary>Identifies the <see cref="Mapping"/> property.</summary>
     public static readonly AvaloniaProperty<Func<TModel, int, Coordinate>?> MappingProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, Func<TModel, int, Coordinate>?>(
-            nameof(Mapping), ((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).Mapping, inherits: true);
+            nameof(Mapping), _defaultSankeySeries.Mapping, inherits: true);
 
     /// <summary>Identifies the <see cref="GeometrySvg"/> property.</summary>
     public static readonly AvaloniaProperty<string?> GeometrySvgProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, string?>(
-            nameof(GeometrySvg), ((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).GeometrySvg, inherits: true);
+            nameof(GeometrySvg), _defaultSankeySeries.GeometrySvg, inherits: true);
 
     /// <summary>Identifies the <see cref="ZIndex"/> property.</summary>
     public static readonly AvaloniaProperty<int> ZIndexProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, int>(
-            nameof(ZIndex), ((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).ZIndex, inherits: true);
+            nameof(ZIndex), _defaultSankeySeries.ZIndex, inherits: true);
 
     /// <summary>Identifies the <see cref="DataLabelsFormatter"/> property.</summary>
     public static readonly AvaloniaProperty<Func<ChartPoint, string>?> DataLabelsFormatterProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, Func<ChartPoint, string>?>(
             nameof(DataLabelsFormatter),
-            (Func<ChartPoint, string>?)(object?)((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).DataLabelsFormatter,
+            (Func<ChartPoint, string>?)(object?)_defaultSankeySeries.DataLabelsFormatter,
             inherits: true);
 
     /// <summary>Identifies the <see cref="IsHoverable"/> property.</summary>
     public static readonly AvaloniaProperty<bool> IsHoverableProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, bool>(
-            nameof(IsHoverable), ((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).IsHoverable, inherits: true);
+            nameof(IsHoverable), _defaultSankeySeries.IsHoverable, inherits: true);
 
     /// <summary>Identifies the <see cref="IsVisibleAtLegend"/> property.</summary>
     public static readonly AvaloniaProperty<bool> IsVisibleAtLegendProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, bool>(
-            nameof(IsVisibleAtLegend), ((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).IsVisibleAtLegend, inherits: true);
+            nameof(IsVisibleAtLegend), _defaultSankeySeries.IsVisibleAtLegend, inherits: true);
 
     /// <summary>Identifies the <see cref="DataPadding"/> property.</summary>
     public static readonly AvaloniaProperty<LvcPoint> DataPaddingProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, LvcPoint>(
-            nameof(DataPadding), ((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).DataPadding, inherits: true);
+            nameof(DataPadding), _defaultSankeySeries.DataPadding, inherits: true);
 
     /// <summary>Identifies the <see cref="AnimationsSpeed"/> property.</summary>
     public static readonly AvaloniaProperty<TimeSpan?> AnimationsSpeedProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, TimeSpan?>(
-            nameof(AnimationsSpeed), ((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).AnimationsSpeed, inherits: true);
+            nameof(AnimationsSpeed), _defaultSankeySeries.AnimationsSpeed, inherits: true);
 
     /// <summary>Identifies the <see cref="EasingFunction"/> property.</summary>
     public static readonly AvaloniaProperty<Func<float, float>?> EasingFunctionProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, Func<float, float>?>(
-            nameof(EasingFunction), ((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).EasingFunction, inherits: true);
+            nameof(EasingFunction), _defaultSankeySeries.EasingFunction, inherits: true);
 
     /// <summary>Identifies the <see cref="MiniatureShapeSize"/> property.</summary>
     public static readonly AvaloniaProperty<double> MiniatureShapeSizeProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, double>(
-            nameof(MiniatureShapeSize), ((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).MiniatureShapeSize, inherits: true);
+            nameof(MiniatureShapeSize), _defaultSankeySeries.MiniatureShapeSize, inherits: true);
 
     /// <summary>Identifies the <see cref="MiniatureStrokeThickness"/> property.</summary>
     public static readonly AvaloniaProperty<double> MiniatureStrokeThicknessProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, double>(
-            nameof(MiniatureStrokeThickness), ((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).MiniatureStrokeThickness, inherits: true);
+            nameof(MiniatureStrokeThickness), _defaultSankeySeries.MiniatureStrokeThickness, inherits: true);
 
     /// <summary>Identifies the <see cref="ShowDataLabels"/> property.</summary>
     public static readonly AvaloniaProperty<bool> ShowDataLabelsProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, bool>(
-            nameof(ShowDataLabels), ((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).ShowDataLabels, inherits: true);
+            nameof(ShowDataLabels), _defaultSankeySeries.ShowDataLabels, inherits: true);
 
     /// <summary>Identifies the <see cref="DataLabelsPaint"/> property.</summary>
     public static readonly AvaloniaProperty<Paint?> DataLabelsPaintProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, Paint?>(
-            nameof(DataLabelsPaint), ((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).DataLabelsPaint, inherits: true);
+            nameof(DataLabelsPaint), _defaultSankeySeries.DataLabelsPaint, inherits: true);
 
     /// <summary>Identifies the <see cref="DataLabelsSize"/> property.</summary>
     public static readonly AvaloniaProperty<double> DataLabelsSizeProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, double>(
-            nameof(DataLabelsSize), ((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).DataLabelsSize, inherits: true);
+            nameof(DataLabelsSize), _defaultSankeySeries.DataLabelsSize, inherits: true);
 
     /// <summary>Identifies the <see cref="DataLabelsRotation"/> property.</summary>
     public static readonly AvaloniaProperty<double> DataLabelsRotationProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, double>(
-            nameof(DataLabelsRotation), ((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).DataLabelsRotation, inherits: true);
+            nameof(DataLabelsRotation), _defaultSankeySeries.DataLabelsRotation, inherits: true);
 
     /// <summary>Identifies the <see cref="DataLabelsPadding"/> property.</summary>
     public static readonly AvaloniaProperty<Padding> DataLabelsPaddingProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, Padding>(
-            nameof(DataLabelsPadding), ((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).DataLabelsPadding, inherits: true);
+            nameof(DataLabelsPadding), _defaultSankeySeries.DataLabelsPadding, inherits: true);
 
     /// <summary>Identifies the <see cref="DataLabelsMaxWidth"/> property.</summary>
     public static readonly AvaloniaProperty<double> DataLabelsMaxWidthProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, double>(
-            nameof(DataLabelsMaxWidth), ((Series<TModel, TVisual, TLabel>)_defaultSankeySeries).DataLabelsMaxWidth, inherits: true);
+            nameof(DataLabelsMaxWidth), _defaultSankeySeries.DataLabelsMaxWidth, inherits: true);
 
     /// <summary>Identifies the <see cref="Tag"/> property.</summary>
     public static readonly AvaloniaProperty<object?> TagProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, object?>(
-            nameof(Tag), ((ChartElement)_defaultSankeySeries).Tag, inherits: true);
+            nameof(Tag), _defaultSankeySeries.Tag, inherits: true);
 
     /// <summary>Identifies the <see cref="IsVisible"/> property.</summary>
     public static readonly AvaloniaProperty<bool> IsVisibleProperty =
         AvaloniaProperty.Register<XamlSankeySeries<TModel, TVisual, TLabel>, bool>(
-            nameof(IsVisible), ((ChartElement)_defaultSankeySeries).IsVisible, inherits: true);
+            nameof(IsVisible), _defaultSankeySeries.IsVisible, inherits: true);
 
     /// <summary>Identifies the <see cref="PointMeasuredCommand"/> property.</summary>
     public static readonly AvaloniaProperty<ICommand?> PointMeasuredCommandProperty =
@@ -352,7 +352,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
         // Reads the wrapped series. SetValue raises OnPropertyChanged before it returns when the
         // new value becomes the effective one, so a set followed by a get agrees. Setting the
         // value it already holds raises no change and copies nothing.
-        get => ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).Fill;
+        get => _baseType.Fill;
         set => SetValue(FillProperty, value);
     }
 
@@ -361,7 +361,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     /// </summary>
     public Paint? Stroke
     {
-        get => ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).Stroke;
+        get => _baseType.Stroke;
         set => SetValue(StrokeProperty, value);
     }
 
@@ -370,7 +370,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     /// </summary>
     public Paint? LinkFill
     {
-        get => ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).LinkFill;
+        get => _baseType.LinkFill;
         set => SetValue(LinkFillProperty, value);
     }
 
@@ -379,7 +379,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     /// </summary>
     public double NodeWidth
     {
-        get => ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).NodeWidth;
+        get => _baseType.NodeWidth;
         set => SetValue(NodeWidthProperty, value);
     }
 
@@ -388,7 +388,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     /// </summary>
     public double NodePadding
     {
-        get => ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).NodePadding;
+        get => _baseType.NodePadding;
         set => SetValue(NodePaddingProperty, value);
     }
 
@@ -397,7 +397,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     /// </summary>
     public double NodeCornerRadius
     {
-        get => ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).NodeCornerRadius;
+        get => _baseType.NodeCornerRadius;
         set => SetValue(NodeCornerRadiusProperty, value);
     }
 
@@ -408,7 +408,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     /// </summary>
     public int LayoutIterations
     {
-        get => ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).LayoutIterations;
+        get => _baseType.LayoutIterations;
         set => SetValue(LayoutIterationsProperty, value);
     }
 
@@ -417,7 +417,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     /// </summary>
     public SankeyLabelPosition NodeLabelPosition
     {
-        get => ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).NodeLabelPosition;
+        get => _baseType.NodeLabelPosition;
         set => SetValue(NodeLabelPositionProperty, value);
     }
 
@@ -429,7 +429,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     /// </summary>
     public SankeyLayoutKind Layout
     {
-        get => ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).Layout;
+        get => _baseType.Layout;
         set => SetValue(LayoutProperty, value);
     }
 
@@ -439,7 +439,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     /// </summary>
     public double ArcSpanDegrees
     {
-        get => ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).ArcSpanDegrees;
+        get => _baseType.ArcSpanDegrees;
         set => SetValue(ArcSpanDegreesProperty, value);
     }
 
@@ -449,7 +449,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     /// </summary>
     public Func<TModel, LvcColor>? NodeColorMapper
     {
-        get => ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).NodeColorMapper;
+        get => _baseType.NodeColorMapper;
         set => SetValue(NodeColorMapperProperty, value);
     }
 
@@ -459,7 +459,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     /// </summary>
     public Func<SankeyLink<TModel>, LvcColor>? LinkColorMapper
     {
-        get => ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).LinkColorMapper;
+        get => _baseType.LinkColorMapper;
         set => SetValue(LinkColorMapperProperty, value);
     }
 
@@ -470,7 +470,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     /// </summary>
     public IEnumerable<SankeyLink<TModel>>? Links
     {
-        get => ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).Links;
+        get => _baseType.Links;
         set => SetValue(LinksProperty, value);
     }
 
@@ -482,7 +482,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     /// </value>
     public Func<TModel, string>? LabelMapper
     {
-        get => ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).LabelMapper;
+        get => _baseType.LabelMapper;
         set => SetValue(LabelMapperProperty, value);
     }
 
@@ -495,56 +495,56 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
         // runtime reference cast. It gives null for null and succeeds when the stored delegate's
         // argument type is ChartPoint or a base of it. A delegate declared over the typed chart
         // point makes it throw InvalidCastException.
-        get => (Func<ChartPoint, string>?)(object?)((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).ToolTipLabelFormatter;
+        get => (Func<ChartPoint, string>?)(object?)_baseType.ToolTipLabelFormatter;
         set => SetValue(ToolTipLabelFormatterProperty, value);
     }
 
     /// <inheritdoc cref="ISeries.SeriesProperties" />
     public SeriesProperties SeriesProperties
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).SeriesProperties;
+        get => _baseType.SeriesProperties;
         set => SetValue(SeriesPropertiesProperty, value);
     }
 
     /// <inheritdoc cref="ISeries.Name" />
     public string SeriesName
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).Name;
+        get => _baseType.Name;
         set => SetValue(SeriesNameProperty, value);
     }
 
     /// <inheritdoc cref="ISeries.Values" />
     public object? Values
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).Values;
+        get => _baseType.Values;
         set => SetValue(ValuesProperty, value);
     }
 
     /// <inheritdoc cref="ISeries.Pivot" />
     public double Pivot
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).Pivot;
+        get => _baseType.Pivot;
         set => SetValue(PivotProperty, value);
     }
 
     /// <inheritdoc cref="ISeries.Mapping" />
     public Func<TModel, int, Coordinate>? Mapping
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).Mapping;
+        get => _baseType.Mapping;
         set => SetValue(MappingProperty, value);
     }
 
     /// <inheritdoc cref="ISeries.GeometrySvg" />
     public string? GeometrySvg
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).GeometrySvg;
+        get => _baseType.GeometrySvg;
         set => SetValue(GeometrySvgProperty, value);
     }
 
     /// <inheritdoc cref="ISeries.ZIndex" />
     public int ZIndex
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).ZIndex;
+        get => _baseType.ZIndex;
         set => SetValue(ZIndexProperty, value);
     }
 
@@ -553,112 +553,112 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     {
         // Same cast through object as ToolTipLabelFormatter: null or a delegate accepting any
         // ChartPoint comes back, while a delegate over the typed point throws.
-        get => (Func<ChartPoint, string>?)(object?)((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsFormatter;
+        get => (Func<ChartPoint, string>?)(object?)_baseType.DataLabelsFormatter;
         set => SetValue(DataLabelsFormatterProperty, value);
     }
 
     /// <inheritdoc cref="ICartesianSeries{TVisual}.IsHoverable" />
     public bool IsHoverable
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).IsHoverable;
+        get => _baseType.IsHoverable;
         set => SetValue(IsHoverableProperty, value);
     }
 
     /// <inheritdoc cref="ISeries.IsVisibleAtLegend" />
     public bool IsVisibleAtLegend
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).IsVisibleAtLegend;
+        get => _baseType.IsVisibleAtLegend;
         set => SetValue(IsVisibleAtLegendProperty, value);
     }
 
     /// <inheritdoc cref="ISeries.DataPadding" />
     public LvcPoint DataPadding
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).DataPadding;
+        get => _baseType.DataPadding;
         set => SetValue(DataPaddingProperty, value);
     }
 
     /// <inheritdoc cref="ISeries.AnimationsSpeed" />
     public TimeSpan? AnimationsSpeed
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).AnimationsSpeed;
+        get => _baseType.AnimationsSpeed;
         set => SetValue(AnimationsSpeedProperty, value);
     }
 
     /// <inheritdoc cref="ISeries.EasingFunction" />
     public Func<float, float>? EasingFunction
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).EasingFunction;
+        get => _baseType.EasingFunction;
         set => SetValue(EasingFunctionProperty, value);
     }
 
     /// <inheritdoc cref="ISeries.MiniatureShapeSize" />
     public double MiniatureShapeSize
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).MiniatureShapeSize;
+        get => _baseType.MiniatureShapeSize;
         set => SetValue(MiniatureShapeSizeProperty, value);
     }
 
     /// <inheritdoc cref="ISeries.MiniatureStrokeThickness" />
     public double MiniatureStrokeThickness
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).MiniatureStrokeThickness;
+        get => _baseType.MiniatureStrokeThickness;
         set => SetValue(MiniatureStrokeThicknessProperty, value);
     }
 
     /// <inheritdoc cref="ISeries.ShowDataLabels" />
     public bool ShowDataLabels
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).ShowDataLabels;
+        get => _baseType.ShowDataLabels;
         set => SetValue(ShowDataLabelsProperty, value);
     }
 
     /// <inheritdoc cref="ISeries.DataLabelsPaint" />
     public Paint? DataLabelsPaint
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsPaint;
+        get => _baseType.DataLabelsPaint;
         set => SetValue(DataLabelsPaintProperty, value);
     }
 
     /// <inheritdoc cref="ISeries.DataLabelsSize" />
     public double DataLabelsSize
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsSize;
+        get => _baseType.DataLabelsSize;
         set => SetValue(DataLabelsSizeProperty, value);
     }
 
     /// <inheritdoc cref="ISeries.DataLabelsRotation" />
     public double DataLabelsRotation
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsRotation;
+        get => _baseType.DataLabelsRotation;
         set => SetValue(DataLabelsRotationProperty, value);
     }
 
     /// <inheritdoc cref="ISeries.DataLabelsPadding" />
     public Padding DataLabelsPadding
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsPadding;
+        get => _baseType.DataLabelsPadding;
         set => SetValue(DataLabelsPaddingProperty, value);
     }
 
     /// <inheritdoc cref="ISeries.DataLabelsMaxWidth" />
     public double DataLabelsMaxWidth
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsMaxWidth;
+        get => _baseType.DataLabelsMaxWidth;
         set => SetValue(DataLabelsMaxWidthProperty, value);
     }
 
     /// <inheritdoc cref="ChartElement.Tag" />
     public object? Tag
     {
-        get => ((ChartElement)_baseType).Tag;
+        get => _baseType.Tag;
         set => SetValue(TagProperty, value);
     }
 
     /// <inheritdoc cref="ChartElement.IsVisible" />
     public bool IsVisible
     {
-        get => ((ChartElement)_baseType).IsVisible;
+        get => _baseType.IsVisible;
         set => SetValue(IsVisibleProperty, value);
     }
 
@@ -669,8 +669,8 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     {
         // Handlers added in code attach directly to the wrapped series' event. This does not
         // depend on PointMeasuredCommand, and both run when both are set.
-        add => ((Series<TModel, TVisual, TLabel>)_baseType).PointMeasured += value;
-        remove => ((Series<TModel, TVisual, TLabel>)_baseType).PointMeasured -= value;
+        add => _baseType.PointMeasured += value;
+        remove => _baseType.PointMeasured -= value;
     }
 
     /// <summary>
@@ -700,8 +700,8 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     /// </summary>
     public event Action<ChartPoint<TModel, TVisual, TLabel>> PointCreated
     {
-        add => ((Series<TModel, TVisual, TLabel>)_baseType).PointCreated += value;
-        remove => ((Series<TModel, TVisual, TLabel>)_baseType).PointCreated -= value;
+        add => _baseType.PointCreated += value;
+        remove => _baseType.PointCreated -= value;
     }
 
     /// <summary>
@@ -719,8 +719,8 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     /// </summary>
     public event ChartPointsHandler<TModel, TVisual, TLabel>? DataPointerDown
     {
-        add => ((Series<TModel, TVisual, TLabel>)_baseType).DataPointerDown += value;
-        remove => ((Series<TModel, TVisual, TLabel>)_baseType).DataPointerDown -= value;
+        add => _baseType.DataPointerDown += value;
+        remove => _baseType.DataPointerDown -= value;
     }
 
     /// <summary>
@@ -738,8 +738,8 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     /// </summary>
     public event ChartPointHandler<TModel, TVisual, TLabel>? ChartPointPointerHover
     {
-        add => ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHover += value;
-        remove => ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHover -= value;
+        add => _baseType.ChartPointPointerHover += value;
+        remove => _baseType.ChartPointPointerHover -= value;
     }
 
     /// <summary>
@@ -757,8 +757,8 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     /// </summary>
     public event ChartPointHandler<TModel, TVisual, TLabel>? ChartPointPointerHoverLost
     {
-        add => ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHoverLost += value;
-        remove => ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHoverLost -= value;
+        add => _baseType.ChartPointPointerHoverLost += value;
+        remove => _baseType.ChartPointPointerHoverLost -= value;
     }
 
     /// <summary>
@@ -776,8 +776,8 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     /// </summary>
     public event ChartPointHandler<TModel, TVisual, TLabel>? ChartPointPointerDown
     {
-        add => ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerDown += value;
-        remove => ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerDown -= value;
+        add => _baseType.ChartPointPointerDown += value;
+        remove => _baseType.ChartPointPointerDown -= value;
     }
 
     /// <summary>
@@ -795,8 +795,8 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     {
         // Handlers attach to the wrapped element's notification. They report its property changes
         // and whatever sender it passes, not changes to this control's Avalonia properties.
-        add => ((ChartElement)_baseType).PropertyChanged += value;
-        remove => ((ChartElement)_baseType).PropertyChanged -= value;
+        add => _baseType.PropertyChanged += value;
+        remove => _baseType.PropertyChanged -= value;
     }
 
     /// <inheritdoc cref="ChartElement.PropertyChanged" />
@@ -807,37 +807,37 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
     }
 
     /// <inheritdoc cref="ChartElement.Invalidate(Chart)" />
-    public void Invalidate(Chart chart) => ((ChartElement)_baseType).Invalidate(chart);
+    public void Invalidate(Chart chart) => _baseType.Invalidate(chart);
 
     /// <inheritdoc cref="ISeries.GetPrimaryToolTipText(ChartPoint)" />
-    public string? GetPrimaryToolTipText(ChartPoint point) => ((Series<TModel, TVisual, TLabel>)_baseType).GetPrimaryToolTipText(point);
+    public string? GetPrimaryToolTipText(ChartPoint point) => _baseType.GetPrimaryToolTipText(point);
 
     /// <inheritdoc cref="ISeries.GetSecondaryToolTipText(ChartPoint)" />
-    public string? GetSecondaryToolTipText(ChartPoint point) => ((Series<TModel, TVisual, TLabel>)_baseType).GetSecondaryToolTipText(point);
+    public string? GetSecondaryToolTipText(ChartPoint point) => _baseType.GetSecondaryToolTipText(point);
 
     /// <inheritdoc cref="ISeries.GetMiniatureGeometry(ChartPoint)"/>
-    public IDrawnElement? GetMiniatureGeometry(ChartPoint point) => ((Series<TModel, TVisual, TLabel>)_baseType).GetMiniatureGeometry(point);
+    public IDrawnElement? GetMiniatureGeometry(ChartPoint point) => _baseType.GetMiniatureGeometry(point);
 
     /// <inheritdoc cref="ICartesianSeries{TVisual}.SoftDeleteOrDispose(IChartView)"/>
-    public void SoftDeleteOrDispose(IChartView chart) => ((Series<TModel, TVisual, TLabel>)_baseType).SoftDeleteOrDispose(chart);
+    public void SoftDeleteOrDispose(IChartView chart) => _baseType.SoftDeleteOrDispose(chart);
 
     /// <inheritdoc cref="ICartesianSeries{TVisual}.GetStackGroup()"/>
-    public int GetStackGroup() => ((Series<TModel, TVisual, TLabel>)_baseType).GetStackGroup();
+    public int GetStackGroup() => _baseType.GetStackGroup();
 
     /// <inheritdoc cref="ICartesianSeries{TVisual}.RestartAnimations()"/>
-    public void RestartAnimations() => ((Series<TModel, TVisual, TLabel>)_baseType).RestartAnimations();
+    public void RestartAnimations() => _baseType.RestartAnimations();
 
     /// <inheritdoc cref="ICartesianSeries{TVisual}.GetDataLabelText(ChartPoint)"/>
-    public string? GetDataLabelText(ChartPoint point) => ((Series<TModel, TVisual, TLabel>)_baseType).GetDataLabelText(point);
+    public string? GetDataLabelText(ChartPoint point) => _baseType.GetDataLabelText(point);
 
     /// <inheritdoc cref="ChartElement.RemoveFromUI(Chart)" />
-    public void RemoveFromUI(Chart chart) => ((ChartElement)_baseType).RemoveFromUI(chart);
+    public void RemoveFromUI(Chart chart) => _baseType.RemoveFromUI(chart);
 
     /// <inheritdoc cref="ISeries.ConvertToTypedChartPoint(ChartPoint)"/>
-    public ChartPoint<TModel, TVisual, TLabel>? ConvertToTypedChartPoint(ChartPoint point) => ((Series<TModel, TVisual, TLabel>)_baseType).ConvertToTypedChartPoint(point);
+    public ChartPoint<TModel, TVisual, TLabel>? ConvertToTypedChartPoint(ChartPoint point) => _baseType.ConvertToTypedChartPoint(point);
 
     /// <inheritdoc cref="ChartElement.RemoveOldPaints(IChartView)" />
-    public void RemoveOldPaints(IChartView chart) => ((ChartElement)_baseType).RemoveOldPaints(chart);
+    public void RemoveOldPaints(IChartView chart) => _baseType.RemoveOldPaints(chart);
 
     /// <inheritdoc cref="ISeries.Fetch(Chart)"/>
     IEnumerable<ChartPoint> ISeries.Fetch(Chart chart) => ((ISeries)_baseType).Fetch(chart);
@@ -885,55 +885,55 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
         switch (propertyName)
         {
             case nameof(Fill):
-                ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).Fill = (Paint?)GetValue(FillProperty);
+                _baseType.Fill = (Paint?)GetValue(FillProperty);
                 break;
             case nameof(Stroke):
-                ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).Stroke = (Paint?)GetValue(StrokeProperty);
+                _baseType.Stroke = (Paint?)GetValue(StrokeProperty);
                 break;
             case nameof(LinkFill):
-                ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).LinkFill = (Paint?)GetValue(LinkFillProperty);
+                _baseType.LinkFill = (Paint?)GetValue(LinkFillProperty);
                 break;
             case nameof(NodeWidth):
-                ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).NodeWidth = (double)GetValue(NodeWidthProperty)!;
+                _baseType.NodeWidth = (double)GetValue(NodeWidthProperty)!;
                 break;
             case nameof(NodePadding):
-                ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).NodePadding = (double)GetValue(NodePaddingProperty)!;
+                _baseType.NodePadding = (double)GetValue(NodePaddingProperty)!;
                 break;
             case nameof(NodeCornerRadius):
-                ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).NodeCornerRadius = (double)GetValue(NodeCornerRadiusProperty)!;
+                _baseType.NodeCornerRadius = (double)GetValue(NodeCornerRadiusProperty)!;
                 break;
             case nameof(LayoutIterations):
-                ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).LayoutIterations = (int)GetValue(LayoutIterationsProperty)!;
+                _baseType.LayoutIterations = (int)GetValue(LayoutIterationsProperty)!;
                 break;
             case nameof(NodeLabelPosition):
-                ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).NodeLabelPosition = (SankeyLabelPosition)GetValue(NodeLabelPositionProperty)!;
+                _baseType.NodeLabelPosition = (SankeyLabelPosition)GetValue(NodeLabelPositionProperty)!;
                 break;
             case nameof(Layout):
-                ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).Layout = (SankeyLayoutKind)GetValue(LayoutProperty)!;
+                _baseType.Layout = (SankeyLayoutKind)GetValue(LayoutProperty)!;
                 break;
             case nameof(ArcSpanDegrees):
-                ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).ArcSpanDegrees = (double)GetValue(ArcSpanDegreesProperty)!;
+                _baseType.ArcSpanDegrees = (double)GetValue(ArcSpanDegreesProperty)!;
                 break;
             case nameof(NodeColorMapper):
-                ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).NodeColorMapper = (Func<TModel, LvcColor>?)GetValue(NodeColorMapperProperty);
+                _baseType.NodeColorMapper = (Func<TModel, LvcColor>?)GetValue(NodeColorMapperProperty);
                 break;
             case nameof(LinkColorMapper):
-                ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).LinkColorMapper = (Func<SankeyLink<TModel>, LvcColor>?)GetValue(LinkColorMapperProperty);
+                _baseType.LinkColorMapper = (Func<SankeyLink<TModel>, LvcColor>?)GetValue(LinkColorMapperProperty);
                 break;
             case nameof(Links):
-                ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).Links = (IEnumerable<SankeyLink<TModel>>?)GetValue(LinksProperty);
+                _baseType.Links = (IEnumerable<SankeyLink<TModel>>?)GetValue(LinksProperty);
                 break;
             case nameof(LabelMapper):
-                ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).LabelMapper = (Func<TModel, string>?)GetValue(LabelMapperProperty);
+                _baseType.LabelMapper = (Func<TModel, string>?)GetValue(LabelMapperProperty);
                 break;
             case nameof(ToolTipLabelFormatter):
-                ((CoreSankeySeries<TModel, TVisual, TLabel>)_baseType).ToolTipLabelFormatter = (Func<ChartPoint<TModel, TVisual, TLabel>, string>?)GetValue(ToolTipLabelFormatterProperty);
+                _baseType.ToolTipLabelFormatter = (Func<ChartPoint<TModel, TVisual, TLabel>, string>?)GetValue(ToolTipLabelFormatterProperty);
                 break;
             case nameof(SeriesProperties):
-                ((Series<TModel, TVisual, TLabel>)_baseType).SeriesProperties = (SeriesProperties)GetValue(SeriesPropertiesProperty)!;
+                _baseType.SeriesProperties = (SeriesProperties)GetValue(SeriesPropertiesProperty)!;
                 break;
             case nameof(SeriesName):
-                ((Series<TModel, TVisual, TLabel>)_baseType).Name = (string)GetValue(SeriesNameProperty)!;
+                _baseType.Name = (string)GetValue(SeriesNameProperty)!;
                 break;
             case nameof(Values):
                 // Values is untyped here, so it goes through ValuesMap instead of a cast and
@@ -941,65 +941,65 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
                 ValuesMap(GetValue(ValuesProperty));
                 break;
             case nameof(Pivot):
-                ((Series<TModel, TVisual, TLabel>)_baseType).Pivot = (double)GetValue(PivotProperty)!;
+                _baseType.Pivot = (double)GetValue(PivotProperty)!;
                 break;
             case nameof(Mapping):
-                ((Series<TModel, TVisual, TLabel>)_baseType).Mapping = (Func<TModel, int, Coordinate>?)GetValue(MappingProperty);
+                _baseType.Mapping = (Func<TModel, int, Coordinate>?)GetValue(MappingProperty);
                 break;
             case nameof(GeometrySvg):
-                ((Series<TModel, TVisual, TLabel>)_baseType).GeometrySvg = (string?)GetValue(GeometrySvgProperty);
+                _baseType.GeometrySvg = (string?)GetValue(GeometrySvgProperty);
                 break;
             case nameof(ZIndex):
-                ((Series<TModel, TVisual, TLabel>)_baseType).ZIndex = (int)GetValue(ZIndexProperty)!;
+                _baseType.ZIndex = (int)GetValue(ZIndexProperty)!;
                 break;
             case nameof(DataLabelsFormatter):
-                ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsFormatter = (Func<ChartPoint<TModel, TVisual, TLabel>, string>?)GetValue(DataLabelsFormatterProperty);
+                _baseType.DataLabelsFormatter = (Func<ChartPoint<TModel, TVisual, TLabel>, string>?)GetValue(DataLabelsFormatterProperty);
                 break;
             case nameof(IsHoverable):
-                ((Series<TModel, TVisual, TLabel>)_baseType).IsHoverable = (bool)GetValue(IsHoverableProperty)!;
+                _baseType.IsHoverable = (bool)GetValue(IsHoverableProperty)!;
                 break;
             case nameof(IsVisibleAtLegend):
-                ((Series<TModel, TVisual, TLabel>)_baseType).IsVisibleAtLegend = (bool)GetValue(IsVisibleAtLegendProperty)!;
+                _baseType.IsVisibleAtLegend = (bool)GetValue(IsVisibleAtLegendProperty)!;
                 break;
             case nameof(DataPadding):
-                ((Series<TModel, TVisual, TLabel>)_baseType).DataPadding = (LvcPoint)GetValue(DataPaddingProperty)!;
+                _baseType.DataPadding = (LvcPoint)GetValue(DataPaddingProperty)!;
                 break;
             case nameof(AnimationsSpeed):
-                ((Series<TModel, TVisual, TLabel>)_baseType).AnimationsSpeed = (TimeSpan?)GetValue(AnimationsSpeedProperty);
+                _baseType.AnimationsSpeed = (TimeSpan?)GetValue(AnimationsSpeedProperty);
                 break;
             case nameof(EasingFunction):
-                ((Series<TModel, TVisual, TLabel>)_baseType).EasingFunction = (Func<float, float>?)GetValue(EasingFunctionProperty);
+                _baseType.EasingFunction = (Func<float, float>?)GetValue(EasingFunctionProperty);
                 break;
             case nameof(MiniatureShapeSize):
-                ((Series<TModel, TVisual, TLabel>)_baseType).MiniatureShapeSize = (double)GetValue(MiniatureShapeSizeProperty)!;
+                _baseType.MiniatureShapeSize = (double)GetValue(MiniatureShapeSizeProperty)!;
                 break;
             case nameof(MiniatureStrokeThickness):
-                ((Series<TModel, TVisual, TLabel>)_baseType).MiniatureStrokeThickness = (double)GetValue(MiniatureStrokeThicknessProperty)!;
+                _baseType.MiniatureStrokeThickness = (double)GetValue(MiniatureStrokeThicknessProperty)!;
                 break;
             case nameof(ShowDataLabels):
-                ((Series<TModel, TVisual, TLabel>)_baseType).ShowDataLabels = (bool)GetValue(ShowDataLabelsProperty)!;
+                _baseType.ShowDataLabels = (bool)GetValue(ShowDataLabelsProperty)!;
                 break;
             case nameof(DataLabelsPaint):
-                ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsPaint = (Paint?)GetValue(DataLabelsPaintProperty);
+                _baseType.DataLabelsPaint = (Paint?)GetValue(DataLabelsPaintProperty);
                 break;
             case nameof(DataLabelsSize):
-                ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsSize = (double)GetValue(DataLabelsSizeProperty)!;
+                _baseType.DataLabelsSize = (double)GetValue(DataLabelsSizeProperty)!;
                 break;
             case nameof(DataLabelsRotation):
-                ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsRotation = (double)GetValue(DataLabelsRotationProperty)!;
+                _baseType.DataLabelsRotation = (double)GetValue(DataLabelsRotationProperty)!;
                 break;
             case nameof(DataLabelsPadding):
-                ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsPadding = (Padding)GetValue(DataLabelsPaddingProperty)!;
+                _baseType.DataLabelsPadding = (Padding)GetValue(DataLabelsPaddingProperty)!;
                 break;
             case nameof(DataLabelsMaxWidth):
-                ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsMaxWidth = (double)GetValue(DataLabelsMaxWidthProperty)!;
+                _baseType.DataLabelsMaxWidth = (double)GetValue(DataLabelsMaxWidthProperty)!;
                 break;
             // Tag is object on both sides, so it needs no cast.
             case nameof(Tag):
-                ((ChartElement)_baseType).Tag = GetValue(TagProperty);
+                _baseType.Tag = GetValue(TagProperty);
                 break;
             case nameof(IsVisible):
-                ((ChartElement)_baseType).IsVisible = (bool)GetValue(IsVisibleProperty)!;
+                _baseType.IsVisible = (bool)GetValue(IsVisibleProperty)!;
                 break;
             case nameof(PointMeasuredCommand):
                 // Checked before anything is attached. A second change of this property, whether
@@ -1007,7 +1007,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
                 // the current command.
                 if (_setCommands.Contains(nameof(PointMeasuredCommand))) break;
                 _setCommands.Add(nameof(PointMeasuredCommand));
-                ((Series<TModel, TVisual, TLabel>)_baseType).PointMeasured += (cp) =>
+                _baseType.PointMeasured += (cp) =>
                 {
                     // The typed chart point itself is the command parameter, and CanExecute and
                     // Execute receive the same object.
@@ -1021,7 +1021,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
             case nameof(PointCreatedCommand):
                 if (_setCommands.Contains(nameof(PointCreatedCommand))) break;
                 _setCommands.Add(nameof(PointCreatedCommand));
-                ((Series<TModel, TVisual, TLabel>)_baseType).PointCreated += (cp) =>
+                _baseType.PointCreated += (cp) =>
                 {
                     // As with PointMeasured, the typed point is passed as is and the command runs
                     // only if CanExecute allows it.
@@ -1035,7 +1035,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
                 // Recorded before subscribing, so this case attaches exactly one handler per
                 // instance.
                 _setCommands.Add(nameof(DataPointerDownCommand));
-                ((Series<TModel, TVisual, TLabel>)_baseType).DataPointerDown += (arg0, arg1) =>
+                _baseType.DataPointerDown += (arg0, arg1) =>
                 {
                     // ICommand takes a single parameter, so CommandParameters.Create folds the two
                     // event arguments into one object before CanExecute and Execute see it.
@@ -1047,7 +1047,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
             case nameof(ChartPointPointerHoverCommand):
                 if (_setCommands.Contains(nameof(ChartPointPointerHoverCommand))) break;
                 _setCommands.Add(nameof(ChartPointPointerHoverCommand));
-                ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHover += (arg0, arg1) =>
+                _baseType.ChartPointPointerHover += (arg0, arg1) =>
                 {
                     // The two hover arguments are folded into one parameter object, as for
                     // DataPointerDown.
@@ -1059,7 +1059,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
             case nameof(ChartPointPointerHoverLostCommand):
                 if (_setCommands.Contains(nameof(ChartPointPointerHoverLostCommand))) break;
                 _setCommands.Add(nameof(ChartPointPointerHoverLostCommand));
-                ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHoverLost += (arg0, arg1) =>
+                _baseType.ChartPointPointerHoverLost += (arg0, arg1) =>
                 {
                     // Same folding of both arguments into one parameter for hover lost.
                     var parameters = CommandParameters.Create(arg0, arg1);
@@ -1070,7 +1070,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
             case nameof(ChartPointPointerDownCommand):
                 if (_setCommands.Contains(nameof(ChartPointPointerDownCommand))) break;
                 _setCommands.Add(nameof(ChartPointPointerDownCommand));
-                ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerDown += (arg0, arg1) =>
+                _baseType.ChartPointPointerDown += (arg0, arg1) =>
                 {
                     // Same folding of both arguments into one parameter for pointer down on a
                     // point.
@@ -1084,7 +1084,7 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
                 // Recorded before subscribing, so only one relay is ever attached to the wrapped
                 // element's PropertyChanged.
                 _setCommands.Add(nameof(PropertyChangedCommand));
-                ((ChartElement)_baseType).PropertyChanged += (arg0, arg1) =>
+                _baseType.PropertyChanged += (arg0, arg1) =>
                 {
                     // Here the two arguments are the sender and the PropertyChangedEventArgs
                     // raised by the wrapped element. They are combined into one parameter because
