@@ -60,7 +60,7 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
     protected override ISeries WrappedSeries => _baseType;
 
     /// <inheritdoc cref="CoreScatterSeries{TModel, TVisual, TLabel, TErrorGeometry}.IsWeighted"/>
-    public bool IsWeighted => ((CoreScatterSeries<TModel, TVisual, TLabel, LineGeometry>)_baseType).IsWeighted;
+    public bool IsWeighted => _baseType.IsWeighted;
 
     /// <summary>
     /// The explicit interface members go straight to the wrapped series and bypass the Avalonia
@@ -116,10 +116,10 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
     /// <summary>
     /// Gets the data factory.
     /// </summary>
-    public DataFactory<TModel> DataFactory => ((Series<TModel, TVisual, TLabel>)_baseType).DataFactory;
+    public DataFactory<TModel> DataFactory => _baseType.DataFactory;
 
     /// <inheritdoc cref="VisualElement{TDrawingContext}.VisualStates"/>
-    public VisualStatesDictionary VisualStates => ((Series<TModel, TVisual, TLabel>)_baseType).VisualStates;
+    public VisualStatesDictionary VisualStates => _baseType.VisualStates;
 
     /// <summary>
     /// Answered by the wrapped series, not by this wrapper.
@@ -137,7 +137,7 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
         // OnPropertyChanged copies the value across during SetValue, so a read right after a write
         // sees it. A value put onto the series by other means is returned here while the Avalonia
         // property keeps its old value. Every data property below follows this pattern.
-        get => ((CoreScatterSeries<TModel, TVisual, TLabel, LineGeometry>)_baseType).MinGeometrySize;
+        get => _baseType.MinGeometrySize;
         set => SetValue(MinGeometrySizeProperty, value);
     }
 
@@ -146,7 +146,7 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
     /// </summary>
     public double GeometrySize
     {
-        get => ((CoreScatterSeries<TModel, TVisual, TLabel, LineGeometry>)_baseType).GeometrySize;
+        get => _baseType.GeometrySize;
         set => SetValue(GeometrySizeProperty, value);
     }
 
@@ -155,7 +155,7 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
     /// </summary>
     public bool ShowError
     {
-        get => ((CoreScatterSeries<TModel, TVisual, TLabel, LineGeometry>)_baseType).ShowError;
+        get => _baseType.ShowError;
         set => SetValue(ShowErrorProperty, value);
     }
 
@@ -164,7 +164,7 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
     /// </summary>
     public Paint ErrorPaint
     {
-        get => ((CoreScatterSeries<TModel, TVisual, TLabel, LineGeometry>)_baseType).ErrorPaint;
+        get => _baseType.ErrorPaint;
         set => SetValue(ErrorPaintProperty, value);
     }
 
@@ -173,49 +173,49 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
     /// </summary>
     public int? StackGroup
     {
-        get => ((CoreScatterSeries<TModel, TVisual, TLabel, LineGeometry>)_baseType).StackGroup;
+        get => _baseType.StackGroup;
         set => SetValue(StackGroupProperty, value);
     }
 
     /// <inheritdoc cref="StrokedAndFillChartElement{TCanvas}.Stroke"/>
     public Paint? Stroke
     {
-        get => ((StrokeAndFillCartesianSeries<TModel, TVisual, TLabel>)_baseType).Stroke;
+        get => _baseType.Stroke;
         set => SetValue(StrokeProperty, value);
     }
 
     /// <inheritdoc cref="StrokedAndFillChartElement{TCanvas}.Fill"/>
     public Paint? Fill
     {
-        get => ((StrokeAndFillCartesianSeries<TModel, TVisual, TLabel>)_baseType).Fill;
+        get => _baseType.Fill;
         set => SetValue(FillProperty, value);
     }
 
     /// <inheritdoc cref="CartesianSeries{TModel, TVisual, TLabel}.ScalesXAt"/>
     public int ScalesXAt
     {
-        get => ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).ScalesXAt;
+        get => _baseType.ScalesXAt;
         set => SetValue(ScalesXAtProperty, value);
     }
 
     /// <inheritdoc cref="CartesianSeries{TModel, TVisual, TLabel}.ScalesYAt"/>
     public int ScalesYAt
     {
-        get => ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).ScalesYAt;
+        get => _baseType.ScalesYAt;
         set => SetValue(ScalesYAtProperty, value);
     }
 
     /// <inheritdoc cref="CartesianSeries{TModel, TVisual, TLabel}.DataLabelsPosition"/>
     public DataLabelsPosition DataLabelsPosition
     {
-        get => ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).DataLabelsPosition;
+        get => _baseType.DataLabelsPosition;
         set => SetValue(DataLabelsPositionProperty, value);
     }
 
     /// <inheritdoc cref="CartesianSeries{TModel, TVisual, TLabel}.DataLabelsTranslate"/>
     public LvcPoint? DataLabelsTranslate
     {
-        get => ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).DataLabelsTranslate;
+        get => _baseType.DataLabelsTranslate;
         set => SetValue(DataLabelsTranslateProperty, value);
     }
 
@@ -226,35 +226,35 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
         // holding this object as XamlSeries reaches that member instead. The cast through object
         // lets the series' typed delegate be returned as the untyped signature. A null passes, but
         // a non-null delegate of an incompatible type throws InvalidCastException.
-        get => (Func<ChartPoint, string>?)(object?)((CartesianSeries<TModel, TVisual, TLabel>)_baseType).XToolTipLabelFormatter;
+        get => (Func<ChartPoint, string>?)(object?)_baseType.XToolTipLabelFormatter;
         set => SetValue(XToolTipLabelFormatterProperty, value);
     }
 
     /// <inheritdoc cref="CartesianSeries{TModel, TVisual, TLabel}.YToolTipLabelFormatter"/>
     public new Func<ChartPoint, string>? YToolTipLabelFormatter
     {
-        get => (Func<ChartPoint, string>?)(object?)((CartesianSeries<TModel, TVisual, TLabel>)_baseType).YToolTipLabelFormatter;
+        get => (Func<ChartPoint, string>?)(object?)_baseType.YToolTipLabelFormatter;
         set => SetValue(YToolTipLabelFormatterProperty, value);
     }
 
     /// <inheritdoc cref="CartesianSeries{TModel, TVisual, TLabel}.ClippingMode"/>
     public ClipMode ClippingMode
     {
-        get => ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).ClippingMode;
+        get => _baseType.ClippingMode;
         set => SetValue(ClippingModeProperty, value);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.SeriesProperties"/>
     public SeriesProperties SeriesProperties
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).SeriesProperties;
+        get => _baseType.SeriesProperties;
         set => SetValue(SeriesPropertiesProperty, value);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.Name"/>
     public string? SeriesName
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).Name;
+        get => _baseType.Name;
         set => SetValue(SeriesNameProperty, value);
     }
 
@@ -263,147 +263,147 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
     {
         // The getter returns the series' Values, which is whatever ValuesMap stored there, not
         // necessarily the object last passed to the setter.
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).Values;
+        get => _baseType.Values;
         set => SetValue(ValuesProperty, value);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.Pivot"/>
     public double Pivot
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).Pivot;
+        get => _baseType.Pivot;
         set => SetValue(PivotProperty, value);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.Mapping"/>
     public Func<TModel, int, Coordinate>? Mapping
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).Mapping;
+        get => _baseType.Mapping;
         set => SetValue(MappingProperty, value);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.GeometrySvg"/>
     public string? GeometrySvg
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).GeometrySvg;
+        get => _baseType.GeometrySvg;
         set => SetValue(GeometrySvgProperty, value);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.ZIndex"/>
     public int ZIndex
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).ZIndex;
+        get => _baseType.ZIndex;
         set => SetValue(ZIndexProperty, value);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.DataLabelsFormatter"/>
     public new Func<ChartPoint, string>? DataLabelsFormatter
     {
-        get => (Func<ChartPoint, string>?)(object?)((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsFormatter;
+        get => (Func<ChartPoint, string>?)(object?)_baseType.DataLabelsFormatter;
         set => SetValue(DataLabelsFormatterProperty, value);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.IsHoverable"/>
     public bool IsHoverable
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).IsHoverable;
+        get => _baseType.IsHoverable;
         set => SetValue(IsHoverableProperty, value);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.IsVisibleAtLegend"/>
     public bool IsVisibleAtLegend
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).IsVisibleAtLegend;
+        get => _baseType.IsVisibleAtLegend;
         set => SetValue(IsVisibleAtLegendProperty, value);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.DataPadding"/>
     public LvcPoint DataPadding
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).DataPadding;
+        get => _baseType.DataPadding;
         set => SetValue(DataPaddingProperty, value);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.AnimationsSpeed"/>
     public TimeSpan? AnimationsSpeed
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).AnimationsSpeed;
+        get => _baseType.AnimationsSpeed;
         set => SetValue(AnimationsSpeedProperty, value);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.EasingFunction"/>
     public Func<float, float>? EasingFunction
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).EasingFunction;
+        get => _baseType.EasingFunction;
         set => SetValue(EasingFunctionProperty, value);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.MiniatureShapeSize"/>
     public double MiniatureShapeSize
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).MiniatureShapeSize;
+        get => _baseType.MiniatureShapeSize;
         set => SetValue(MiniatureShapeSizeProperty, value);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.MiniatureStrokeThickness"/>
     public double MiniatureStrokeThickness
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).MiniatureStrokeThickness;
+        get => _baseType.MiniatureStrokeThickness;
         set => SetValue(MiniatureStrokeThicknessProperty, value);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.ShowDataLabels"/>
     public bool ShowDataLabels
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).ShowDataLabels;
+        get => _baseType.ShowDataLabels;
         set => SetValue(ShowDataLabelsProperty, value);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.DataLabelsPaint"/>
     public Paint? DataLabelsPaint
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsPaint;
+        get => _baseType.DataLabelsPaint;
         set => SetValue(DataLabelsPaintProperty, value);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.DataLabelsSize"/>
     public double DataLabelsSize
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsSize;
+        get => _baseType.DataLabelsSize;
         set => SetValue(DataLabelsSizeProperty, value);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.DataLabelsRotation"/>
     public double DataLabelsRotation
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsRotation;
+        get => _baseType.DataLabelsRotation;
         set => SetValue(DataLabelsRotationProperty, value);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.DataLabelsPadding"/>
     public Padding DataLabelsPadding
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsPadding;
+        get => _baseType.DataLabelsPadding;
         set => SetValue(DataLabelsPaddingProperty, value);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.DataLabelsMaxWidth"/>
     public double DataLabelsMaxWidth
     {
-        get => ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsMaxWidth;
+        get => _baseType.DataLabelsMaxWidth;
         set => SetValue(DataLabelsMaxWidthProperty, value);
     }
 
     /// <inheritdoc cref="ChartElement{TCanvas}.Tag"/>
     public object? Tag
     {
-        get => ((ChartElement)_baseType).Tag;
+        get => _baseType.Tag;
         set => SetValue(TagProperty, value);
     }
 
     /// <inheritdoc cref="ChartElement{TCanvas}.IsVisible"/>
     public bool IsVisible
     {
-        get => ((ChartElement)_baseType).IsVisible;
+        get => _baseType.IsVisible;
         set => SetValue(IsVisibleProperty, value);
     }
 
@@ -416,8 +416,8 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
     {
         // Handlers are stored on the wrapped series, so they fire with its points. A handler added
         // here and a bound PointMeasuredCommand both run for the same event.
-        add => ((Series<TModel, TVisual, TLabel>)_baseType).PointMeasured += value;
-        remove => ((Series<TModel, TVisual, TLabel>)_baseType).PointMeasured -= value;
+        add => _baseType.PointMeasured += value;
+        remove => _baseType.PointMeasured -= value;
     }
 
     /// <inheritdoc cref="PointMeasured"/>
@@ -432,8 +432,8 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.PointCreated"/>
     public event Action<ChartPoint<TModel, TVisual, TLabel>> PointCreated
     {
-        add => ((Series<TModel, TVisual, TLabel>)_baseType).PointCreated += value;
-        remove => ((Series<TModel, TVisual, TLabel>)_baseType).PointCreated -= value;
+        add => _baseType.PointCreated += value;
+        remove => _baseType.PointCreated -= value;
     }
 
     /// <inheritdoc cref="PointCreated"/>
@@ -446,8 +446,8 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.DataPointerDown"/>
     public event LiveChartsCore.Kernel.Events.ChartPointsHandler<TModel, TVisual, TLabel>? DataPointerDown
     {
-        add => ((Series<TModel, TVisual, TLabel>)_baseType).DataPointerDown += value;
-        remove => ((Series<TModel, TVisual, TLabel>)_baseType).DataPointerDown -= value;
+        add => _baseType.DataPointerDown += value;
+        remove => _baseType.DataPointerDown -= value;
     }
 
     /// <inheritdoc cref="DataPointerDown"/>
@@ -460,8 +460,8 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.ChartPointPointerHover"/>
     public event LiveChartsCore.Kernel.Events.ChartPointHandler<TModel, TVisual, TLabel>? ChartPointPointerHover
     {
-        add => ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHover += value;
-        remove => ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHover -= value;
+        add => _baseType.ChartPointPointerHover += value;
+        remove => _baseType.ChartPointPointerHover -= value;
     }
 
     /// <inheritdoc cref="ChartPointPointerHover"/>
@@ -474,8 +474,8 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.ChartPointPointerHoverLost"/>
     public event LiveChartsCore.Kernel.Events.ChartPointHandler<TModel, TVisual, TLabel>? ChartPointPointerHoverLost
     {
-        add => ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHoverLost += value;
-        remove => ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHoverLost -= value;
+        add => _baseType.ChartPointPointerHoverLost += value;
+        remove => _baseType.ChartPointPointerHoverLost -= value;
     }
 
     /// <inheritdoc cref="ChartPointPointerHoverLost"/>
@@ -488,8 +488,8 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.ChartPointPointerDown"/>
     public event LiveChartsCore.Kernel.Events.ChartPointHandler<TModel, TVisual, TLabel>? ChartPointPointerDown
     {
-        add => ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerDown += value;
-        remove => ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerDown -= value;
+        add => _baseType.ChartPointPointerDown += value;
+        remove => _baseType.ChartPointPointerDown -= value;
     }
 
     /// <inheritdoc cref="ChartPointPointerDown"/>
@@ -502,8 +502,8 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.PropertyChanged"/>
     public event System.ComponentModel.PropertyChangedEventHandler? PropertyChanged
     {
-        add => ((ChartElement)_baseType).PropertyChanged += value;
-        remove => ((ChartElement)_baseType).PropertyChanged -= value;
+        add => _baseType.PropertyChanged += value;
+        remove => _baseType.PropertyChanged -= value;
     }
 
     /// <inheritdoc cref="PropertyChanged"/>
@@ -518,73 +518,73 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
     /// <inheritdoc cref="CoreScatterSeries{TModel, TVisual, TLabel, TErrorGeometry}.Invalidate(Chart{TDrawingContext})"/>
     public void Invalidate(Chart chart)
     {
-        ((ChartElement)_baseType).Invalidate(chart);
+        _baseType.Invalidate(chart);
     }
 
     /// <inheritdoc cref="CoreScatterSeries{TModel, TVisual, TLabel, TErrorGeometry}.GetBounds(Chart{TDrawingContext}, IAxis{TDrawingContext}, IAxis{TDrawingContext})"/>
     public SeriesBounds GetBounds(Chart chart, ICartesianAxis secondaryAxis, ICartesianAxis primaryAxis)
     {
-        return ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).GetBounds(chart, secondaryAxis, primaryAxis);
+        return _baseType.GetBounds(chart, secondaryAxis, primaryAxis);
     }
 
     /// <inheritdoc cref="CoreScatterSeries{TModel, TVisual, TLabel, TErrorGeometry}.GetMiniatureGeometry(ChartPoint)"/>
     public IDrawnElement GetMiniatureGeometry(ChartPoint point)
     {
-        return ((Series<TModel, TVisual, TLabel>)_baseType).GetMiniatureGeometry(point);
+        return _baseType.GetMiniatureGeometry(point);
     }
 
     /// <inheritdoc cref="CoreScatterSeries{TModel, TVisual, TLabel, TErrorGeometry}.GetPrimaryToolTipText(ChartPoint)"/>
     public string GetPrimaryToolTipText(ChartPoint point)
     {
-        return ((Series<TModel, TVisual, TLabel>)_baseType).GetPrimaryToolTipText(point);
+        return _baseType.GetPrimaryToolTipText(point);
     }
 
     /// <inheritdoc cref="CoreScatterSeries{TModel, TVisual, TLabel, TErrorGeometry}.GetSecondaryToolTipText(ChartPoint)"/>
     public string GetSecondaryToolTipText(ChartPoint point)
     {
-        return ((Series<TModel, TVisual, TLabel>)_baseType).GetSecondaryToolTipText(point);
+        return _baseType.GetSecondaryToolTipText(point);
     }
 
     /// <inheritdoc cref="CoreScatterSeries{TModel, TVisual, TLabel, TErrorGeometry}.SoftDeleteOrDispose(IChartView{TDrawingContext})"/>
     public void SoftDeleteOrDispose(IChartView chart)
     {
-        ((Series<TModel, TVisual, TLabel>)_baseType).SoftDeleteOrDispose(chart);
+        _baseType.SoftDeleteOrDispose(chart);
     }
 
     /// <inheritdoc cref="CoreScatterSeries{TModel, TVisual, TLabel, TErrorGeometry}.GetStackGroup"/>
     public int GetStackGroup()
     {
-        return ((Series<TModel, TVisual, TLabel>)_baseType).GetStackGroup();
+        return _baseType.GetStackGroup();
     }
 
     /// <inheritdoc cref="CoreScatterSeries{TModel, TVisual, TLabel, TErrorGeometry}.RestartAnimations"/>
     public void RestartAnimations()
     {
-        ((Series<TModel, TVisual, TLabel>)_baseType).RestartAnimations();
+        _baseType.RestartAnimations();
     }
 
     /// <inheritdoc cref="CoreScatterSeries{TModel, TVisual, TLabel, TErrorGeometry}.GetDataLabelText(ChartPoint)"/>
     public string GetDataLabelText(ChartPoint point)
     {
-        return ((Series<TModel, TVisual, TLabel>)_baseType).GetDataLabelText(point);
+        return _baseType.GetDataLabelText(point);
     }
 
     /// <inheritdoc cref="CoreScatterSeries{TModel, TVisual, TLabel, TErrorGeometry}.RemoveFromUI(Chart{TDrawingContext})"/>
     public void RemoveFromUI(Chart chart)
     {
-        ((ChartElement)_baseType).RemoveFromUI(chart);
+        _baseType.RemoveFromUI(chart);
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.ConvertToTypedChartPoint(ChartPoint)"/>
     public ChartPoint<TModel, TVisual, TLabel>? ConvertToTypedChartPoint(ChartPoint point)
     {
-        return ((Series<TModel, TVisual, TLabel>)_baseType).ConvertToTypedChartPoint(point);
+        return _baseType.ConvertToTypedChartPoint(point);
     }
 
     /// <inheritdoc cref="CoreScatterSeries{TModel, TVisual, TLabel, TErrorGeometry}.RemoveOldPaints(Chart{TDrawingContext})"/>
     public void RemoveOldPaints(IChartView chart)
     {
-        ((ChartElement)_baseType).RemoveOldPaints(chart);
+        _baseType.RemoveOldPaints(chart);
     }
 
     /// <summary>
@@ -640,118 +640,118 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
         switch (propertyName)
         {
             case nameof(MinGeometrySize):
-                ((CoreScatterSeries<TModel, TVisual, TLabel, LineGeometry>)_baseType).MinGeometrySize = (double)GetValue(MinGeometrySizeProperty)!;
+                _baseType.MinGeometrySize = (double)GetValue(MinGeometrySizeProperty)!;
                 break;
             case nameof(GeometrySize):
-                ((CoreScatterSeries<TModel, TVisual, TLabel, LineGeometry>)_baseType).GeometrySize = (double)GetValue(GeometrySizeProperty)!;
+                _baseType.GeometrySize = (double)GetValue(GeometrySizeProperty)!;
                 break;
             case nameof(ShowError):
-                ((CoreScatterSeries<TModel, TVisual, TLabel, LineGeometry>)_baseType).ShowError = (bool)GetValue(ShowErrorProperty)!;
+                _baseType.ShowError = (bool)GetValue(ShowErrorProperty)!;
                 break;
             case nameof(ErrorPaint):
-                ((CoreScatterSeries<TModel, TVisual, TLabel, LineGeometry>)_baseType).ErrorPaint = (Paint)GetValue(ErrorPaintProperty)!;
+                _baseType.ErrorPaint = (Paint)GetValue(ErrorPaintProperty)!;
                 break;
             case nameof(StackGroup):
-                ((CoreScatterSeries<TModel, TVisual, TLabel, LineGeometry>)_baseType).StackGroup = (int?)GetValue(StackGroupProperty)!;
+                _baseType.StackGroup = (int?)GetValue(StackGroupProperty)!;
                 break;
             case nameof(Stroke):
-                ((StrokeAndFillCartesianSeries<TModel, TVisual, TLabel>)_baseType).Stroke = (Paint?)GetValue(StrokeProperty)!;
+                _baseType.Stroke = (Paint?)GetValue(StrokeProperty)!;
                 break;
             case nameof(Fill):
-                ((StrokeAndFillCartesianSeries<TModel, TVisual, TLabel>)_baseType).Fill = (Paint?)GetValue(FillProperty)!;
+                _baseType.Fill = (Paint?)GetValue(FillProperty)!;
                 break;
             case nameof(ScalesXAt):
-                ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).ScalesXAt = (int)GetValue(ScalesXAtProperty)!;
+                _baseType.ScalesXAt = (int)GetValue(ScalesXAtProperty)!;
                 break;
             case nameof(ScalesYAt):
-                ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).ScalesYAt = (int)GetValue(ScalesYAtProperty)!;
+                _baseType.ScalesYAt = (int)GetValue(ScalesYAtProperty)!;
                 break;
             case nameof(DataLabelsPosition):
-                ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).DataLabelsPosition = (DataLabelsPosition)GetValue(DataLabelsPositionProperty)!;
+                _baseType.DataLabelsPosition = (DataLabelsPosition)GetValue(DataLabelsPositionProperty)!;
                 break;
             case nameof(DataLabelsTranslate):
-                ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).DataLabelsTranslate = (LvcPoint?)GetValue(DataLabelsTranslateProperty)!;
+                _baseType.DataLabelsTranslate = (LvcPoint?)GetValue(DataLabelsTranslateProperty)!;
                 break;
             // A null formatter passes the cast. A non-null one must be convertible to the series'
             // typed delegate, else InvalidCastException is thrown during SetValue.
             case nameof(XToolTipLabelFormatter):
-                ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).XToolTipLabelFormatter = (Func<ChartPoint<TModel, TVisual, TLabel>, string>)GetValue(XToolTipLabelFormatterProperty)!;
+                _baseType.XToolTipLabelFormatter = (Func<ChartPoint<TModel, TVisual, TLabel>, string>)GetValue(XToolTipLabelFormatterProperty)!;
                 break;
             case nameof(YToolTipLabelFormatter):
-                ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).YToolTipLabelFormatter = (Func<ChartPoint<TModel, TVisual, TLabel>, string>)GetValue(YToolTipLabelFormatterProperty)!;
+                _baseType.YToolTipLabelFormatter = (Func<ChartPoint<TModel, TVisual, TLabel>, string>)GetValue(YToolTipLabelFormatterProperty)!;
                 break;
             case nameof(ClippingMode):
-                ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).ClippingMode = (ClipMode)GetValue(ClippingModeProperty)!;
+                _baseType.ClippingMode = (ClipMode)GetValue(ClippingModeProperty)!;
                 break;
             case nameof(SeriesProperties):
-                ((Series<TModel, TVisual, TLabel>)_baseType).SeriesProperties = (SeriesProperties)GetValue(SeriesPropertiesProperty)!;
+                _baseType.SeriesProperties = (SeriesProperties)GetValue(SeriesPropertiesProperty)!;
                 break;
             case nameof(SeriesName):
-                ((Series<TModel, TVisual, TLabel>)_baseType).Name = (string?)GetValue(SeriesNameProperty)!;
+                _baseType.Name = (string?)GetValue(SeriesNameProperty)!;
                 break;
             case nameof(Values):
                 // Values is not assigned directly like the rest; it goes through ValuesMap.
                 ValuesMap(GetValue(ValuesProperty)!);
                 break;
             case nameof(Pivot):
-                ((Series<TModel, TVisual, TLabel>)_baseType).Pivot = (double)GetValue(PivotProperty)!;
+                _baseType.Pivot = (double)GetValue(PivotProperty)!;
                 break;
             case nameof(Mapping):
-                ((Series<TModel, TVisual, TLabel>)_baseType).Mapping = (Func<TModel, int, Coordinate>?)GetValue(MappingProperty);
+                _baseType.Mapping = (Func<TModel, int, Coordinate>?)GetValue(MappingProperty);
                 break;
             case nameof(GeometrySvg):
-                ((Series<TModel, TVisual, TLabel>)_baseType).GeometrySvg = (string?)GetValue(GeometrySvgProperty)!;
+                _baseType.GeometrySvg = (string?)GetValue(GeometrySvgProperty)!;
                 break;
             case nameof(ZIndex):
-                ((Series<TModel, TVisual, TLabel>)_baseType).ZIndex = (int)GetValue(ZIndexProperty)!;
+                _baseType.ZIndex = (int)GetValue(ZIndexProperty)!;
                 break;
             case nameof(DataLabelsFormatter):
-                ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsFormatter = (Func<ChartPoint<TModel, TVisual, TLabel>, string>)GetValue(DataLabelsFormatterProperty)!;
+                _baseType.DataLabelsFormatter = (Func<ChartPoint<TModel, TVisual, TLabel>, string>)GetValue(DataLabelsFormatterProperty)!;
                 break;
             case nameof(IsHoverable):
-                ((Series<TModel, TVisual, TLabel>)_baseType).IsHoverable = (bool)GetValue(IsHoverableProperty)!;
+                _baseType.IsHoverable = (bool)GetValue(IsHoverableProperty)!;
                 break;
             case nameof(IsVisibleAtLegend):
-                ((Series<TModel, TVisual, TLabel>)_baseType).IsVisibleAtLegend = (bool)GetValue(IsVisibleAtLegendProperty)!;
+                _baseType.IsVisibleAtLegend = (bool)GetValue(IsVisibleAtLegendProperty)!;
                 break;
             case nameof(DataPadding):
-                ((Series<TModel, TVisual, TLabel>)_baseType).DataPadding = (LvcPoint)GetValue(DataPaddingProperty)!;
+                _baseType.DataPadding = (LvcPoint)GetValue(DataPaddingProperty)!;
                 break;
             case nameof(AnimationsSpeed):
-                ((Series<TModel, TVisual, TLabel>)_baseType).AnimationsSpeed = (TimeSpan?)GetValue(AnimationsSpeedProperty);
+                _baseType.AnimationsSpeed = (TimeSpan?)GetValue(AnimationsSpeedProperty);
                 break;
             case nameof(EasingFunction):
-                ((Series<TModel, TVisual, TLabel>)_baseType).EasingFunction = (Func<float, float>?)GetValue(EasingFunctionProperty);
+                _baseType.EasingFunction = (Func<float, float>?)GetValue(EasingFunctionProperty);
                 break;
             case nameof(MiniatureShapeSize):
-                ((Series<TModel, TVisual, TLabel>)_baseType).MiniatureShapeSize = (double)GetValue(MiniatureShapeSizeProperty)!;
+                _baseType.MiniatureShapeSize = (double)GetValue(MiniatureShapeSizeProperty)!;
                 break;
             case nameof(MiniatureStrokeThickness):
-                ((Series<TModel, TVisual, TLabel>)_baseType).MiniatureStrokeThickness = (double)GetValue(MiniatureStrokeThicknessProperty)!;
+                _baseType.MiniatureStrokeThickness = (double)GetValue(MiniatureStrokeThicknessProperty)!;
                 break;
             case nameof(ShowDataLabels):
-                ((Series<TModel, TVisual, TLabel>)_baseType).ShowDataLabels = (bool)GetValue(ShowDataLabelsProperty)!;
+                _baseType.ShowDataLabels = (bool)GetValue(ShowDataLabelsProperty)!;
                 break;
             case nameof(DataLabelsPaint):
-                ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsPaint = (Paint?)GetValue(DataLabelsPaintProperty);
+                _baseType.DataLabelsPaint = (Paint?)GetValue(DataLabelsPaintProperty);
                 break;
             case nameof(DataLabelsSize):
-                ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsSize = (double)GetValue(DataLabelsSizeProperty)!;
+                _baseType.DataLabelsSize = (double)GetValue(DataLabelsSizeProperty)!;
                 break;
             case nameof(DataLabelsRotation):
-                ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsRotation = (double)GetValue(DataLabelsRotationProperty)!;
+                _baseType.DataLabelsRotation = (double)GetValue(DataLabelsRotationProperty)!;
                 break;
             case nameof(DataLabelsPadding):
-                ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsPadding = (Padding)GetValue(DataLabelsPaddingProperty)!;
+                _baseType.DataLabelsPadding = (Padding)GetValue(DataLabelsPaddingProperty)!;
                 break;
             case nameof(DataLabelsMaxWidth):
-                ((Series<TModel, TVisual, TLabel>)_baseType).DataLabelsMaxWidth = (double)GetValue(DataLabelsMaxWidthProperty)!;
+                _baseType.DataLabelsMaxWidth = (double)GetValue(DataLabelsMaxWidthProperty)!;
                 break;
             case nameof(Tag):
-                ((ChartElement)_baseType).Tag = GetValue(TagProperty)!;
+                _baseType.Tag = GetValue(TagProperty)!;
                 break;
             case nameof(IsVisible):
-                ((ChartElement)_baseType).IsVisible = (bool)GetValue(IsVisibleProperty)!;
+                _baseType.IsVisible = (bool)GetValue(IsVisibleProperty)!;
                 break;
             // The handler is attached on the first change of the command property and never again.
             // It looks up PointMeasuredCommand each time the event fires, so a replaced command
@@ -764,13 +764,13 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
                 // times per measured point.
                 if (_setCommands.Contains(nameof(PointMeasuredCommand))) break;
                 _setCommands.Add(nameof(PointMeasuredCommand));
-                ((Series<TModel, TVisual, TLabel>)_baseType).PointMeasured +=
+                _baseType.PointMeasured +=
                     (arg0) => { var arg = arg0; if (PointMeasuredCommand?.CanExecute(arg) != true) return; PointMeasuredCommand.Execute(arg); };
                 break;
             case nameof(PointCreatedCommand):
                 if (_setCommands.Contains(nameof(PointCreatedCommand))) break;
                 _setCommands.Add(nameof(PointCreatedCommand));
-                ((Series<TModel, TVisual, TLabel>)_baseType).PointCreated +=
+                _baseType.PointCreated +=
                     (arg0) => { var arg = arg0; if (PointCreatedCommand?.CanExecute(arg) != true) return; PointCreatedCommand.Execute(arg); };
                 break;
             // Events with two arguments pack the chart view and the points into one object through
@@ -778,25 +778,25 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
             case nameof(DataPointerDownCommand):
                 if (_setCommands.Contains(nameof(DataPointerDownCommand))) break;
                 _setCommands.Add(nameof(DataPointerDownCommand));
-                ((Series<TModel, TVisual, TLabel>)_baseType).DataPointerDown +=
+                _baseType.DataPointerDown +=
                     (arg0, arg1) => { var arg = CommandParameters.Create<IChartView, IEnumerable<ChartPoint<TModel, TVisual, TLabel>>>(arg0, arg1); if (DataPointerDownCommand?.CanExecute(arg) != true) return; DataPointerDownCommand.Execute(arg); };
                 break;
             case nameof(ChartPointPointerHoverCommand):
                 if (_setCommands.Contains(nameof(ChartPointPointerHoverCommand))) break;
                 _setCommands.Add(nameof(ChartPointPointerHoverCommand));
-                ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHover +=
+                _baseType.ChartPointPointerHover +=
                     (arg0, arg1) => { var arg = CommandParameters.Create<IChartView, ChartPoint<TModel, TVisual, TLabel>>(arg0, arg1); if (ChartPointPointerHoverCommand?.CanExecute(arg) != true) return; ChartPointPointerHoverCommand.Execute(arg); };
                 break;
             case nameof(ChartPointPointerHoverLostCommand):
                 if (_setCommands.Contains(nameof(ChartPointPointerHoverLostCommand))) break;
                 _setCommands.Add(nameof(ChartPointPointerHoverLostCommand));
-                ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHoverLost +=
+                _baseType.ChartPointPointerHoverLost +=
                     (arg0, arg1) => { var arg = CommandParameters.Create<IChartView, ChartPoint<TModel, TVisual, TLabel>>(arg0, arg1); if (ChartPointPointerHoverLostCommand?.CanExecute(arg) != true) return; ChartPointPointerHoverLostCommand.Execute(arg); };
                 break;
             case nameof(ChartPointPointerDownCommand):
                 if (_setCommands.Contains(nameof(ChartPointPointerDownCommand))) break;
                 _setCommands.Add(nameof(ChartPointPointerDownCommand));
-                ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerDown +=
+                _baseType.ChartPointPointerDown +=
                     (arg0, arg1) => { var arg = CommandParameters.Create<IChartView, ChartPoint<TModel, TVisual, TLabel>>(arg0, arg1); if (ChartPointPointerDownCommand?.CanExecute(arg) != true) return; ChartPointPointerDownCommand.Execute(arg); };
                 break;
             // This subscribes to the wrapped series' PropertyChanged, so the command sees changes
@@ -804,7 +804,7 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
             case nameof(PropertyChangedCommand):
                 if (_setCommands.Contains(nameof(PropertyChangedCommand))) break;
                 _setCommands.Add(nameof(PropertyChangedCommand));
-                ((ChartElement)_baseType).PropertyChanged +=
+                _baseType.PropertyChanged +=
                     (arg0, arg1) => { var arg = CommandParameters.Create<object, System.ComponentModel.PropertyChangedEventArgs>(arg0!, arg1); if (PropertyChangedCommand?.CanExecute(arg) != true) return; PropertyChangedCommand.Execute(arg); };
                 break;
         }
