@@ -380,10 +380,10 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
         Func<ChartPoint, string>? ISeries.DataLabelsFormatter { get => ((ISeries)_baseType).DataLabelsFormatter; set => ((ISeries)_baseType).DataLabelsFormatter = value; }
 
         /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.DataFactory"/>
-        public DataFactory<TModel> DataFactory => ((Series<TModel, TVisual, TLabel>)_baseType).DataFactory;
+        public DataFactory<TModel> DataFactory => _baseType.DataFactory;
 
         /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.VisualStates"/>
-        public VisualStatesDictionary VisualStates => ((Series<TModel, TVisual, TLabel>)_baseType).VisualStates;
+        public VisualStatesDictionary VisualStates => _baseType.VisualStates;
 
         /// <inheritdoc cref="IChartElement.ChartElementSource"/>
         ChartElement IChartElement.ChartElementSource => ((IChartElement)_baseType).ChartElementSource;
@@ -775,12 +775,12 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
             // the matching command property, and both run when the series raises the event.
             add
             {
-                ((Series<TModel, TVisual, TLabel>)_baseType).PointMeasured += value;
+                _baseType.PointMeasured += value;
             }
 
             remove
             {
-                ((Series<TModel, TVisual, TLabel>)_baseType).PointMeasured -= value;
+                _baseType.PointMeasured -= value;
             }
         }
 
@@ -803,12 +803,12 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
         {
             add
             {
-                ((Series<TModel, TVisual, TLabel>)_baseType).PointCreated += value;
+                _baseType.PointCreated += value;
             }
 
             remove
             {
-                ((Series<TModel, TVisual, TLabel>)_baseType).PointCreated -= value;
+                _baseType.PointCreated -= value;
             }
         }
 
@@ -827,12 +827,12 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
         {
             add
             {
-                ((Series<TModel, TVisual, TLabel>)_baseType).DataPointerDown += value;
+                _baseType.DataPointerDown += value;
             }
 
             remove
             {
-                ((Series<TModel, TVisual, TLabel>)_baseType).DataPointerDown -= value;
+                _baseType.DataPointerDown -= value;
             }
         }
 
@@ -851,12 +851,12 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
         {
             add
             {
-                ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHover += value;
+                _baseType.ChartPointPointerHover += value;
             }
 
             remove
             {
-                ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHover -= value;
+                _baseType.ChartPointPointerHover -= value;
             }
         }
 
@@ -875,12 +875,12 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
         {
             add
             {
-                ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHoverLost += value;
+                _baseType.ChartPointPointerHoverLost += value;
             }
 
             remove
             {
-                ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerHoverLost -= value;
+                _baseType.ChartPointPointerHoverLost -= value;
             }
         }
 
@@ -899,12 +899,12 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
         {
             add
             {
-                ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerDown += value;
+                _baseType.ChartPointPointerDown += value;
             }
 
             remove
             {
-                ((Series<TModel, TVisual, TLabel>)_baseType).ChartPointPointerDown -= value;
+                _baseType.ChartPointPointerDown -= value;
             }
         }
 
@@ -925,12 +925,12 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
             // this wrapper.
             add
             {
-                ((ChartElement)_baseType).PropertyChanged += value;
+                _baseType.PropertyChanged += value;
             }
 
             remove
             {
-                ((ChartElement)_baseType).PropertyChanged -= value;
+                _baseType.PropertyChanged -= value;
             }
         }
 
@@ -951,27 +951,25 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
         /// <inheritdoc cref="ChartElement.Invalidate(Chart)"/>
         public void Invalidate(Chart chart)
         {
-            ((ChartElement)_baseType).Invalidate(chart);
+            _baseType.Invalidate(chart);
         }
 
         /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.GetMiniatureGeometry(ChartPoint)"/>
         public IDrawnElement GetMiniatureGeometry(ChartPoint point)
         {
-            // The cast selects the Series base class member, so the call runs against the wrapped
-            // series' state.
-            return ((Series<TModel, TVisual, TLabel>)_baseType).GetMiniatureGeometry(point);
+            return _baseType.GetMiniatureGeometry(point);
         }
 
         /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.SoftDeleteOrDispose(IChartView)"/>
         public void SoftDeleteOrDispose(IChartView chart)
         {
-            ((Series<TModel, TVisual, TLabel>)_baseType).SoftDeleteOrDispose(chart);
+            _baseType.SoftDeleteOrDispose(chart);
         }
 
         /// <inheritdoc cref="ChartElement.RemoveFromUI(Chart)"/>
         public void RemoveFromUI(Chart chart)
         {
-            ((ChartElement)_baseType).RemoveFromUI(chart);
+            _baseType.RemoveFromUI(chart);
         }
 
         /// <inheritdoc cref="CartesianSeries{TModel, TVisual, TLabel}.GetBounds(Chart, ICartesianAxis, ICartesianAxis)"/>
@@ -979,49 +977,49 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
         {
             // The axes are passed through in the same order they arrive: secondary first, then
             // primary.
-            return ((CartesianSeries<TModel, TVisual, TLabel>)_baseType).GetBounds(chart, secondaryAxis, primaryAxis);
+            return _baseType.GetBounds(chart, secondaryAxis, primaryAxis);
         }
 
         /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.GetPrimaryToolTipText(ChartPoint)"/>
         public string GetPrimaryToolTipText(ChartPoint point)
         {
-            return ((Series<TModel, TVisual, TLabel>)_baseType).GetPrimaryToolTipText(point);
+            return _baseType.GetPrimaryToolTipText(point);
         }
 
         /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.GetSecondaryToolTipText(ChartPoint)"/>
         public string GetSecondaryToolTipText(ChartPoint point)
         {
-            return ((Series<TModel, TVisual, TLabel>)_baseType).GetSecondaryToolTipText(point);
+            return _baseType.GetSecondaryToolTipText(point);
         }
 
         /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.GetStackGroup()"/>
         public int GetStackGroup()
         {
-            return ((Series<TModel, TVisual, TLabel>)_baseType).GetStackGroup();
+            return _baseType.GetStackGroup();
         }
 
         /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.RestartAnimations"/>
         public void RestartAnimations()
         {
-            ((Series<TModel, TVisual, TLabel>)_baseType).RestartAnimations();
+            _baseType.RestartAnimations();
         }
 
         /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.GetDataLabelText(ChartPoint)"/>
         public string GetDataLabelText(ChartPoint point)
         {
-            return ((Series<TModel, TVisual, TLabel>)_baseType).GetDataLabelText(point);
+            return _baseType.GetDataLabelText(point);
         }
 
         /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.ConvertToTypedChartPoint(ChartPoint)"/>
         public ChartPoint<TModel, TVisual, TLabel> ConvertToTypedChartPoint(ChartPoint point)
         {
-            return ((Series<TModel, TVisual, TLabel>)_baseType).ConvertToTypedChartPoint(point);
+            return _baseType.ConvertToTypedChartPoint(point);
         }
 
         /// <inheritdoc cref="ChartElement.RemoveOldPaints(IChartView)"/>
         public void RemoveOldPaints(IChartView chart)
         {
-            ((ChartElement)_baseType).RemoveOldPaints(chart);
+            _baseType.RemoveOldPaints(chart);
         }
 
         /// <inheritdoc cref="ISeries.Fetch(Chart)"/>
@@ -1203,7 +1201,7 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
                     break;
                 case nameof(Tag):
                     // Tag is passed through as an arbitrary object, null included.
-                    _baseType.Tag = (object?)GetValue(TagProperty);
+                    _baseType.Tag = GetValue(TagProperty);
                     break;
                 case nameof(IsVisible):
                     _baseType.IsVisible = (bool)GetValue(IsVisibleProperty);
@@ -1225,7 +1223,7 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
                     {
                         // The typed point itself is the command parameter, so the command receives
                         // the same object as event handlers.
-                        var arg = (ChartPoint<TModel, TVisual, TLabel>)arg0;
+                        var arg = arg0;
                         // The command runs only when CanExecute accepts this point; otherwise the
                         // event is ignored for the command.
                         if (PointMeasuredCommand is not null && PointMeasuredCommand.CanExecute(arg))
@@ -1242,7 +1240,7 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
                     _ = _setCommands.Add(nameof(PointCreatedCommand));
                     _baseType.PointCreated += (arg0) =>
                     {
-                        var arg = (ChartPoint<TModel, TVisual, TLabel>)arg0;
+                        var arg = arg0;
                         // The current command is read at fire time; a null command or a false
                         // CanExecute skips it.
                         if (PointCreatedCommand is not null && PointCreatedCommand.CanExecute(arg))
@@ -1259,9 +1257,7 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
                     // are therefore packed into a single value.
                     _baseType.DataPointerDown += (arg0, arg1) =>
                     {
-                        // The points are cast to the typed sequence, so the command parameter
-                        // carries typed chart points rather than the untyped ones.
-                        var arg = CommandParameters.Create(arg0, (IEnumerable<ChartPoint<TModel, TVisual, TLabel>>)arg1);
+                        var arg = CommandParameters.Create(arg0, arg1);
                         // CanExecute and Execute receive the same packed parameter, so a command
                         // can decide based on the pointer-down points.
                         if (DataPointerDownCommand is not null && DataPointerDownCommand.CanExecute(arg))
@@ -1279,7 +1275,7 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
                     _baseType.ChartPointPointerHover += (arg0, arg1) =>
                     {
                         // The sender and the hovered point are packed into one command parameter.
-                        var arg = CommandParameters.Create(arg0, (ChartPoint<TModel, TVisual, TLabel>)arg1);
+                        var arg = CommandParameters.Create(arg0, arg1);
                         if (ChartPointPointerHoverCommand is not null && ChartPointPointerHoverCommand.CanExecute(arg))
                         {
                             ChartPointPointerHoverCommand.Execute(arg);
@@ -1296,7 +1292,7 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
                     {
                         // This packs the same pair as the hover case: the sender and the point the
                         // pointer left.
-                        var arg = CommandParameters.Create(arg0, (ChartPoint<TModel, TVisual, TLabel>)arg1);
+                        var arg = CommandParameters.Create(arg0, arg1);
                         if (ChartPointPointerHoverLostCommand is not null && ChartPointPointerHoverLostCommand.CanExecute(arg))
                         {
                             ChartPointPointerHoverLostCommand.Execute(arg);
@@ -1312,7 +1308,7 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
                     _baseType.ChartPointPointerDown += (arg0, arg1) =>
                     {
                         // The sender and the pressed point form the command parameter.
-                        var arg = CommandParameters.Create(arg0, (ChartPoint<TModel, TVisual, TLabel>)arg1);
+                        var arg = CommandParameters.Create(arg0, arg1);
                         if (ChartPointPointerDownCommand is not null && ChartPointPointerDownCommand.CanExecute(arg))
                         {
                             ChartPointPointerDownCommand.Execute(arg);
@@ -1330,7 +1326,7 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
                     {
                         // The parameter packs the sender with the PropertyChangedEventArgs, so the
                         // command can read the changed property name.
-                        var arg = CommandParameters.Create(arg0, (PropertyChangedEventArgs)arg1);
+                        var arg = CommandParameters.Create(arg0, arg1);
                         // As with the other commands, a null command or a false CanExecute means
                         // the change is not reported to the command.
                         if (PropertyChangedCommand is not null && PropertyChangedCommand.CanExecute(arg))
