@@ -220,18 +220,17 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
     }
 
     /// <inheritdoc cref="CartesianSeries{TModel, TVisual, TLabel}.XToolTipLabelFormatter"/>
-    public new Func<ChartPoint, string>? XToolTipLabelFormatter
+    public Func<ChartPoint, string>? XToolTipLabelFormatter
     {
-        // The new modifier hides the member of the same name inherited from XamlSeries; code
-        // holding this object as XamlSeries reaches that member instead. The cast through object
-        // lets the series' typed delegate be returned as the untyped signature. A null passes, but
-        // a non-null delegate of an incompatible type throws InvalidCastException.
+        // The cast through object lets the series' typed delegate be returned as the untyped
+        // signature. A null passes, but a non-null delegate of an incompatible type throws
+        // InvalidCastException.
         get => (Func<ChartPoint, string>?)(object?)_baseType.XToolTipLabelFormatter;
         set => SetValue(XToolTipLabelFormatterProperty, value);
     }
 
     /// <inheritdoc cref="CartesianSeries{TModel, TVisual, TLabel}.YToolTipLabelFormatter"/>
-    public new Func<ChartPoint, string>? YToolTipLabelFormatter
+    public Func<ChartPoint, string>? YToolTipLabelFormatter
     {
         get => (Func<ChartPoint, string>?)(object?)_baseType.YToolTipLabelFormatter;
         set => SetValue(YToolTipLabelFormatterProperty, value);
@@ -296,7 +295,7 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
     }
 
     /// <inheritdoc cref="Series{TModel, TVisual, TLabel}.DataLabelsFormatter"/>
-    public new Func<ChartPoint, string>? DataLabelsFormatter
+    public Func<ChartPoint, string>? DataLabelsFormatter
     {
         get => (Func<ChartPoint, string>?)(object?)_baseType.DataLabelsFormatter;
         set => SetValue(DataLabelsFormatterProperty, value);
