@@ -1048,8 +1048,7 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia {
         /// <inheritdoc cref="Control.OnPropertyChanged" />
         protected override void OnPropertyChanged(global::Avalonia.AvaloniaPropertyChangedEventArgs change) {
             base.OnPropertyChanged(change);
-            string c = change.Property.Name;
-            MapChangeToBaseType(propertyName: c);
+            MapChangeToBaseType(change.Property.Name);
         }
         private void MapChangeToBaseType(string? propertyName = null) {
             switch (propertyName) {

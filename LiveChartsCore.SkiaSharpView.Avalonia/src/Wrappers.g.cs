@@ -242,8 +242,7 @@ public class XamlAngularTicks : global::Avalonia.Controls.Control, LiveChartsCor
     protected override void OnPropertyChanged(global::Avalonia.AvaloniaPropertyChangedEventArgs change)
     {
         base.OnPropertyChanged(change);
-        var propertyName = change.Property.Name;
-        MapChangeToBaseType(propertyName);
+        MapChangeToBaseType(change.Property.Name);
     }
 
     private void MapChangeToBaseType(string? propertyName = null)

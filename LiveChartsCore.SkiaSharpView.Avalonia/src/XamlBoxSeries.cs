@@ -842,12 +842,11 @@ public class XamlBoxSeries<TModel, TVisual, TLabel>
         // forwarded to the wrapped series.
         base.OnPropertyChanged(change);
 
-        var property = change.Property.Name;
         // Dispatch is by name alone, not by property identity. Any changed property with a
         // matching name takes that branch, including inherited ones. Unmatched names, and a null
         // name, fall through the switch and do nothing. Renaming a registered property means
         // renaming its case label too, or changes stop reaching the wrapped series.
-        MapChangeToBaseType(property);
+        MapChangeToBaseType(change.Property.Name);
     }
 
     /// <summary>

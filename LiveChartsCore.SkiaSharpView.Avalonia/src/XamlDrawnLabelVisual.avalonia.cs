@@ -166,10 +166,9 @@ public class XamlDrawnLabelVisual : Control, IChartElement, INotifyPropertyChang
         // Avalonia's own handling runs first, then the new value is pushed to the wrapped object.
         base.OnPropertyChanged(change);
 
-        var propertyName = change.Property.Name;
         // Every Avalonia property change arrives here, including Control's own. Any name without a
         // case is ignored.
-        MapChangeToBaseType(propertyName);
+        MapChangeToBaseType(change.Property.Name);
     }
 
     /// <summary>

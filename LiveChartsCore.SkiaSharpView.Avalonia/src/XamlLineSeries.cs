@@ -244,8 +244,7 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
         protected override void OnPropertyChanged(AvaloniaPropertyChangedEventArgs change)
         {
             base.OnPropertyChanged(change);
-            var p = change.Property.Name;
-            MapChangeToBaseType(p);
+            MapChangeToBaseType(change.Property.Name);
         }
 
         /// <summary>

@@ -1210,8 +1210,7 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
         // equal its `name:` argument exactly. If a registration is renamed but its label is not,
         // the property silently stops reaching the core series. Properties with no case, including
         // those declared by base classes, fall through and are not forwarded.
-        var propertyName = change.Property.Name;
-        MapChangeToBaseType(propertyName);
+        MapChangeToBaseType(change.Property.Name);
     }
 
     /// <summary>

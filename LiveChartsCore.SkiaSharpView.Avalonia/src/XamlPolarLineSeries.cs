@@ -603,8 +603,7 @@ public class XamlPolarLineSeries<TModel, TVisual, TLabel> : XamlSeries, IPolarLi
         // nameof its CLR property and match a case label. Renaming one without the other silently
         // stops forwarding to the engine series. Names with no case, such as properties owned by
         // the base class, fall through and change nothing on the engine series.
-        var propertyName = change.Property.Name;
-        MapChangeToBaseType(propertyName);
+        MapChangeToBaseType(change.Property.Name);
     }
 
     /// <summary>

@@ -989,9 +989,7 @@ public partial class XamlRowSeries<TModel, TVisual, TLabel> :
     {
         base.OnPropertyChanged(change);
 
-        var propertyName = change.Property.Name;
-
-        MapChangeToBaseType(propertyName);
+        MapChangeToBaseType(change.Property.Name);
     }
 
 #endif

@@ -864,11 +864,10 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
         // This is the name given at registration, which for every property here is nameof of the
         // matching CLR property, the same expression the case labels use. Renaming one side
         // without the other stops the value from reaching the wrapped series, with no error.
-        var propertyName = change.Property.Name;
         // This runs for every change of effective value, whether it comes from a local set, a
         // binding, a style or inheritance. Because each property is registered with inherits:
         // true, a value set on an ancestor that carries the same property is forwarded too.
-        MapChangeToBaseType(propertyName);
+        MapChangeToBaseType(change.Property.Name);
     }
 
     /// <summary>

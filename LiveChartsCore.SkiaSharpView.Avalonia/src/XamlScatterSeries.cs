@@ -624,8 +624,7 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
         // Matching is by name only. A change to any property whose name equals a case label
         // triggers that case, even one registered by another owner, and the case then reads this
         // class's own property rather than the one that changed.
-        var property = change.Property.Name;
-        MapChangeToBaseType(property);
+        MapChangeToBaseType(change.Property.Name);
     }
 
     /// <summary>

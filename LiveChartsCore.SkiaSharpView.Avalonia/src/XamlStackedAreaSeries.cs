@@ -732,9 +732,8 @@ public class XamlStackedAreaSeries<TModel, TVisual, TLabel>
     {
         base.OnPropertyChanged(change);
 
-        var propertyName = change.Property.Name;
 
-        MapChangeToBaseType(propertyName);
+        MapChangeToBaseType(change.Property.Name);
     }
 
     private void MapChangeToBaseType(string? propertyName = null)

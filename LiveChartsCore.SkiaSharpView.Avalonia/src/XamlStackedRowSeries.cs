@@ -523,8 +523,7 @@ public class XamlStackedRowSeries<TModel, TVisual, TLabel>
         // its CLR property, so the two strings agree. If a property is renamed, keep the
         // registration and the case label using the same nameof. Changes to properties that have
         // no case, including those inherited from the base classes, fall through with no effect.
-        var name = change.Property.Name;
-        MapChangeToBaseType(name);
+        MapChangeToBaseType(change.Property.Name);
     }
 
     /// <summary>

@@ -1069,11 +1069,10 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
             // registered with nameof of the wrapper property it backs. Renaming a property without
             // renaming its registration would stop its changes from reaching the wrapped series,
             // with no error.
-            var propertyName = change.Property.Name;
             // This runs for every property change whatever its source: the CLR setter, a binding,
             // a style or value inheritance. It is the single point where values are copied to the
             // wrapped series.
-            MapChangeToBaseType(propertyName);
+            MapChangeToBaseType(change.Property.Name);
         }
 
         /// <summary>

@@ -798,9 +798,7 @@ public class XamlTreemapSeries<TModel, TVisual, TLabel>
         // Every property change reaches this point, including inherited values and properties
         // registered by base classes. Names without a matching case below fall through and change
         // nothing on the wrapped series.
-        var propertyName = change.Property.Name;
-
-        MapChangeToBaseType(propertyName);
+        MapChangeToBaseType(change.Property.Name);
     }
 
     /// <summary>
