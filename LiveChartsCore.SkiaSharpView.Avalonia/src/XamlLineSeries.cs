@@ -384,27 +384,25 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
                     // changes, including setting the command to null and back, only swap the
                     // command that handler reads.
                     if (_setCommands.Contains(nameof(PointMeasuredCommand))) break; _setCommands.Add(nameof(PointMeasuredCommand));
-                    _baseType.PointMeasured += p =>
+                    _baseType.PointMeasured += point =>
                     {
                         // The command may be cleared after the handler is attached. A null command
                         // turns the event into a no-op.
                         if (PointMeasuredCommand is null) return;
                         // This command receives the typed chart point itself.
-                        var param = p;
                         // When CanExecute refuses, the event is dropped; it is neither queued nor
                         // retried.
-                        if (!PointMeasuredCommand.CanExecute(param)) return;
-                        PointMeasuredCommand.Execute(param);
+                        if (!PointMeasuredCommand.CanExecute(point)) return;
+                        PointMeasuredCommand.Execute(point);
                     };
                     break;
                 case nameof(PointCreatedCommand):
                     if (_setCommands.Contains(nameof(PointCreatedCommand))) break; _setCommands.Add(nameof(PointCreatedCommand));
-                    _baseType.PointCreated += p =>
+                    _baseType.PointCreated += point =>
                     {
                         if (PointCreatedCommand is null) return;
-                        var param = p;
-                        if (!PointCreatedCommand.CanExecute(param)) return;
-                        PointCreatedCommand.Execute(param);
+                        if (!PointCreatedCommand.CanExecute(point)) return;
+                        PointCreatedCommand.Execute(point);
                     };
                     break;
                 case nameof(DataPointerDownCommand):
