@@ -1136,22 +1136,20 @@ public class XamlPieSeries<TModel, TVisual, TLabel>
     /// the command is null or CanExecute returns false, the event is skipped. CanExecute and
     /// Execute always receive the same parameter.
     /// </summary>
-    private void ExecutePointMeasuredCommand(LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel> arg0)
+    private void ExecutePointMeasuredCommand(LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel> point)
     {
         // Single-argument events pass the typed point itself as the command parameter, without
         // wrapping.
-        var p = arg0;
-        if (PointMeasuredCommand is null || !PointMeasuredCommand.CanExecute(p)) return;
+        if (PointMeasuredCommand is null || !PointMeasuredCommand.CanExecute(point)) return;
 
-        PointMeasuredCommand.Execute(p);
+        PointMeasuredCommand.Execute(point);
     }
 
-    private void ExecutePointCreatedCommand(LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel> arg0)
+    private void ExecutePointCreatedCommand(LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel> point)
     {
-        var p = arg0;
-        if (PointCreatedCommand is null || !PointCreatedCommand.CanExecute(p)) return;
+        if (PointCreatedCommand is null || !PointCreatedCommand.CanExecute(point)) return;
 
-        PointCreatedCommand.Execute(p);
+        PointCreatedCommand.Execute(point);
     }
 
     private void ExecuteDataPointerDownCommand(LiveChartsCore.Kernel.Sketches.IChartView arg0, System.Collections.Generic.IEnumerable<LiveChartsCore.Kernel.ChartPoint<TModel, TVisual, TLabel>> arg1)
