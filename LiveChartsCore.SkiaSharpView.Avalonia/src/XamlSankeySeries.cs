@@ -1006,27 +1006,25 @@ public class XamlSankeySeries<TModel, TVisual, TLabel> : XamlSeries, ISankeySeri
                 // the current command.
                 if (_setCommands.Contains(nameof(PointMeasuredCommand))) break;
                 _setCommands.Add(nameof(PointMeasuredCommand));
-                _baseType.PointMeasured += (cp) =>
+                _baseType.PointMeasured += (point) =>
                 {
                     // The typed chart point itself is the command parameter, and CanExecute and
                     // Execute receive the same object.
-                    var parameters = cp;
                     // The command runs only when one is bound and its CanExecute returns true for
                     // this point. CanExecute is asked again on every event, with no caching.
-                    if (PointMeasuredCommand is null || !(PointMeasuredCommand?.CanExecute(parameters) ?? false)) return;
-                    PointMeasuredCommand?.Execute(parameters);
+                    if (PointMeasuredCommand is null || !(PointMeasuredCommand?.CanExecute(point) ?? false)) return;
+                    PointMeasuredCommand?.Execute(point);
                 };
                 break;
             case nameof(PointCreatedCommand):
                 if (_setCommands.Contains(nameof(PointCreatedCommand))) break;
                 _setCommands.Add(nameof(PointCreatedCommand));
-                _baseType.PointCreated += (cp) =>
+                _baseType.PointCreated += (point) =>
                 {
                     // As with PointMeasured, the typed point is passed as is and the command runs
                     // only if CanExecute allows it.
-                    var parameters = cp;
-                    if (PointCreatedCommand is null || !(PointCreatedCommand?.CanExecute(parameters) ?? false)) return;
-                    PointCreatedCommand?.Execute(parameters);
+                    if (PointCreatedCommand is null || !(PointCreatedCommand?.CanExecute(point) ?? false)) return;
+                    PointCreatedCommand?.Execute(point);
                 };
                 break;
             case nameof(DataPointerDownCommand):
