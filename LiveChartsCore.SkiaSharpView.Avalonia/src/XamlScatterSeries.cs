@@ -763,13 +763,13 @@ public partial class XamlScatterSeries<TModel, TVisual, TLabel> : XamlSeries
                 if (_setCommands.Contains(nameof(PointMeasuredCommand))) break;
                 _setCommands.Add(nameof(PointMeasuredCommand));
                 _baseType.PointMeasured +=
-                    (arg0) => { var arg = arg0; if (PointMeasuredCommand?.CanExecute(arg) != true) return; PointMeasuredCommand.Execute(arg); };
+                    (point) => { if (PointMeasuredCommand?.CanExecute(point) != true) return; PointMeasuredCommand.Execute(point); };
                 break;
             case nameof(PointCreatedCommand):
                 if (_setCommands.Contains(nameof(PointCreatedCommand))) break;
                 _setCommands.Add(nameof(PointCreatedCommand));
                 _baseType.PointCreated +=
-                    (arg0) => { var arg = arg0; if (PointCreatedCommand?.CanExecute(arg) != true) return; PointCreatedCommand.Execute(arg); };
+                    (point) => { if (PointCreatedCommand?.CanExecute(point) != true) return; PointCreatedCommand.Execute(point); };
                 break;
             // Events with two arguments pack the chart view and the points into one object through
             // CommandParameters.Create. That object is passed to both CanExecute and Execute.
