@@ -1218,16 +1218,15 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
                     // The handler reads PointMeasuredCommand each time it fires, not when it is
                     // subscribed. A command bound later is picked up without resubscribing, and a
                     // null command makes the handler do nothing.
-                    _baseType.PointMeasured += (arg0) =>
+                    _baseType.PointMeasured += (point) =>
                     {
                         // The typed point itself is the command parameter, so the command receives
                         // the same object as event handlers.
-                        var arg = arg0;
                         // The command runs only when CanExecute accepts this point; otherwise the
                         // event is ignored for the command.
-                        if (PointMeasuredCommand is not null && PointMeasuredCommand.CanExecute(arg))
+                        if (PointMeasuredCommand is not null && PointMeasuredCommand.CanExecute(point))
                         {
-                            PointMeasuredCommand.Execute(arg);
+                            PointMeasuredCommand.Execute(point);
                             return;
                         }
                     };
@@ -1237,14 +1236,13 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia
                     // PointMeasuredCommand.
                     if (_setCommands.Contains(nameof(PointCreatedCommand))) break;
                     _ = _setCommands.Add(nameof(PointCreatedCommand));
-                    _baseType.PointCreated += (arg0) =>
+                    _baseType.PointCreated += (point) =>
                     {
-                        var arg = arg0;
                         // The current command is read at fire time; a null command or a false
                         // CanExecute skips it.
-                        if (PointCreatedCommand is not null && PointCreatedCommand.CanExecute(arg))
+                        if (PointCreatedCommand is not null && PointCreatedCommand.CanExecute(point))
                         {
-                            PointCreatedCommand.Execute(arg);
+                            PointCreatedCommand.Execute(point);
                             return;
                         }
                     };
