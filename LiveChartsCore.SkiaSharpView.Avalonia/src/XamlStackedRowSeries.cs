@@ -676,24 +676,22 @@ public class XamlStackedRowSeries<TModel, TVisual, TLabel>
                 // The point measured and point created commands receive the typed chart point
                 // itself. The pointer and property changed commands receive a CommandParameters
                 // value built from the sender and the event arguments.
-                _baseType.PointMeasured += e =>
+                _baseType.PointMeasured += point =>
                 {
-                    var p = e;
                     // When the command is null, the null-conditional call yields null rather than
                     // false. Comparing with != true makes both null and false skip Execute.
-                    if (PointMeasuredCommand?.CanExecute(p) != true) return;
-                    PointMeasuredCommand.Execute(p);
+                    if (PointMeasuredCommand?.CanExecute(point) != true) return;
+                    PointMeasuredCommand.Execute(point);
                 };
                 break;
             case nameof(PointCreatedCommand):
                 if (_setCommands.Contains(nameof(PointCreatedCommand)))
                     break;
                 _setCommands.Add(nameof(PointCreatedCommand));
-                _baseType.PointCreated += e =>
+                _baseType.PointCreated += point =>
                 {
-                    var p = e;
-                    if (PointCreatedCommand?.CanExecute(p) != true) return;
-                    PointCreatedCommand.Execute(p);
+                    if (PointCreatedCommand?.CanExecute(point) != true) return;
+                    PointCreatedCommand.Execute(point);
                 };
                 break;
             // Pointer down on data carries the whole set of hit points rather than a single one.
@@ -702,46 +700,46 @@ public class XamlStackedRowSeries<TModel, TVisual, TLabel>
                 if (_setCommands.Contains(nameof(DataPointerDownCommand)))
                     break;
                 _setCommands.Add(nameof(DataPointerDownCommand));
-                _baseType.DataPointerDown += (c, p) =>
+                _baseType.DataPointerDown += (chart, points) =>
                 {
                     // The same parameter object is passed to both CanExecute and Execute, so both
                     // see the same sender and arguments.
-                    var pr = CommandParameters.Create(c, p);
-                    if (DataPointerDownCommand?.CanExecute(pr) != true) return;
-                    DataPointerDownCommand.Execute(pr);
+                    var parameters = CommandParameters.Create(chart, points);
+                    if (DataPointerDownCommand?.CanExecute(parameters) != true) return;
+                    DataPointerDownCommand.Execute(parameters);
                 };
                 break;
             case nameof(ChartPointPointerHoverCommand):
                 if (_setCommands.Contains(nameof(ChartPointPointerHoverCommand)))
                     break;
                 _setCommands.Add(nameof(ChartPointPointerHoverCommand));
-                _baseType.ChartPointPointerHover += (c, p) =>
+                _baseType.ChartPointPointerHover += (chart, point) =>
                 {
-                    var pr = CommandParameters.Create(c, p);
-                    if (ChartPointPointerHoverCommand?.CanExecute(pr) != true) return;
-                    ChartPointPointerHoverCommand.Execute(pr);
+                    var parameters = CommandParameters.Create(chart, point);
+                    if (ChartPointPointerHoverCommand?.CanExecute(parameters) != true) return;
+                    ChartPointPointerHoverCommand.Execute(parameters);
                 };
                 break;
             case nameof(ChartPointPointerHoverLostCommand):
                 if (_setCommands.Contains(nameof(ChartPointPointerHoverLostCommand)))
                     break;
                 _setCommands.Add(nameof(ChartPointPointerHoverLostCommand));
-                _baseType.ChartPointPointerHoverLost += (c, p) =>
+                _baseType.ChartPointPointerHoverLost += (chart, point) =>
                 {
-                    var pr = CommandParameters.Create(c, p);
-                    if (ChartPointPointerHoverLostCommand?.CanExecute(pr) != true) return;
-                    ChartPointPointerHoverLostCommand.Execute(pr);
+                    var parameters = CommandParameters.Create(chart, point);
+                    if (ChartPointPointerHoverLostCommand?.CanExecute(parameters) != true) return;
+                    ChartPointPointerHoverLostCommand.Execute(parameters);
                 };
                 break;
             case nameof(ChartPointPointerDownCommand):
                 if (_setCommands.Contains(nameof(ChartPointPointerDownCommand)))
                     break;
                 _setCommands.Add(nameof(ChartPointPointerDownCommand));
-                _baseType.ChartPointPointerDown += (c, p) =>
+                _baseType.ChartPointPointerDown += (chart, point) =>
                 {
-                    var pr = CommandParameters.Create(c, p);
-                    if (ChartPointPointerDownCommand?.CanExecute(pr) != true) return;
-                    ChartPointPointerDownCommand.Execute(pr);
+                    var parameters = CommandParameters.Create(chart, point);
+                    if (ChartPointPointerDownCommand?.CanExecute(parameters) != true) return;
+                    ChartPointPointerDownCommand.Execute(parameters);
                 };
                 break;
             // This command is tracked in the same set, so changing PropertyChangedCommand triggers
@@ -753,11 +751,11 @@ public class XamlStackedRowSeries<TModel, TVisual, TLabel>
                 // This subscribes to the wrapped series' PropertyChanged, not to Avalonia's
                 // property system. The command therefore fires for changes the series itself
                 // reports, and the parameter wraps that series' sender and arguments.
-                _baseType.PropertyChanged += (c, p) =>
+                _baseType.PropertyChanged += (sender, e) =>
                 {
-                    var pr = CommandParameters.Create(c, p);
-                    if (PropertyChangedCommand?.CanExecute(pr) != true) return;
-                    PropertyChangedCommand.Execute(pr);
+                    var parameters = CommandParameters.Create(sender, e);
+                    if (PropertyChangedCommand?.CanExecute(parameters) != true) return;
+                    PropertyChangedCommand.Execute(parameters);
                 };
                 break;
         }
