@@ -921,67 +921,65 @@ public class XamlTreemapSeries<TModel, TVisual, TLabel>
             case nameof(PointMeasuredCommand):
                 if (_setCommands.Contains(nameof(PointMeasuredCommand))) break;
                 _setCommands.Add(nameof(PointMeasuredCommand));
-                _baseType.PointMeasured += e =>
+                _baseType.PointMeasured += point =>
                 {
                     // Point events pass the chart point itself as the command parameter.
-                    var command = e;
                     // A null command, or one whose CanExecute returns false for this parameter,
                     // makes the event a no-op. Execute always receives the same object that
                     // CanExecute was asked about.
-                    if (PointMeasuredCommand is null || !PointMeasuredCommand.CanExecute(command)) return;
-                    PointMeasuredCommand.Execute(command);
+                    if (PointMeasuredCommand is null || !PointMeasuredCommand.CanExecute(point)) return;
+                    PointMeasuredCommand.Execute(point);
                 };
                 break;
             case nameof(PointCreatedCommand):
                 if (_setCommands.Contains(nameof(PointCreatedCommand))) break;
                 _setCommands.Add(nameof(PointCreatedCommand));
-                _baseType.PointCreated += e =>
+                _baseType.PointCreated += point =>
                 {
-                    var command = e;
-                    if (PointCreatedCommand is null || !PointCreatedCommand.CanExecute(command)) return;
-                    PointCreatedCommand.Execute(command);
+                    if (PointCreatedCommand is null || !PointCreatedCommand.CanExecute(point)) return;
+                    PointCreatedCommand.Execute(point);
                 };
                 break;
             case nameof(DataPointerDownCommand):
                 if (_setCommands.Contains(nameof(DataPointerDownCommand))) break;
                 _setCommands.Add(nameof(DataPointerDownCommand));
-                _baseType.DataPointerDown += (c, e) =>
+                _baseType.DataPointerDown += (chart, points) =>
                 {
                     // Pointer events with a sender pass a combined parameter built from the sender
                     // and the event data, so commands receive one object.
-                    var command = CommandParameters.Create(c, e);
-                    if (DataPointerDownCommand is null || !DataPointerDownCommand.CanExecute(command)) return;
-                    DataPointerDownCommand.Execute(command);
+                    var parameters = CommandParameters.Create(chart, points);
+                    if (DataPointerDownCommand is null || !DataPointerDownCommand.CanExecute(parameters)) return;
+                    DataPointerDownCommand.Execute(parameters);
                 };
                 break;
             case nameof(ChartPointPointerHoverCommand):
                 if (_setCommands.Contains(nameof(ChartPointPointerHoverCommand))) break;
                 _setCommands.Add(nameof(ChartPointPointerHoverCommand));
-                _baseType.ChartPointPointerHover += (c, e) =>
+                _baseType.ChartPointPointerHover += (chart, point) =>
                 {
-                    var command = CommandParameters.Create(c, e);
-                    if (ChartPointPointerHoverCommand is null || !ChartPointPointerHoverCommand.CanExecute(command)) return;
-                    ChartPointPointerHoverCommand.Execute(command);
+                    var parameters = CommandParameters.Create(chart, point);
+                    if (ChartPointPointerHoverCommand is null || !ChartPointPointerHoverCommand.CanExecute(parameters)) return;
+                    ChartPointPointerHoverCommand.Execute(parameters);
                 };
                 break;
             case nameof(ChartPointPointerHoverLostCommand):
                 if (_setCommands.Contains(nameof(ChartPointPointerHoverLostCommand))) break;
                 _setCommands.Add(nameof(ChartPointPointerHoverLostCommand));
-                _baseType.ChartPointPointerHoverLost += (c, e) =>
+                _baseType.ChartPointPointerHoverLost += (chart, point) =>
                 {
-                    var command = CommandParameters.Create(c, e);
-                    if (ChartPointPointerHoverLostCommand is null || !ChartPointPointerHoverLostCommand.CanExecute(command)) return;
-                    ChartPointPointerHoverLostCommand.Execute(command);
+                    var parameters = CommandParameters.Create(chart, point);
+                    if (ChartPointPointerHoverLostCommand is null || !ChartPointPointerHoverLostCommand.CanExecute(parameters)) return;
+                    ChartPointPointerHoverLostCommand.Execute(parameters);
                 };
                 break;
             case nameof(ChartPointPointerDownCommand):
                 if (_setCommands.Contains(nameof(ChartPointPointerDownCommand))) break;
                 _setCommands.Add(nameof(ChartPointPointerDownCommand));
-                _baseType.ChartPointPointerDown += (c, e) =>
+                _baseType.ChartPointPointerDown += (chart, point) =>
                 {
-                    var command = CommandParameters.Create(c, e);
-                    if (ChartPointPointerDownCommand is null || !ChartPointPointerDownCommand.CanExecute(command)) return;
-                    ChartPointPointerDownCommand.Execute(command);
+                    var parameters = CommandParameters.Create(chart, point);
+                    if (ChartPointPointerDownCommand is null || !ChartPointPointerDownCommand.CanExecute(parameters)) return;
+                    ChartPointPointerDownCommand.Execute(parameters);
                 };
                 break;
             case nameof(PropertyChangedCommand):
@@ -991,9 +989,9 @@ public class XamlTreemapSeries<TModel, TVisual, TLabel>
                 {
                     // Property change notifications from the wrapped series, not from this
                     // wrapper, are what trigger this command.
-                    var command = CommandParameters.Create(sender, e);
-                    if (PropertyChangedCommand is null || !PropertyChangedCommand.CanExecute(command)) return;
-                    PropertyChangedCommand.Execute(command);
+                    var parameters = CommandParameters.Create(sender, e);
+                    if (PropertyChangedCommand is null || !PropertyChangedCommand.CanExecute(parameters)) return;
+                    PropertyChangedCommand.Execute(parameters);
                 };
                 break;
             #endregion
