@@ -981,32 +981,32 @@ public class XamlBoxSeries<TModel, TVisual, TLabel>
                 _setCommands.Add("PointMeasuredCommand");
                 // The lambda captures this instance, so the wrapped series holds a reference back
                 // to the wrapper for as long as it lives.
-                _baseType.PointMeasured += (x) =>
+                _baseType.PointMeasured += (point) =>
                 {
                     // The null check runs on every event because the relay outlives any single
                     // command value, so a cleared command turns the event into a no-op. The raw
                     // chart point is the parameter for both CanExecute and Execute.
-                    if (PointMeasuredCommand is null || !PointMeasuredCommand.CanExecute(x)) return;
-                    PointMeasuredCommand.Execute(x);
+                    if (PointMeasuredCommand is null || !PointMeasuredCommand.CanExecute(point)) return;
+                    PointMeasuredCommand.Execute(point);
                 };
                 break;
             case "PointCreatedCommand":
                 if (_setCommands.Contains("PointCreatedCommand")) break;
                 _setCommands.Add("PointCreatedCommand");
-                _baseType.PointCreated += (x) =>
+                _baseType.PointCreated += (point) =>
                 {
-                    if (PointCreatedCommand is null || !PointCreatedCommand.CanExecute(x)) return;
-                    PointCreatedCommand.Execute(x);
+                    if (PointCreatedCommand is null || !PointCreatedCommand.CanExecute(point)) return;
+                    PointCreatedCommand.Execute(point);
                 };
                 break;
             case "DataPointerDownCommand":
                 if (_setCommands.Contains("DataPointerDownCommand")) break;
                 _setCommands.Add("DataPointerDownCommand");
-                _baseType.DataPointerDown += (x, y) =>
+                _baseType.DataPointerDown += (chart, points) =>
                 {
                     // The sender and argument are wrapped once, before the checks, so CanExecute
                     // and Execute receive the same parameter object.
-                    var parameter = CommandParameters.Create(x, y);
+                    var parameter = CommandParameters.Create(chart, points);
                     if (DataPointerDownCommand is null || !DataPointerDownCommand.CanExecute(parameter)) return;
                     DataPointerDownCommand.Execute(parameter);
                 };
@@ -1014,9 +1014,9 @@ public class XamlBoxSeries<TModel, TVisual, TLabel>
             case "ChartPointPointerHoverCommand":
                 if (_setCommands.Contains("ChartPointPointerHoverCommand")) break;
                 _setCommands.Add("ChartPointPointerHoverCommand");
-                _baseType.ChartPointPointerHover += (x, y) =>
+                _baseType.ChartPointPointerHover += (chart, point) =>
                 {
-                    var parameter = CommandParameters.Create(x, y);
+                    var parameter = CommandParameters.Create(chart, point);
                     if (ChartPointPointerHoverCommand is null || !ChartPointPointerHoverCommand.CanExecute(parameter)) return;
                     ChartPointPointerHoverCommand.Execute(parameter);
                 };
@@ -1024,9 +1024,9 @@ public class XamlBoxSeries<TModel, TVisual, TLabel>
             case "ChartPointPointerHoverLostCommand":
                 if (_setCommands.Contains("ChartPointPointerHoverLostCommand")) break;
                 _setCommands.Add("ChartPointPointerHoverLostCommand");
-                _baseType.ChartPointPointerHoverLost += (x, y) =>
+                _baseType.ChartPointPointerHoverLost += (chart, point) =>
                 {
-                    var parameter = CommandParameters.Create(x, y);
+                    var parameter = CommandParameters.Create(chart, point);
                     if (ChartPointPointerHoverLostCommand is null || !ChartPointPointerHoverLostCommand.CanExecute(parameter)) return;
                     ChartPointPointerHoverLostCommand.Execute(parameter);
                 };
@@ -1034,9 +1034,9 @@ public class XamlBoxSeries<TModel, TVisual, TLabel>
             case "ChartPointPointerDownCommand":
                 if (_setCommands.Contains("ChartPointPointerDownCommand")) break;
                 _setCommands.Add("ChartPointPointerDownCommand");
-                _baseType.ChartPointPointerDown += (x, y) =>
+                _baseType.ChartPointPointerDown += (chart, point) =>
                 {
-                    var parameter = CommandParameters.Create(x, y);
+                    var parameter = CommandParameters.Create(chart, point);
                     if (ChartPointPointerDownCommand is null || !ChartPointPointerDownCommand.CanExecute(parameter)) return;
                     ChartPointPointerDownCommand.Execute(parameter);
                 };
