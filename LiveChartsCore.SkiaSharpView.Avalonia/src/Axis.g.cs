@@ -1190,9 +1190,9 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia {
                     }
                     _setCommands.Add(nameof(MeasureStartedCommand));
                     _baseType.MeasureStarted += (global::LiveChartsCore.Chart arg0, global::LiveChartsCore.Kernel.Sketches.ICartesianAxis arg1) => {
-                            var c = global::LiveChartsCore.Generators.CommandParameters.Create(arg0, arg1);
-                            if (MeasureStartedCommand is null || !MeasureStartedCommand.CanExecute(c)) return;
-                            MeasureStartedCommand.Execute(c);
+                            var parameters = global::LiveChartsCore.Generators.CommandParameters.Create(arg0, arg1);
+                            if (MeasureStartedCommand is null || !MeasureStartedCommand.CanExecute(parameters)) return;
+                            MeasureStartedCommand.Execute(parameters);
                     };
                     break;
                 case nameof(PropertyChangedCommand):
@@ -1201,9 +1201,9 @@ namespace LiveChartsCore.SkiaSharpView.Avalonia {
                     }
                     _setCommands.Add(nameof(PropertyChangedCommand));
                     _baseType.PropertyChanged += (object arg0, global::System.ComponentModel.PropertyChangedEventArgs arg1) => {
-                            var c = global::LiveChartsCore.Generators.CommandParameters.Create(arg0, arg1);
-                            if (PropertyChangedCommand is null || !PropertyChangedCommand.CanExecute(c)) return;
-                            PropertyChangedCommand.Execute(c);
+                            var parameters = global::LiveChartsCore.Generators.CommandParameters.Create(arg0, arg1);
+                            if (PropertyChangedCommand is null || !PropertyChangedCommand.CanExecute(parameters)) return;
+                            PropertyChangedCommand.Execute(parameters);
                     };
                     break;
             }

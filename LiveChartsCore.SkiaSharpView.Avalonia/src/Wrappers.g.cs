@@ -304,9 +304,9 @@ public class XamlAngularTicks : global::Avalonia.Controls.Control, LiveChartsCor
                 if (_setCommands.Contains("PointerDownCommand"))
                     break;
                 _setCommands.Add("PointerDownCommand");
-                _baseType.PointerDown += (_, args) =>
+                _baseType.PointerDown += (sender, args) =>
                 {
-                    var parameters = LiveChartsCore.Generators.CommandParameters.Create(_, args);
+                    var parameters = LiveChartsCore.Generators.CommandParameters.Create(sender, args);
                     if (PointerDownCommand is null || !PointerDownCommand.CanExecute(parameters)) return;
                     PointerDownCommand.Execute(parameters);
                 };
@@ -315,9 +315,9 @@ public class XamlAngularTicks : global::Avalonia.Controls.Control, LiveChartsCor
                 if (_setCommands.Contains("PropertyChangedCommand"))
                     break;
                 _setCommands.Add("PropertyChangedCommand");
-                _baseType.PropertyChanged += (_, args) =>
+                _baseType.PropertyChanged += (sender, args) =>
                 {
-                    var parameters = LiveChartsCore.Generators.CommandParameters.Create(_, args);
+                    var parameters = LiveChartsCore.Generators.CommandParameters.Create(sender, args);
                     if (PropertyChangedCommand is null || !PropertyChangedCommand.CanExecute(parameters)) return;
                     PropertyChangedCommand.Execute(parameters);
                 };

@@ -1142,10 +1142,10 @@ public partial class XamlRowSeries<TModel, TVisual, TLabel> :
                 _ = _setCommands.Add(nameof(DataPointerDownCommand));
                 _baseType.DataPointerDown += (arg0, arg1) =>
                 {
-                    var nc = CommandParameters.Create(arg0, arg1);
-                    if (DataPointerDownCommand?.CanExecute(nc) == true)
+                    var parameters = CommandParameters.Create(arg0, arg1);
+                    if (DataPointerDownCommand?.CanExecute(parameters) == true)
                     {
-                        DataPointerDownCommand.Execute(nc);
+                        DataPointerDownCommand.Execute(parameters);
                     }
                 };
                 break;
@@ -1154,10 +1154,10 @@ public partial class XamlRowSeries<TModel, TVisual, TLabel> :
                 _ = _setCommands.Add(nameof(ChartPointPointerHoverCommand));
                 _baseType.ChartPointPointerHover += (arg0, arg1) =>
                 {
-                    var nc = CommandParameters.Create(arg0, arg1);
-                    if (ChartPointPointerHoverCommand?.CanExecute(nc) == true)
+                    var parameters = CommandParameters.Create(arg0, arg1);
+                    if (ChartPointPointerHoverCommand?.CanExecute(parameters) == true)
                     {
-                        ChartPointPointerHoverCommand.Execute(nc);
+                        ChartPointPointerHoverCommand.Execute(parameters);
                     }
                 };
                 break;
@@ -1166,10 +1166,10 @@ public partial class XamlRowSeries<TModel, TVisual, TLabel> :
                 _ = _setCommands.Add(nameof(ChartPointPointerHoverLostCommand));
                 _baseType.ChartPointPointerHoverLost += (arg0, arg1) =>
                 {
-                    var nc = CommandParameters.Create(arg0, arg1);
-                    if (ChartPointPointerHoverLostCommand?.CanExecute(nc) == true)
+                    var parameters = CommandParameters.Create(arg0, arg1);
+                    if (ChartPointPointerHoverLostCommand?.CanExecute(parameters) == true)
                     {
-                        ChartPointPointerHoverLostCommand.Execute(nc);
+                        ChartPointPointerHoverLostCommand.Execute(parameters);
                     }
                 };
                 break;
@@ -1178,10 +1178,10 @@ public partial class XamlRowSeries<TModel, TVisual, TLabel> :
                 _ = _setCommands.Add(nameof(ChartPointPointerDownCommand));
                 _baseType.ChartPointPointerDown += (arg0, arg1) =>
                 {
-                    var nc = CommandParameters.Create(arg0, arg1);
-                    if (ChartPointPointerDownCommand?.CanExecute(nc) == true)
+                    var parameters = CommandParameters.Create(arg0, arg1);
+                    if (ChartPointPointerDownCommand?.CanExecute(parameters) == true)
                     {
-                        ChartPointPointerDownCommand.Execute(nc);
+                        ChartPointPointerDownCommand.Execute(parameters);
                     }
                 };
                 break;
@@ -1190,10 +1190,10 @@ public partial class XamlRowSeries<TModel, TVisual, TLabel> :
                 _ = _setCommands.Add(nameof(PropertyChangedCommand));
                 _baseType.PropertyChanged += (arg0, arg1) =>
                 {
-                    var nc = CommandParameters.Create(arg0, arg1);
-                    if (PropertyChangedCommand?.CanExecute(nc) == true)
+                    var parameters = CommandParameters.Create(arg0, arg1);
+                    if (PropertyChangedCommand?.CanExecute(parameters) == true)
                     {
-                        PropertyChangedCommand.Execute(nc);
+                        PropertyChangedCommand.Execute(parameters);
                     }
                 };
                 break;
